@@ -1,0 +1,797 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace CalnoRix
+{
+
+        public partial class SmartGPIO : Component
+        {
+
+            /// <summary>
+            /// Starts the port C poll thread. It does nothing in design mode, where no hardware
+            /// reads or threads are wanted.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortCWatchStart()
+            {
+                if (designMode == false)
+                {
+                    // A new thread is created on every call. The previous portCThread reference is
+                    // replaced without being stopped.
+                    portCThread = new Thread(new ThreadStart(WatchPortC));
+                    // The baseline is read before the thread starts. The first notification then
+                    // reports only a change after this call, not the value already present.
+                    lastPortC = InputC();
+                    // The thread is a foreground thread by default, so it can keep the process
+                    // alive until PortCWatchStop ends it.
+                    portCThread.Start();
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortDWatchStart()
+            {
+                if (designMode == false)
+                {
+                    portDThread = new Thread(new ThreadStart(WatchPortD));
+                    // Same ordering as port C: take the baseline first, then start polling.
+                    lastPortD = InputD();
+                    portDThread.Start();
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortEWatchStart()
+            {
+                if (designMode == false)
+                {
+                    portEThread = new Thread(new ThreadStart(WatchPortE));
+                    // Same ordering as port C: take the baseline first, then start polling.
+                    lastPortE = InputE();
+                    portEThread.Start();
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortFWatchStart()
+            {
+                if (designMode == false)
+                {
+                    portFThread = new Thread(new ThreadStart(WatchPortF));
+                    // Same ordering as port C: take the baseline first, then start polling.
+                    lastPortF = InputF();
+                    portFThread.Start();
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortGWatchStart()
+            {
+                if (designMode == false)
+                {
+                    portGThread = new Thread(new ThreadStart(WatchPortG));
+                    // Same ordering as port C: take the baseline first, then start polling.
+                    lastPortG = InputG();
+                    portGThread.Start();
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortHWatchStart()
+            {
+                if (designMode == false)
+                {
+                    portHThread = new Thread(new ThreadStart(WatchPortH));
+                    // Same ordering as port C: take the baseline first, then start polling.
+                    lastPortH = InputH();
+                    portHThread.Start();
+                }
+            }
+
+
+            /// <summary>
+            /// Asks the port A poll thread to finish and waits for it. It does nothing in design
+            /// mode or when no thread was ever created.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortAWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portAThread != null)
+                {
+                    // The poll loop checks this flag once per pass, after the handler call, so the
+                    // thread can only leave between reads.
+                    portAStop = true;
+
+                    try
+                    {
+                        // Join has no timeout. This call returns only after WatchPortA has exited.
+                        portAThread.Join();
+
+                        // The thread has already ended, so this wait only looks at whether the
+                        // thread signalled portAStopped on the way out. If it left the loop
+                        // normally, the shown code does not set the event. The wait then lasts the
+                        // full 5000 ms, and portAStop stays true.
+                        if (portAStopped.WaitOne(5000, true))
+                        {
+                            // Clearing the flag lets a later start run its loop again. A thread
+                            // started while the flag is still true reads the port once and exits
+                            // after that single pass.
+                            portAStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // Any failure while joining or waiting also clears the flag, so a later
+                        // start is not blocked by it.
+                        portAStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+
+            /// <summary>
+            /// Same stop sequence as port A: set the flag, join, check portBStopped, then clear the
+            /// flag.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortBWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portBThread != null)
+                {
+                    portBStop = true;
+
+                    try
+                    {
+                        portBThread.Join();
+
+                        if (portBStopped.WaitOne(5000, true))
+                        {
+                            portBStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portBStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port C thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortCWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portCThread != null)
+                {
+                    portCStop = true;
+
+                    try
+                    {
+                        portCThread.Join();
+
+                        if (portCStopped.WaitOne(5000, true))
+                        {
+                            portCStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portCStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port D thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortDWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portDThread != null)
+                {
+                    portDStop = true;
+
+                    try
+                    {
+                        portDThread.Join();
+
+                        if (portDStopped.WaitOne(5000, true))
+                        {
+                            portDStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portDStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port E thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortEWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portEThread != null)
+                {
+                    portEStop = true;
+
+                    try
+                    {
+                        portEThread.Join();
+
+                        if (portEStopped.WaitOne(5000, true))
+                        {
+                            portEStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portEStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port F thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortFWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portFThread != null)
+                {
+                    portFStop = true;
+
+                    try
+                    {
+                        portFThread.Join();
+
+                        if (portFStopped.WaitOne(5000, true))
+                        {
+                            portFStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portFStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port G thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortGWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portGThread != null)
+                {
+                    portGStop = true;
+
+                    try
+                    {
+                        portGThread.Join();
+
+                        if (portGStopped.WaitOne(5000, true))
+                        {
+                            portGStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portGStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Same stop sequence as port A, using the port H thread, flag and event.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void PortHWatchStop()
+            {
+                if (designMode)
+                    return;
+
+                if (portHThread != null)
+                {
+                    portHStop = true;
+
+                    try
+                    {
+                        portHThread.Join();
+
+                        if (portHStopped.WaitOne(5000, true))
+                        {
+                            portHStop = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        portHStop = false;
+                        ex.ToString();
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Poll loop for port A, run on portAThread. It compares every read with lastPortA and
+            /// passes only changed values to OnPortAChanged on the thread that owns portAControl.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortA()
+            {
+                Int32 esm;
+                PortAChangedHandler u_InvokerCallA = new PortAChangedHandler(OnPortAChanged);
+                try
+                {
+                    do
+                    {
+                        esm = InputA();
+
+                        if (lastPortA != esm)
+                        {
+                            // Control.Invoke blocks this poll thread until the handler has run on
+                            // the UI thread. No further read happens until then, so each change is
+                            // delivered in order.
+                            this.portAControl.Invoke(u_InvokerCallA, esm);
+                        }
+
+                        else
+                        {
+                            // Sleep(0) gives up the rest of the time slice only when nothing
+                            // changed. The loop still spins without a fixed delay between reads.
+                            System.Threading.Thread.Sleep(0);
+                        }
+
+                        // This is updated after the handler returns. The next pass compares
+                        // against the value just delivered.
+                        lastPortA = esm;
+
+                    } while (portAStop == false);
+
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    // A TimeoutException sets portAStopped only while a stop is requested.
+                    // Otherwise the thread ends without signalling the event.
+                    if (portAStop)
+                    {
+                        TEX.ToString();
+                        portAStopped.Set();
+                        return;
+                    }
+
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    // Any other exception ends polling and signals portAStopped whether or not a
+                    // stop was requested.
+                    portAStopped.Set();
+                }
+
+            }
+
+            /// <summary>
+            /// Port B poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortB()
+            {
+                Int32 esm;
+                PortBChangedHandler u_InvokerCallB = new PortBChangedHandler(OnPortBChanged);
+                try
+                {
+                    do
+                    {
+                        esm = InputB();
+
+                        if (lastPortB != esm)
+                        {
+                            this.portBControl.Invoke(u_InvokerCallB, esm);
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+
+                        lastPortB = esm;
+
+                    } while (portBStop == false);
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    if (portBStop)
+                    {
+                        TEX.ToString();
+                        portBStopped.Set();
+                        return;
+                    }
+
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portBStopped.Set();
+                }
+
+            }
+
+            /// <summary>
+            /// Port C poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortC()
+            {
+                Int32 esm;
+                PortCChangedHandler u_InvokerCallC = new PortCChangedHandler(OnPortCChanged);
+                try
+                {
+                    do
+                    {
+                        esm = InputC();
+
+                        if (lastPortC != esm)
+                        {
+                            this.portCControl.Invoke(u_InvokerCallC, esm);
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+
+                        lastPortC = esm;
+
+                    } while (portCStop == false);
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    if (portCStop)
+                    {
+                        TEX.ToString();
+                        portCStopped.Set();
+                        return;
+                    }
+
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portCStopped.Set();
+                }
+
+            }
+
+            /// <summary>
+            /// Port D poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortD()
+            {
+                Int32 esm;
+                PortDChangedHandler u_InvokerCallD = new PortDChangedHandler(OnPortDChanged);
+                try
+                {
+                    do
+                    {
+                        esm = InputD();
+
+                        if (lastPortD != esm)
+                        {
+                            this.portDControl.Invoke(u_InvokerCallD, esm);
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+
+                        lastPortD = esm;
+
+                    } while (portDStop == false);
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    if (portDStop)
+                    {
+                        TEX.ToString();
+                        portDStopped.Set();
+                        return;
+                    }
+
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portDStopped.Set();
+                }
+            }
+
+            /// <summary>
+            /// Port E poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortE()
+            {
+                Int32 esm;
+                PortEChangedHandler u_InvokerCallE = new PortEChangedHandler(OnPortEChanged);
+
+                try
+                {
+                    do
+                    {
+                        esm = InputE();
+
+                        if (lastPortE != esm)
+                        {
+                            this.portEControl.Invoke(u_InvokerCallE, esm);
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+
+                        lastPortE = esm;
+
+                    } while (portEStop == false);
+
+                }
+
+                catch (System.TimeoutException TEX)
+                {
+                    if (portEStop)
+                    {
+                        TEX.ToString();
+                        portEStopped.Set();
+                        return;
+                    }
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portEStopped.Set();
+
+                }
+
+            }
+
+            /// <summary>
+            /// Port F poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortF()
+            {
+                Int32 esm;
+
+                PortFChangedHandler u_InvokerCallF = new PortFChangedHandler(OnPortFChanged);
+
+                try
+                {
+                    do
+                    {
+                        esm = InputF();
+                        if (lastPortF != esm)
+                        {
+                            this.portFControl.Invoke(u_InvokerCallF, esm);
+
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+                        lastPortF = esm;
+
+                    } while (portFStop == false);
+
+                }
+
+                catch (System.TimeoutException TEX)
+                {
+                    if (portFStop)
+                    {
+                        TEX.ToString();
+                        portFStopped.Set();
+                        return;
+                    }
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portFStopped.Set();
+                }
+
+            }
+
+            /// <summary>
+            /// Port G poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortG()
+            {
+                Int32 esm;
+                PortGChangedHandler u_InvokerCallG = new PortGChangedHandler(OnPortGChanged);
+
+                try
+                {
+                    do
+                    {
+                        esm = InputG();
+                        if (lastPortG != esm)
+                        {
+                            this.portGControl.Invoke(u_InvokerCallG, esm);
+
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+                        lastPortG = esm;
+
+                    } while (portGStop == false);
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    if (portGStop)
+                    {
+                        TEX.ToString();
+                        portGStopped.Set();
+                        return;
+                    }
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portGStopped.Set();
+                }
+
+            }
+
+            /// <summary>
+            /// Port H poll loop. It follows the same compare, invoke and record order as
+            /// WatchPortA.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void WatchPortH()
+            {
+                Int32 esm;
+                PortHChangedHandler u_InvokerCallH = new PortHChangedHandler(OnPortHChanged);
+
+                try
+                {
+                    do
+                    {
+                        esm = InputH();
+                        if (lastPortH != esm)
+                        {
+
+                            this.portHControl.Invoke(u_InvokerCallH, esm);
+
+                        }
+
+                        else
+                        {
+                            System.Threading.Thread.Sleep(0);
+                        }
+                        lastPortH = esm;
+
+                    } while (portHStop == false);
+                }
+                catch (System.TimeoutException TEX)
+                {
+                    if (portHStop)
+                    {
+                        TEX.ToString();
+                        portHStopped.Set();
+                        return;
+                    }
+                }
+
+                catch (System.Exception ex)
+                {
+                    ex.ToString();
+                    portHStopped.Set();
+                }
+
+            }
+
+
+            /// <summary>
+            /// Packs the eight port A direction flags into PORTADIRS. This runs only while
+            /// designMode is true.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void UpdatePortADirections()
+            {
+                if (designMode == true)
+                {
+                  // Bit n holds portADirn, where true becomes 1. For example, with only portADir7
+                  // and portADir0 set, the result is 0x81 (129). All false gives 0.
+                  PORTADIRS = (Byte)((portADir7 == false ? 0 : 1) << 7
+                  | (portADir6 == false ? 0 : 1) << 6
+                  | (portADir5 == false ? 0 : 1) << 5
+                  | (portADir4 == false ? 0 : 1) << 4
+                  | (portADir3 == false ? 0 : 1) << 3
+                  | (portADir2 == false ? 0 : 1) << 2
+                  | (portADir1 == false ? 0 : 1) << 1
+                  | (portADir0 == false ? 0 : 1));
+
+                }
+
+            }
+
+            /// <summary>
+            /// Packs the eight port B direction flags into PORTBDIRS. This runs only while
+            /// designMode is true.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void UpdatePortBDirections()
+            {
+                if (designMode == true)
+                {
+                    // Same layout as port A: bit n is portBDirn. For example, with portBDir1 and
+                    // portBDir2 set, the result is 0x06.
+                    PORTBDIRS = (Byte)((portBDir7 == false ? 0 : 1) << 7
+                    | (portBDir6 == false ? 0 : 1) << 6
+                    | (portBDir5 == false ? 0 : 1) << 5
+                    | (portBDir4 == false ? 0 : 1) << 4
+                    | (portBDir3 == false ? 0 : 1) << 3
+                    | (portBDir2 == false ? 0 : 1) << 2
+                    | (portBDir1 == false ? 0 : 1) << 1
+                    | (portBDir0 == false ? 0 : 1));
+                }
+            }
+
+        }
+}

@@ -1,0 +1,702 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace CalnoRix
+{
+	public partial class SmartGPIO : Component
+	{
+		/// <summary>
+		/// Packs the eight port C pin directions into one byte, pin n going to bit n. Any nonzero
+		/// direction value counts as 1. With pins 0 and 7 nonzero and the rest zero, the result is
+		/// 0x81 (129).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortCDirs()
+		{
+			// When syncPortDirs is off, PORTCDIRS and the hardware byte are left as they were, and
+			// per-pin changes are not folded into the byte.
+			if (this.syncPortDirs)
+			{
+				this.PORTCDIRS = ((this.portCDir7 != 0 ? 1 : 0) << 7 | (this.portCDir6 != 0 ? 1 : 0) << 6 | (this.portCDir5 != 0 ? 1 : 0) << 5 | (this.portCDir4 != 0 ? 1 : 0) << 4 | (this.portCDir3 != 0 ? 1 : 0) << 3 | (this.portCDir2 != 0 ? 1 : 0) << 2 | (this.portCDir1 != 0 ? 1 : 0) << 1 | (this.portCDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Same packing as port C, applied to the port D pins.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortDDirs()
+		{
+			if (this.syncPortDirs)
+			{
+				this.PORTDDIRS = ((this.portDDir7 != 0 ? 1 : 0) << 7 | (this.portDDir6 != 0 ? 1 : 0) << 6 | (this.portDDir5 != 0 ? 1 : 0) << 5 | (this.portDDir4 != 0 ? 1 : 0) << 4 | (this.portDDir3 != 0 ? 1 : 0) << 3 | (this.portDDir2 != 0 ? 1 : 0) << 2 | (this.portDDir1 != 0 ? 1 : 0) << 1 | (this.portDDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Same packing as port C, applied to the port E pins.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortEDirs()
+		{
+			if (this.syncPortDirs)
+			{
+				this.PORTEDIRS = ((this.portEDir7 != 0 ? 1 : 0) << 7 | (this.portEDir6 != 0 ? 1 : 0) << 6 | (this.portEDir5 != 0 ? 1 : 0) << 5 | (this.portEDir4 != 0 ? 1 : 0) << 4 | (this.portEDir3 != 0 ? 1 : 0) << 3 | (this.portEDir2 != 0 ? 1 : 0) << 2 | (this.portEDir1 != 0 ? 1 : 0) << 1 | (this.portEDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Same packing as port C, applied to the port F pins.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortFDirs()
+		{
+			if (this.syncPortDirs)
+			{
+				this.PORTFDIRS = ((this.portFDir7 != 0 ? 1 : 0) << 7 | (this.portFDir6 != 0 ? 1 : 0) << 6 | (this.portFDir5 != 0 ? 1 : 0) << 5 | (this.portFDir4 != 0 ? 1 : 0) << 4 | (this.portFDir3 != 0 ? 1 : 0) << 3 | (this.portFDir2 != 0 ? 1 : 0) << 2 | (this.portFDir1 != 0 ? 1 : 0) << 1 | (this.portFDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Same packing as port C, applied to the port G pins.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortGDirs()
+		{
+			if (this.syncPortDirs)
+			{
+				this.PORTGDIRS = ((this.portGDir7 != 0 ? 1 : 0) << 7 | (this.portGDir6 != 0 ? 1 : 0) << 6 | (this.portGDir5 != 0 ? 1 : 0) << 5 | (this.portGDir4 != 0 ? 1 : 0) << 4 | (this.portGDir3 != 0 ? 1 : 0) << 3 | (this.portGDir2 != 0 ? 1 : 0) << 2 | (this.portGDir1 != 0 ? 1 : 0) << 1 | (this.portGDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Port H has only four pins, so the packed value uses bits 0 to 3 and stays within 0 to
+		/// 15.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void UpdatePortHDirs()
+		{
+			if (this.syncPortDirs)
+			{
+				this.PORTHDIRS = ((this.portHDir3 != 0 ? 1 : 0) << 3 | (this.portHDir2 != 0 ? 1 : 0) << 2 | (this.portHDir1 != 0 ? 1 : 0) << 1 | (this.portHDir0 != 0 ? 1 : 0));
+			}
+		}
+
+		/// <summary>
+		/// Whole-port direction byte for port A. Setting it stores the value and then sends it to
+		/// the hardware in one call.
+		/// </summary>
+		public int PORTADIRS
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADirs;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					// The field is assigned before the hardware call. If that call throws, the
+					// getter still returns the new value.
+					this.portADirs = value;
+					this.SetPortADirections(this.portADirs);
+				}
+				catch (Exception value2)
+				{
+					// The exception text is built and discarded, so a failed hardware call is
+					// silent to the caller.
+					value2.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Direction of port A pin 0. Setting it updates the stored pin value, optionally the
+		/// packed port byte, and then the single pin on the hardware.
+		/// </summary>
+		public SmartGPIO.PORTDIRS PORTADIR0
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					// This must come before the packing below, since the packed byte reads this
+					// field.
+					this.portADir0 = value;
+					if (this.syncPortDirs)
+					{
+						// With syncPortDirs on, the hardware gets two writes for one pin change.
+						// First the whole byte goes out through PORTADIRS, then the single pin
+						// goes out below. The packed byte turns any nonzero direction into 1.
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					// The pin call receives the enum's underlying numeric value as it stands, not
+					// the 0/1 used in the packed byte.
+					this.SetPortADirection(0, Convert.ToInt32(this.portADir0));
+				}
+				catch (Exception value2)
+				{
+					// A throw from the PORTADIRS step skips this pin write. The stored field keeps
+					// the new value anyway.
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR1
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir1;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir1 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(1, Convert.ToInt32(this.portADir1));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR2
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir2;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir2 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(2, Convert.ToInt32(this.portADir2));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR3
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir3;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir3 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(3, Convert.ToInt32(this.portADir3));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR4
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir4;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir4 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(4, Convert.ToInt32(this.portADir4));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR5
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir5;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir5 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(5, Convert.ToInt32(this.portADir5));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR6
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir6;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir6 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(6, Convert.ToInt32(this.portADir6));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTADIR7
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portADir7;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portADir7 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+					}
+					this.SetPortADirection(7, Convert.ToInt32(this.portADir7));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads or writes all of port A at once. Reads go straight to the hardware each time, and
+		/// nothing is cached here.
+		/// </summary>
+		public int PORTADATAS
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Stays 0 if the read throws, so a failed read looks the same as a port with every
+				// pin low.
+				int result = 0;
+				try
+				{
+					result = this.ReadPortA();
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortA(value);
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads or writes port A pin 0 as a bool.
+		/// </summary>
+		public bool PORTADATA0
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				// Stays false if the read throws, so a failure reads the same as a low pin.
+				bool result = false;
+				try
+				{
+					// Any nonzero value returned for the bit reads as true.
+					result = Convert.ToBoolean(this.ReadPortABit(0));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					// The bool is sent as 1 for true and 0 for false.
+					this.WritePortABit(0, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA1
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(1));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(1, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA2
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(2));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(2, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA3
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(3));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(3, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA4
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(4));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(4, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA5
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(5));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(5, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA6
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(6));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(6, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public bool PORTADATA7
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				bool result = false;
+				try
+				{
+					result = Convert.ToBoolean(this.ReadPortABit(7));
+				}
+				catch (Exception value)
+				{
+					value.ToString();
+				}
+				return result;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.WritePortABit(7, Convert.ToInt32(value));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Whole-port direction byte for port B. It behaves like PORTADIRS.
+		/// </summary>
+		public int PORTBDIRS
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portBDirs;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portBDirs = value;
+					// This passes the incoming value rather than the field. It is the same number,
+					// since the field was just set to it.
+					this.SetPortBDirections(value);
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Direction of port B pin 0. It follows the same order as the port A pins: store the
+		/// field, pack the byte if syncing, then write the single pin.
+		/// </summary>
+		public SmartGPIO.PORTDIRS PORTBDIR0
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portBDir0;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portBDir0 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+					}
+					this.SetPortBDirection(0, Convert.ToInt32(this.portBDir0));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+
+		public SmartGPIO.PORTDIRS PORTBDIR1
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.portBDir1;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				try
+				{
+					this.portBDir1 = value;
+					if (this.syncPortDirs)
+					{
+						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+					}
+					this.SetPortBDirection(1, Convert.ToInt32(this.portBDir1));
+				}
+				catch (Exception value2)
+				{
+					value2.ToString();
+				}
+			}
+		}
+	}
+}

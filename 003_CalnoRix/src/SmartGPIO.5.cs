@@ -1,0 +1,849 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace CalnoRix
+{
+    public partial class SmartGPIO : Component
+    {
+        /// <summary>
+        /// Direction of port C pin 7. Setting it always writes this bit, and when ioMode is nonzero
+        /// it also rewrites the whole port C direction register from the stored pin fields.
+        /// </summary>
+        public SmartGPIO.PORTDIRS PORTCDIR7
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portCdir7;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // The field is stored before the mask is rebuilt, so the mask already holds
+                    // this pin's new value. If this line moved below the rebuild, the port would
+                    // be written with the previous direction for this pin.
+                    portCdir7 = value;
+                    // The full register is rewritten only when ioMode is nonzero after the byte
+                    // cast. With ioMode zero, only the single-bit call below reaches the device.
+                    if ((byte)this.ioMode != 0)
+                    {
+                        // Rebuilds the whole direction byte from the eight stored pin fields. Bit
+                        // n is 1 when portCdirn is nonzero after the byte cast. So any nonzero
+                        // enum value counts as 1, not its own number. For example, with only pins
+                        // 7 and 0 nonzero the result is 1<<7 | 1 = 129. The assignment goes
+                        // through the PORTCDIRS setter, which writes the whole port.
+                        this.PORTCDIRS = (((byte)this.portCdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portCdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portCdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portCdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portCdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portCdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portCdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portCdir0 == 0 ? 0 : 1));
+                    }
+                    // This runs in both modes, so when ioMode is nonzero the pin is written twice:
+                    // once inside the full byte and once on its own. The enum goes through
+                    // Convert.ToInt32, so the call receives the enum's underlying number, not a
+                    // 0/1 value.
+                    this.SetBit(7, Convert.ToInt32(this.portCdir7));
+                }
+                catch (Exception ex)
+                {
+                    // The exception text is built and thrown away, so the setter always returns
+                    // normally. The field keeps the new value even if a device call failed, so the
+                    // getter can then report a direction the port does not have.
+                    ex.ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whole port C data. Reads and writes go to the device on every access, and failures give
+        /// 0 on read and nothing on write.
+        /// </summary>
+        public int PORTCDATAS
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                // A failed read returns 0, which looks the same as a port with every pin low.
+                int num = 0;
+                try
+                {
+                    // Any exception from the read is dropped below, leaving num at 0.
+                    num = this.GETPORTCDATAS();
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return num;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // The whole int is passed on unchanged; no range check is made here.
+                    this.SETPORTCDATAS(value);
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Data of port C pin 0. It reads the device on each get and writes it on each set.
+        /// </summary>
+        public bool PORTCDATA0
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                // A failed read returns false, which looks the same as a low pin.
+                bool result = false;
+                try
+                {
+                    // Convert.ToBoolean gives true for any nonzero value GetBit returns, not only
+                    // 1.
+                    result = Convert.ToBoolean(this.GetBit(0));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // Convert.ToInt32 turns true into 1 and false into 0, so BITCLEARSET only ever
+                    // receives 0 or 1 from here.
+                    this.BITCLEARSET(0, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(1));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(1, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(2));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(2, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(3));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(3, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA4
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(4));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(4, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA5
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(5));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(5, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA6
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(6));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(6, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTCDATA7
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBit(7));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSET(7, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Whole port D direction. The getter returns the cached value, and the setter updates the
+        /// cache and then writes the device.
+        /// </summary>
+        public int PORTDDIRS
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                // Returns the last value assigned through this property, not a value read back
+                // from the device.
+                return portDdirs;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // The cached value is stored before the device call. If SETPORTDDIRS throws,
+                    // the exception is dropped below and PORTDDIRS still returns the new value.
+                    portDdirs = value;
+                    this.SETPORTDDIRS(value);
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Direction of port D pin 0. It follows the same order as the other direction setters:
+        /// store the field, rebuild the full byte if ioMode is nonzero, then write the single bit.
+        /// </summary>
+        public SmartGPIO.PORTDIRS PORTDDIR0
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir0;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // Must be stored before the rebuild so the mask picks up this pin's new
+                    // direction.
+                    portDdir0 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        // Same rebuild as for port C, but for port D. Each portDdirn that is
+                        // nonzero after the byte cast becomes bit n. For example, pins 3 and 1
+                        // nonzero gives 8 | 2 = 10. The result goes through the PORTDDIRS setter,
+                        // which updates portDdirs and writes the port.
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    // Runs whether or not ioMode is nonzero, after any full-port write above.
+                    this.Setbitd(0, Convert.ToInt32(this.portDdir0));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir1;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir1 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(1, Convert.ToInt32(this.portDdir1));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir2;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir2 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(2, Convert.ToInt32(this.portDdir2));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir3;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir3 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(3, Convert.ToInt32(this.portDdir3));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR4
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir4;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir4 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(4, Convert.ToInt32(this.portDdir4));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR5
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir5;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir5 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(5, Convert.ToInt32(this.portDdir5));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR6
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir6;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir6 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(6, Convert.ToInt32(this.portDdir6));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public SmartGPIO.PORTDIRS PORTDDIR7
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portDdir7;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portDdir7 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                    }
+                    this.Setbitd(7, Convert.ToInt32(this.portDdir7));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Whole port D data. It is not cached; every access goes to the device.
+        /// </summary>
+        public int PORTDDATAS
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                int num = 0;
+                try
+                {
+                    // A failed port D read returns 0, the same as all pins low.
+                    num = this.GETPORTDDATAS();
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return num;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // The value is passed on unchanged, and exceptions are dropped so the caller
+                    // gets no signal of failure.
+                    this.SETPORTDDATAS(value);
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Data of port D pin 0. A read failure reports false.
+        /// </summary>
+        public bool PORTDDATA0
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    // Port D reads go through GetBitd. Any nonzero result reads as true, and a
+                    // failure reads as false.
+                    result = Convert.ToBoolean(this.GetBitd(0));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // Port D writes go through BITCLEARSETD with 1 for true and 0 for false.
+                    this.BITCLEARSETD(0, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA1
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(1));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(1, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA2
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(2));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(2, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA3
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(3));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(3, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA4
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(4));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(4, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA5
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(5));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(5, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA6
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(6));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(6, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        public bool PORTDDATA7
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                bool result = false;
+                try
+                {
+                    result = Convert.ToBoolean(this.GetBitd(7));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+                return result;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    this.BITCLEARSETD(7, Convert.ToInt32(value));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Whole port E direction. It is cached here and written to the device on set.
+        /// </summary>
+        public int PORTEDIRS
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                // Returns the last value assigned here, not the device state.
+                return portEdirs;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    // Cached before the device call, so a failed SETPORTEDIRS still leaves the new
+                    // value visible through the getter.
+                    portEdirs = value;
+                    this.SETPORTEDIRS(value);
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+        /// <summary>
+        /// Direction of port E pin 0. It stores the field, rebuilds the port E byte when ioMode is
+        /// nonzero, then writes the single bit through BITSETDIR.
+        /// </summary>
+        public SmartGPIO.PORTDIRS PORTEDIR0
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] get
+            {
+                return portEdir0;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                try
+                {
+                    portEdir0 = value;
+                    if ((byte)this.ioMode != 0)
+                    {
+                        // Port E rebuild. Bit n is 1 when portEdirn is nonzero after the byte
+                        // cast. For example, only pin 0 nonzero gives 1. The result goes through
+                        // the PORTEDIRS setter.
+                        this.PORTEDIRS = (((byte)this.portEdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portEdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portEdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portEdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portEdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portEdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portEdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portEdir0 == 0 ? 0 : 1));
+                    }
+                    // Port E's single-pin direction goes through BITSETDIR, not a Setbit-style
+                    // call like ports C and D. It runs in both modes, after any full-port write.
+                    this.BITSETDIR(0, Convert.ToInt32(this.portEdir0));
+                }
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                }
+            }
+        }
+    }
+}

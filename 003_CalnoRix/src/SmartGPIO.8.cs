@@ -1,0 +1,370 @@
+using System;
+using System.ComponentModel;
+using System.Threading;
+
+namespace CalnoRix
+{
+	/// <summary>
+	/// IEC-667 GPIO 
+	/// </summary>
+	public partial class SmartGPIO : Component
+	{
+		private delegate void PortADataCallback(int iPortDatas);
+		private delegate void PortBDataCallback(int iPortDatas);
+		private delegate void PortCDataCallback(int iPortDatas);
+		private delegate void PortDDataCallback(int iPortDatas);
+		private delegate void PortEDataCallback(int iPortDatas);
+		private delegate void PortFDataCallback(int iPortDatas);
+		private delegate void PortGDataCallback(int iPortDatas);
+		private delegate void PortHDataCallback(int iPortDatas);
+		public enum PORTDIRS : byte { INPUT = 0, OUTPUT = 1};
+
+		/// <summary>
+		/// Direction of line 0; the three setters below follow the same pattern for lines 1 to 3
+		/// with their own index.
+		/// </summary>
+		public PORTDIRS PORTHDIR0
+		{
+			get
+			{
+				return this.JErp5AM6d1;
+			}
+			set
+			{
+				try
+				{
+					// The field is stored before the driver call, so the getter reports the new
+					// direction even if the call throws.
+					this.JErp5AM6d1 = value;
+					// The combined mask is only refreshed while this field is nonzero; the
+					// per-line call below runs either way.
+					if ((byte)this.P5cDlZ9rde != 0)
+					{
+						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
+						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
+						// DIR2 OUTPUT, others INPUT gives 0b0101 = 5.
+						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+					}
+					//(int iPortNum, int iValue)
+					TeiDQJyP7H(0, Convert.ToInt32(this.JErp5AM6d1));
+				}
+				catch (Exception e)
+				{
+					// Any failure is swallowed, so a rejected direction change leaves no trace for
+					// the caller.
+					e.ToString();
+				}
+			}
+		}
+
+		public PORTDIRS PORTHDIR1
+		{
+			get
+			{
+				return this.y5apkYtFGf;
+			}
+			set
+			{
+				try
+				{
+					this.y5apkYtFGf = value;
+					if ((byte)this.P5cDlZ9rde != 0)
+					{
+						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+					}
+					// (int iPortNum, int iValue)
+					TeiDQJyP7H(1, Convert.ToInt32(this.y5apkYtFGf));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		public PORTDIRS PORTHDIR2
+		{
+			get
+			{
+				return this.Pp1ptZRuH8;
+			}
+			set
+			{
+				try
+				{
+					this.Pp1ptZRuH8 = value;
+					if ((byte)this.P5cDlZ9rde != 0)
+					{
+						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+					}
+					// (int iPortNum, int iValue)
+					TeiDQJyP7H(2, Convert.ToInt32(this.Pp1ptZRuH8));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		public PORTDIRS PORTHDIR3
+		{
+			get
+			{
+				return this.eN3pV6J3IF;
+			}
+			set
+			{
+				try
+				{
+					this.eN3pV6J3IF = value;
+					if ((byte)this.P5cDlZ9rde != 0)
+					{
+						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+					}
+					//(int iPortNum, int iValue)
+					TeiDQJyP7H(3, Convert.ToInt32(this.eN3pV6J3IF));
+
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reads or writes all lines at once as an integer; on a failed read the getter returns 0.
+		/// </summary>
+		public int PORTHDATAS
+		{
+			get
+			{
+				int iRet = 0;
+				try
+				{
+					iRet = SmartGPIO.U0mDOpSsdE();
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+
+				return iRet;
+			}
+			set
+			{
+				try
+				{
+					SmartGPIO.rtHDiLinhL(value);
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Single-line access for line 0; a failed read yields false, which cannot be told apart
+		/// from a low line.
+		/// </summary>
+		public bool PORTHDATA0
+		{
+			get
+			{
+				bool bRet = false;
+				try
+				{
+					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(0));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+
+				return bRet;
+			}
+			set
+			{
+				try
+				{
+					SmartGPIO.Kr9Dv1Jie2(0, Convert.ToInt32(value));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Line 1 data, same fallback to false on failure as line 0.
+		/// </summary>
+		public bool PORTHDATA1
+		{
+			get
+			{
+				bool bRet = false;
+				try
+				{
+					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(1));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+				return bRet;
+			}
+			set
+			{
+				try
+				{
+					SmartGPIO.Kr9Dv1Jie2(1, Convert.ToInt32(value));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Line 2 data, same fallback to false on failure.
+		/// </summary>
+		public bool PORTHDATA2
+		{
+			get
+			{
+				bool bRet = false;
+				try
+				{
+					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(2));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+				return bRet;
+
+			}
+			set
+			{
+				try
+				{
+					SmartGPIO.Kr9Dv1Jie2(2, Convert.ToInt32(value));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Line 3 data, same fallback to false on failure.
+		/// </summary>
+		public bool PORTHDATA3
+		{
+			get
+			{
+				bool bRet = false;
+				try
+				{
+					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(3));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+				return bRet;
+
+			}
+			set
+			{
+				try
+				{
+					SmartGPIO.Kr9Dv1Jie2(3, Convert.ToInt32(value));
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Every running port watch is stopped first, whether or not disposing is true, so their
+		/// threads do not outlive the component.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (this.i29XuWZsip != null)
+			{
+				PortAWatchStop();
+			}
+
+			if (this.AcYXJQ2IYb != null)
+			{
+				PortBWatchStop();
+			}
+
+			if (this.Tf7XMKGOW5 != null)
+			{
+				PortCWatchStop();
+			}
+
+			if (this.jb0XH8gJRn != null)
+			{
+				PortDWatchStop();
+			}
+
+			if (this.Jo9XxMiyPO != null)
+			{
+				PortEWatchStop();
+			}
+
+			if (this.FXGXSQSP6R != null)
+			{
+				PortFWatchStop();
+			}
+
+			if (this.MqXXylaEGI != null)
+			{
+				PortGWatchStop();
+			}
+
+			if (this.LwmXPwapBd != null)
+			{
+				PortHWatchStop();
+			}
+
+			// Only the managed container is tied to disposing; the port watch shutdowns above run
+			// on both paths.
+			if (disposing && (this.GBppWV9EHk != null))
+			{
+				this.GBppWV9EHk.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{	return;}
+
+		/// <summary>
+		/// One auto-reset event per port, created once for the type and shared by every instance.
+		/// </summary>
+		static SmartGPIO()
+		{
+			WENDZJQRDS = new AutoResetEvent(false);
+			H05DKteKQ7 = new AutoResetEvent(false);
+			SSaDYYssrw = new AutoResetEvent(false);
+			pQOD1nMkel = new AutoResetEvent(false);
+			dLhDzOjadc = new AutoResetEvent(false);
+			d6PXEgK6lq = new AutoResetEvent(false);
+			IvZXDQ4UKL = new AutoResetEvent(false);
+			FcwXXQy7tX = new AutoResetEvent(false);
+		}
+	}
+}

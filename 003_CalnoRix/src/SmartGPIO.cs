@@ -1,0 +1,482 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace CalnoRix
+{
+	public partial class SmartGPIO : System.ComponentModel.Component
+	{
+        
+        #region " Smart declares function "
+
+
+        /// <summary>
+        /// Every import binds by absolute path to the same native driver on the device's Windows
+        /// folder, so the DLL must be at that exact location. Each signature must match the native
+        /// export exactly, because a mismatch corrupts the call rather than failing to bind.
+        /// </summary>
+        [DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortABitCfg(int port, int bitdir);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortACfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortABit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortAData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortABit(int port);
+
+		/// <summary>
+		/// The whole port comes back as one byte, so a port value is always 0 to 255 even though
+		/// callers hold it in an int.
+		/// </summary>
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortAData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortBBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortBCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortBBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortBData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortBBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortBData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortCBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortCCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortCBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortCData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortCBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortCData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortDBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortDCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortDBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortDData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortDBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortDData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortEBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortECfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortEBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortEData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortEBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortEData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortFBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortFCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortFBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortFData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortFBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortFData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortGBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortGCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortGBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortGData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortGBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortGData();
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern void SetPortHBitCfg(int port, int bitdir);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortHCfg(int portcfg);
+		
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortHBit(int port, int bitValue);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern bool SetPortHData(int datas);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortHBit(int port);
+
+		[DllImport("\\Windows\\IEC667HWCON.dll")]		
+		static extern byte GetPortHData();
+
+
+		#endregion " Smart declares function "
+		
+		
+		/// <summary>
+		/// Every port helper below is declared once more per port A to H; a change to one port's
+		/// pattern has to be repeated for all eight.
+		/// </summary>
+		private CalnoRix.GPIOComponent.GPIOComponent mGPIOComponent1;
+		/// <summary>
+		/// These signals and the port snapshots below are static, so every SmartGPIO instance in
+		/// the process shares one copy per port. A second component would overwrite the first one's
+		/// values.
+		/// </summary>
+		private static AutoResetEvent pPortARevt, pPortBRevt, pPortCRevt, pPortDRevt, pPortERevt, pPortFRevt, pPortGRevt, pPortHRevt;
+		/// <summary>
+		/// This holds the last port A value seen, which is the baseline for spotting a change; it
+		/// fits in 0 to 255 because it comes from GetPortAData.
+		/// </summary>
+		private static int iCurrPortADatas;
+		private static int iCurrPortBDatas;
+		private static int iCurrPortCDatas;
+		private static int iCurrPortDDatas;
+		private static int iCurrPortEDatas;
+		private static int iCurrPortFDatas;
+		private static int iCurrPortGDatas;
+		private static int iCurrPortHDatas;
+		/// <summary>
+		/// One watch thread per port; the field is replaced each time a watch is started.
+		/// </summary>
+		private System.Threading.Thread PortARevThr;
+		private System.Threading.Thread PortBRevThr;
+		private System.Threading.Thread PortCRevThr;
+		private System.Threading.Thread PortDRevThr;
+		private System.Threading.Thread PortERevThr;
+		private System.Threading.Thread PortFRevThr;
+		private System.Threading.Thread PortGRevThr;
+		private System.Threading.Thread PortHRevThr;
+		/// <summary>
+		/// These private delegates back the public events below; the add and remove accessors only
+		/// combine into and remove from them.
+		/// </summary>
+		new private EventHandler EvtPortADatasChangeEvent;
+		new private EventHandler EvtPortBDatasChangeEvent;
+		new private EventHandler EvtPortCDatasChangeEvent;
+		new private EventHandler EvtPortDDatasChangeEvent;
+		new private EventHandler EvtPortEDatasChangeEvent;
+		new private EventHandler EvtPortFDatasChangeEvent;
+		new private EventHandler EvtPortGDatasChangeEvent;
+		new private EventHandler EvtPortHDatasChangeEvent;
+
+		
+		#region " GPIO Port Direction ID"
+		
+		/// <summary>
+		/// Zero-initialised direction fields start at whatever PORTDIRS member has the value 0.
+		/// </summary>
+		private int iPortADirID = 0;
+		private SmartGPIO.PORTDIRS iPortABit0Dir = 0, iPortABit1Dir = 0, iPortABit2Dir = 0, iPortABit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortABit4Dir = 0, iPortABit5Dir = 0, iPortABit6Dir = 0, iPortABit7Dir = 0;
+		
+		private int iPortBDirID = 0;
+		private SmartGPIO.PORTDIRS iPortBBit0Dir = 0, iPortBBit1Dir = 0, iPortBBit2Dir = 0, iPortBBit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortBBit4Dir = 0, iPortBBit5Dir = 0, iPortBBit6Dir = 0, iPortBBit7Dir = 0;
+		
+		private int iPortCDirID = 0;
+		private SmartGPIO.PORTDIRS iPortCBit0Dir = 0, iPortCBit1Dir = 0, iPortCBit2Dir = 0, iPortCBit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortCBit4Dir = 0, iPortCBit5Dir = 0, iPortCBit6Dir = 0, iPortCBit7Dir = 0;
+
+		private int iPortDDirID = 0;
+		private SmartGPIO.PORTDIRS iPortDBit0Dir = 0, iPortDBit1Dir = 0, iPortDBit2Dir = 0, iPortDBit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortDBit4Dir = 0, iPortDBit5Dir = 0, iPortDBit6Dir = 0, iPortDBit7Dir = 0;
+
+		private int iPortEDirID = 0;
+		private SmartGPIO.PORTDIRS iPortEBit0Dir = 0, iPortEBit1Dir = 0, iPortEBit2Dir = 0, iPortEBit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortEBit4Dir = 0, iPortEBit5Dir = 0, iPortEBit6Dir = 0, iPortEBit7Dir = 0;
+
+		private int iPortFDirID = 0;
+		private SmartGPIO.PORTDIRS iPortFBit0Dir = 0, iPortFBit1Dir = 0, iPortFBit2Dir = 0, iPortFBit3Dir = 0;
+		private SmartGPIO.PORTDIRS iPortFBit4Dir = 0, iPortFBit5Dir = 0, iPortFBit6Dir = 0, iPortFBit7Dir = 0;
+
+		private int iPortGDirID = 0;
+		private SmartGPIO.PORTDIRS iPortGBit0Dir = 0, iPortGBit1Dir = 0, iPortGBit2Dir = 0, iPortGBit3Dir = 0;
+
+
+		#endregion " GPIO Port Direction ID "
+
+
+		/// <summary>
+		/// One target control per port, kept apart from the events so each port can be aimed at its
+		/// own control.
+		/// </summary>
+		private Control PortARevDest, PortBRevDest, PortCRevDest, PortDRevDest;
+		private Control PortERevDest, PortFRevDest, PortGRevDest, PortHRevDest;
+
+		
+		private System.ComponentModel.IContainer components = null;
+
+		#region " GPIO COM Events "
+
+		public event System.EventHandler EvtPortADatasChange
+		{
+			add { EvtPortADatasChangeEvent += value;}
+			remove { EvtPortADatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortBDatasChange
+		{
+			add { EvtPortBDatasChangeEvent += value;}
+			remove { EvtPortBDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortCDatasChange
+		{
+			add { EvtPortCDatasChangeEvent += value;}
+			remove { EvtPortCDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortDDatasChange
+		{
+			add { EvtPortDDatasChangeEvent += value;}
+			remove { EvtPortDDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortEDatasChange
+		{
+			add { EvtPortEDatasChangeEvent += value;}
+			remove { EvtPortEDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortFDatasChange
+		{
+			add { EvtPortFDatasChangeEvent += value;}
+			remove { EvtPortFDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortGDatasChange
+		{
+			add { EvtPortGDatasChangeEvent += value;}
+			remove { EvtPortGDatasChangeEvent -= value;}
+		}
+
+		public event System.EventHandler EvtPortHDatasChange
+		{
+			add { EvtPortHDatasChangeEvent += value;}
+			remove { EvtPortHDatasChangeEvent -= value;}
+		}
+
+		/// <summary>
+		/// Raises the port A change event on whichever thread calls it, which for a watch is the
+		/// background thread. Handlers that touch Windows Forms controls must marshal to the UI
+		/// thread themselves. The sender is always null, so handlers must identify the port by
+		/// which event fired and read the value from the PORTDataEvtArgs.
+		/// </summary>
+		private void EvtPortA_OnEvent(int chPortDatas)
+		{
+			// With no subscribers nothing is built or raised, so a change with no listener is
+			// silently dropped.
+			if (EvtPortADatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortADatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortB_OnEvent(int chPortDatas)
+		{
+			if (EvtPortBDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortBDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortC_OnEvent(int chPortDatas)
+		{
+			if (EvtPortCDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortCDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortD_OnEvent(int chPortDatas)
+		{
+			if (EvtPortDDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortDDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortE_OnEvent(int chPortDatas)
+		{
+			if (EvtPortEDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortEDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortF_OnEvent(int chPortDatas)
+		{
+			if (EvtPortFDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortFDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortG_OnEvent(int chPortDatas)
+		{
+			if (EvtPortGDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortGDatasChangeEvent(null, args);
+			}
+		}
+
+		private void EvtPortH_OnEvent(int chPortDatas)
+		{
+			if (EvtPortHDatasChangeEvent != null)
+			{
+				PORTDataEvtArgs args = new PORTDataEvtArgs();
+				args.iPortDatas = chPortDatas;
+				EvtPortHDatasChangeEvent(null, args);
+			}
+		}
+
+
+		/// <summary>
+		/// The finalizer stops all eight watches in case the component was never stopped
+		/// explicitly. It runs on the finalizer thread at an unpredictable time, and because the
+		/// port state is static it also affects any other instance still in use.
+		/// </summary>
+		~SmartGPIO()
+		{
+			PortAWatchStop();
+			PortBWatchStop();
+			PortCWatchStop();
+			PortDWatchStop();
+			PortEWatchStop();
+			PortFWatchStop();
+			PortGWatchStop();
+			PortHWatchStop();
+		}
+
+
+		#endregion " Smart GPIO COM Events "
+
+		#region " GPIO Port Update Event"
+
+		/// <summary>
+		/// Per-port update flags, static like the snapshots, so they are shared by every instance.
+		/// </summary>
+		static bool bUpdatePortA;
+		static bool bUpdatePortB;
+		static bool bUpdatePortC;
+		static bool bUpdatePortD;
+		static bool bUpdatePortE;
+		static bool bUpdatePortF;
+		static bool bUpdatePortG;
+		static bool bUpdatePortH;
+
+		#endregion " GPIO Port Update Event "
+
+
+		#region "GPIO Port logic"
+
+		// -----------------------------------------------------------------------
+		// The Port-A Service routine
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void PortAWatchStart()
+		{
+			// Starting an already running watch does nothing, so a second call never creates a
+			// duplicate thread for the same port.
+			if (!PortARevThrEnable)
+			{
+				PortARevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortARevThreadSimulator));
+				// The baseline is read from the hardware before the thread starts, so the watch
+				// begins from the port's current value rather than from a stale or zero value.
+				// Reading it after Start would let the thread run against the old snapshot.
+				iCurrPortADatas = GetPortAData();
+				PortARevThr.Start();
+			}
+
+		}
+
+		// -----------------------------------------------------------------------
+		// The Port-B Service routine
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void PortBWatchStart()
+		{
+			// Same guard as port A: a watch already running for port B is left as it is.
+			if (!PortBRevThrEnable)
+			{
+				PortBRevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortBRevThreadSimulator));
+				// Port B's baseline is seeded before its thread starts, for the same reason as
+				// port A.
+				iCurrPortBDatas = GetPortBData();
+				PortBRevThr.Start();
+
+			}
+		}
+		#endregion "GPIO Port logic"
+	}
+}
