@@ -45,6 +45,11 @@ namespace CalnoRix
 		[DllImport("IEC1000HWCON.dll", SetLastError=true)]
 		private extern static void Reboot();
 
+		public SmartWatchDog()
+		{
+			InitializeComponent();
+		}
+
 		static SmartWatchDog()
 		{
 			ThreadEnd = new AutoResetEvent(false);

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+
+// The stand-in device's test exports (stubs/sim.h), one class per stand-in library.
+static class Iec1000
+{
+    [DllImport("libiec1000hwcon.so")] public static extern double SimGet(string name);
+    [DllImport("libiec1000hwcon.so")] public static extern void SimSet(string name, double value);
+    [DllImport("libiec1000hwcon.so")] public static extern System.IntPtr SimGetText(string name);
+    [DllImport("libiec1000hwcon.so")] public static extern void SimReset();
+    public static string Text(string name) { return Marshal.PtrToStringAnsi(SimGetText(name)); }
+}
+
+static class Coredll
+{
+    [DllImport("libcoredll.so")] public static extern double SimGet(string name);
+    [DllImport("libcoredll.so")] public static extern void SimReset();
+}
