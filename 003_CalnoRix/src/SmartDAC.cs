@@ -35,6 +35,15 @@ namespace CalnoRix
         // SMARTII object
         private SmartIIC m_SmartII_Module;
 
+        public SmartDAC()
+        {
+            InitializeComponent();
+            m_SmartII_Module.Initial();
+            m_SmartII_Module.ACKWaitInterval = 0xFFFF;
+            m_SmartII_Module.Speed = 0;
+            m_eDAC_OUT_Channel = DACOUTCHANNEL.DAC_CHANNEL1;
+        }
+
         public DACOUTCHANNEL ChannelSelect
         {
             get { return m_eDAC_OUT_Channel; }

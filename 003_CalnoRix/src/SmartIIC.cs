@@ -148,9 +148,7 @@ namespace CalnoRix
         {
             if (m_WXSMART_ModuleMode == WXSMARTM.SMART_REALSTYLE)
             {
-                // The bool returned by the native write is discarded, and the method returns false
-                // in every mode.
-                WriteByte(uchData);
+                return WriteByte(uchData);
             }
             return false;
         }

@@ -5,7 +5,7 @@ namespace CalnoRix
         #region Fields
 
         private global::System.ComponentModel.IContainer components;
-        private global::SmartUtility.SmartSerial smartSerial;
+        private global::CalnoRix.SmartSerialPort smartSerial;
 
         private SmartInputCounter.CInputCounterB1 inputCounterB1;
         private SmartInputCounter.CInputCounterB2 inputCounterB2;

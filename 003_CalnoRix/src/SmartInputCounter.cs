@@ -6,6 +6,15 @@ namespace CalnoRix
 {
 	public partial class SmartInputCounter : System.ComponentModel.Component
 	{
+		public SmartInputCounter()
+		{
+			inputCounterB1 = new CInputCounterB1(INSTALLCODE.SUCCESS);
+			inputCounterB2 = new CInputCounterB2(INSTALLCODE.SUCCESS);
+			inputCounterA1 = new CInputCounterA1(INSTALLCODE.SUCCESS);
+			inputCounterA2 = new CInputCounterA2(INSTALLCODE.SUCCESS);
+			InitializeComponent();
+		}
+
 		public SmartInputCounter.CInputCounterB1 InputCounterB1
 		{
 			get
@@ -254,6 +263,15 @@ namespace CalnoRix
 					{
 					}
 				}
+			}
+
+			public CInputCounterB1(INSTALLCODE InstallCode)
+			{
+				iSpeedInit = 10;
+				installCode = InstallCode;
+				portmode = PORTMODES.NotUsed;
+				datawidth = DATAWIDTH._32BIT;
+				this.Initialize();
 			}
 
 			/// <summary>
@@ -662,6 +680,15 @@ namespace CalnoRix
 					{
 					}
 				}
+			}
+
+			public CInputCounterB2(INSTALLCODE InstallCode)
+			{
+				iSpeedInit = 10;
+				installCode = InstallCode;
+				portmode = PORTMODES.NotUsed;
+				datawidth = DATAWIDTH._32BIT;
+				this.Initialize();
 			}
 
 			public bool Initialize()
@@ -1436,6 +1463,15 @@ namespace CalnoRix
 					{
 					}
 				}
+			}
+
+			public CInputCounterA2(INSTALLCODE InstallCode)
+			{
+				iSpeedInit = 10;
+				installCode = InstallCode;
+				portmode = PORTMODES.NotUsed;
+				datawidth = DATAWIDTH._32BIT;
+				this.Initialize();
 			}
 
 			public bool Initialize()

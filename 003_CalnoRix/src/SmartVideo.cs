@@ -181,6 +181,12 @@ namespace CalnoRix
         #endregion
 
 
+        public SmartVideo()
+        {
+            m_ErrorCode = SmartDynmcs.GetErrorCode();
+            InitializeComponent();
+        }
+
         private bool m_bFlag_Initialization = false;
         private IntPtr m_hWnd;
         private INPUTCHANNEL m_eCh;

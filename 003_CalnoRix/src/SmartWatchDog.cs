@@ -40,6 +40,11 @@ namespace CalnoRix
 		internal static int FILE_DEVICE_HAL;
 		internal static int IOCTL_HAL_REBOOT;
 
+		public SmartWatchDog()
+		{
+			this.InitializeComponent();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))
