@@ -165,6 +165,23 @@ namespace CalnoRix
         /// </summary>
         private byte[] nline;//다음 프레임의 시작 코드 보관
 
+        /* COM1, 9600bps, STX 0x02, ETX 0x03, 프레임 버퍼 200 */
+        public SmartSerialPort()
+        {
+            serialPort1 = new System.IO.Ports.SerialPort();
+            receivedDataBuffer = new Queue<byte[]>();
+            crcgen = new Crc16();
+            crcgen2 = new Crc32();
+            // Invoke needs a window handle, made here on the thread that creates the component.
+            invokedControl = new System.Windows.Forms.Control();
+            invokedControl.CreateControl();
+            InitializeComponent();
+            PortNo = COMPORTNO.COM1;
+            Baud_Rate = BAUDRATE._9600bps;
+            STX_CODE = 0x02;
+            ETX_CODE = 0x03;
+            FRAME_BUFFER_SIZE = 200;
+        }
 
         #region Component Designer generated code
 
@@ -787,6 +804,15 @@ namespace CalnoRix
             if (rs485S == true && iRD == 0)
             {
                 return ReceiveNextPacket(); //앞부분 0x00 제거 후 읽기
+            }
+
+            // Mono's Close does not wake a ReadByte that waits with no timeout, so such a read
+            // waits here for a byte while the receive thread is not stopped.
+            while (serialPort1.ReadTimeout == SerialPort.InfiniteTimeout && serialPort1.BytesToRead == 0)
+            {
+                if (bStopReadThread == true)
+                    return -1;
+                Thread.Sleep(1);
             }
 
             try
@@ -2132,7 +2158,18 @@ namespace CalnoRix
         /* 16bit CRC16 Generation Class */
         internal class Crc16
         {
-            private readonly byte[] crcTable;
+            private readonly byte[] crcTable = new byte[512];
+
+            /* Modbus: crcTable[0..255] 상위, crcTable[256..511] 하위 바이트 테이블 (0xA001) */
+            public Crc16()
+            {
+                for (uint i = 0; i < 256; i++)
+                {
+                    uint c = Crc32.Reflect(i, 0xA001);
+                    crcTable[i] = (byte)c;
+                    crcTable[i + 256] = (byte)(c >> 8);
+                }
+            }
 
             /// <summary>
             /// CRC 16바이트의 입력 바이트OR문자열에 적용하여 정수를 출력합니다
@@ -2171,7 +2208,23 @@ namespace CalnoRix
         internal class Crc32
         {
 
-            private readonly UInt32[] crcTable;
+            private readonly UInt32[] crcTable = new UInt32[256];
+
+            /* 0xEDB88320 반전 다항식 테이블 */
+            public Crc32()
+            {
+                for (uint i = 0; i < 256; i++)
+                    crcTable[i] = Reflect(i, 0xEDB88320);
+            }
+
+            /* 한 바이트 값의 반전 CRC 테이블 항목 */
+            internal static uint Reflect(uint c, uint poly)
+            {
+                for (int k = 0; k < 8; k++)
+                    c = ((c & 1) != 0) ? (c >> 1) ^ poly : c >> 1;
+                return c;
+            }
+
             public UInt32 CalcCRC32(uint uiCRC, byte[] rawData, int iStart, int iLength)
             {
                 // The register is complemented on entry and again on exit. A previous result can

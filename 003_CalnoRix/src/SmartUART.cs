@@ -51,15 +51,6 @@ namespace CalnoRix
         #region [DesignUse]
 
         /// <summary>
-        /// UART 통신시 통신 오류 문제에 대한 하드웨어 레벨의 해결 방안을 제시하지는 못함
-        /// 소프트웨어 레벨의 해결 방안은 스레드 동기화 문제를 해결하여 통신은 할 수 있도록
-        /// 기술적으로 위반되지 않는 방안을 제시하도록 한다.
-        /// - 수신부
-        /// - 송신부
-        /// </summary>
-        private MObjPool.uc.MutexObj m_muxuartUsed;
-
-        /// <summary>
         /// Serial Port 통신용 스레드 처리
         /// </summary>
         private System.Threading.Thread threadARTHandle;
@@ -111,12 +102,12 @@ namespace CalnoRix
         private ERRORCHECK m_error_check_mode;
         private ERRORCODELOCATION m_error_check_location;
         private FRAMESEPARATIONTYPES m_frame_separation_type;
-        private LangCode.CalnoRix_LangCode_Convert m_pConvert;
+        private SmartSerialPort.Crc16 m_pConvert;
 
         /// <summary>
         /// CRC32 연산 처리
         /// </summary>
-        private LangCode.CalnoRix_CRC32_Convert m_pCRC32;
+        private SmartSerialPort.Crc32 m_pCRC32;
 
         /// <summary>
         /// 수신 완료 이벤트를 호출할 컨트롤
@@ -384,6 +375,28 @@ namespace CalnoRix
         }
 
         /// <summary>
+        /// 간편 UART 컴포넌트 생성 (COM1, 9600, STX 0x02, ETX 0x03, 프레임 버퍼 200)
+        /// </summary>
+        public SmartUART()
+        {
+            m_spUART = new System.IO.Ports.SerialPort();
+            m_reciveBuffers = new Queue<byte[]>();
+            m_reciveBuffers_full = new Queue<byte[]>();
+            are = new AutoResetEvent(false);
+            m_pConvert = new SmartSerialPort.Crc16();
+            m_pCRC32 = new SmartSerialPort.Crc32();
+            // Invoke needs a window handle, made here on the thread that creates the component.
+            m_ctrlInvoke = new System.Windows.Forms.Control();
+            m_ctrlInvoke.CreateControl();
+            this.InitializeComponent();
+            this.PortNo = COMPORTNO.COM1;
+            this.Buad_Rate = BUADRATE.CBR_9600;
+            m_byEXT_STXCode = 0x02;
+            m_byEXT_ETXCode = 0x03;
+            m_uMAXFrameSize = 200;
+        }
+
+        /// <summary>
         /// 디자이너 지원에 필요한 메서드입니다.
         /// </summary>
         private void InitializeComponent()
@@ -520,7 +533,7 @@ namespace CalnoRix
         [System.Diagnostics.DebuggerStepThrough()]
         public ushort GetCRC16Gen(byte[] rawData)
         {
-            return m_pConvert.Do_Remainders_CRC16_Func(rawData);
+            return m_pConvert.ComputeChecksum(rawData);
         }
 
         /// <summary>
@@ -531,7 +544,7 @@ namespace CalnoRix
         [System.Diagnostics.DebuggerStepThrough()]
         public UInt32 GetCRC32Gen(byte[] rawData)
         {
-            return m_pCRC32.CRC32(rawData);
+            return m_pCRC32.CalcCRC32(rawData);
         }
 
         /// <summary>
@@ -627,7 +640,7 @@ namespace CalnoRix
         public byte[] GetASCCRC16Gen(byte[] rawData, int iStart, int iLen)
         {
             byte[] b_result;
-            ushort i_value = m_pConvert.Do_Remainders_CRC16_Func(rawData, iStart, iLen);
+            ushort i_value = m_pConvert.ComputeChecksum(rawData, iStart, iLen);
 
             string st_value = String.Format("{0:X4}", i_value);
             b_result = Encoding.ASCII.GetBytes(st_value);
@@ -657,7 +670,7 @@ namespace CalnoRix
         public byte[] GetASCCRC32Gen(byte[] rawData, int iStart, int iLen)
         {
             byte[] b_result;
-            uint i_value = m_pCRC32.CRC32(0x00, rawData, iStart, iLen);
+            uint i_value = m_pCRC32.CalcCRC32(0x00, rawData, iStart, iLen - iStart);
 
             string st_value = String.Format("{0:X8}", i_value);
             b_result = Encoding.ASCII.GetBytes(st_value);
@@ -737,10 +750,7 @@ namespace CalnoRix
                     }
                     else
                     {
-                        // This branch passes a count, Length - (head + tail), where the other
-                        // modes pass an end index, Length - tail. With a 20-byte payload, head 3
-                        // and tail 2, the checksum modes get (3, 18) and CRC32 gets (3, 15).
-                        b_check_remainder_ASC = this.GetASCCRC32Gen(bytesWrite, m_iErrorHeadCodeOffset, (bytesWrite.Length - (m_iErrorHeadCodeOffset + m_iErrorTailCodeOffset)));
+                        b_check_remainder_ASC = this.GetASCCRC32Gen(bytesWrite, m_iErrorHeadCodeOffset, (bytesWrite.Length - m_iErrorTailCodeOffset));
                     }
                     break;
             }
@@ -1634,7 +1644,7 @@ namespace CalnoRix
                             // enqueued.
                             while (i < m_uMAXFrameSize)
                             {
-                                byRead = System.Convert.ToByte(m_spUART.ReadByte());
+                                byRead = System.Convert.ToByte(ReadFrameByte());
 
                                 // ETX Multi 바이트 Frame 처리
                                 if (m_byEXT_ETXCodes != null)
@@ -1648,7 +1658,7 @@ namespace CalnoRix
                                     // list.
                                     while (true)
                                     {
-                                        byRead = System.Convert.ToByte(m_spUART.ReadByte());
+                                        byRead = System.Convert.ToByte(ReadFrameByte());
                                         m_list_m_b.Add(byRead);
 
                                         for (int chkCount = 0; chkCount < m_list_m_b.Count - 1; chkCount++)
@@ -1759,7 +1769,7 @@ namespace CalnoRix
                     {
                         do
                         {
-                            byRead = System.Convert.ToByte(m_spUART.ReadByte());
+                            byRead = System.Convert.ToByte(ReadFrameByte());
                             if (byRead != byCheckSTX)
                             {
                                 // continue in a do-while jumps to the while test. So the stop flag
@@ -1774,7 +1784,7 @@ namespace CalnoRix
                             // next STX.
                             while (i < m_uMAXFrameSize)
                             {
-                                byRead = System.Convert.ToByte(m_spUART.ReadByte());
+                                byRead = System.Convert.ToByte(ReadFrameByte());
                                 if (byRead == byCheckETX)
                                 {
                                     int iFrameLength;
@@ -1834,6 +1844,23 @@ namespace CalnoRix
                     }
                     break;
             }
+        }
+
+        /// <summary>
+        /// Mono's Close does not wake a ReadByte that waits with no timeout (-1), so the framed
+        /// reader waits here for a byte while not stopped; a stop ends the wait as a timeout.
+        /// </summary>
+        private int ReadFrameByte()
+        {
+            while (m_spUART.ReadTimeout == -1 && m_spUART.BytesToRead == 0)
+            {
+                if (m_bIsStopFlag == true)
+                {
+                    throw new TimeoutException();
+                }
+                Thread.Sleep(1);
+            }
+            return m_spUART.ReadByte();
         }
 
         #region private Bypass Function...
