@@ -355,7 +355,7 @@ namespace CalnoRix
             private void WatchPortA()
             {
                 Int32 esm;
-                PortAChangedHandler u_InvokerCallA = new PortAChangedHandler(OnPortAChanged);
+                PortADataCallback u_InvokerCallA = new PortADataCallback(OnPortAChanged);
                 try
                 {
                     do
@@ -415,7 +415,7 @@ namespace CalnoRix
             private void WatchPortB()
             {
                 Int32 esm;
-                PortBChangedHandler u_InvokerCallB = new PortBChangedHandler(OnPortBChanged);
+                PortBDataCallback u_InvokerCallB = new PortBDataCallback(OnPortBChanged);
                 try
                 {
                     do
@@ -463,7 +463,7 @@ namespace CalnoRix
             private void WatchPortC()
             {
                 Int32 esm;
-                PortCChangedHandler u_InvokerCallC = new PortCChangedHandler(OnPortCChanged);
+                PortCDataCallback u_InvokerCallC = new PortCDataCallback(OnPortCChanged);
                 try
                 {
                     do
@@ -511,7 +511,7 @@ namespace CalnoRix
             private void WatchPortD()
             {
                 Int32 esm;
-                PortDChangedHandler u_InvokerCallD = new PortDChangedHandler(OnPortDChanged);
+                PortDDataCallback u_InvokerCallD = new PortDDataCallback(OnPortDChanged);
                 try
                 {
                     do
@@ -558,7 +558,7 @@ namespace CalnoRix
             private void WatchPortE()
             {
                 Int32 esm;
-                PortEChangedHandler u_InvokerCallE = new PortEChangedHandler(OnPortEChanged);
+                PortEDataCallback u_InvokerCallE = new PortEDataCallback(OnPortEChanged);
 
                 try
                 {
@@ -610,7 +610,7 @@ namespace CalnoRix
             {
                 Int32 esm;
 
-                PortFChangedHandler u_InvokerCallF = new PortFChangedHandler(OnPortFChanged);
+                PortFDataCallback u_InvokerCallF = new PortFDataCallback(OnPortFChanged);
 
                 try
                 {
@@ -659,7 +659,7 @@ namespace CalnoRix
             private void WatchPortG()
             {
                 Int32 esm;
-                PortGChangedHandler u_InvokerCallG = new PortGChangedHandler(OnPortGChanged);
+                PortGDataCallback u_InvokerCallG = new PortGDataCallback(OnPortGChanged);
 
                 try
                 {
@@ -706,7 +706,7 @@ namespace CalnoRix
             private void WatchPortH()
             {
                 Int32 esm;
-                PortHChangedHandler u_InvokerCallH = new PortHChangedHandler(OnPortHChanged);
+                PortHDataCallback u_InvokerCallH = new PortHDataCallback(OnPortHChanged);
 
                 try
                 {
@@ -744,53 +744,6 @@ namespace CalnoRix
                     portHStopped.Set();
                 }
 
-            }
-
-
-            /// <summary>
-            /// Packs the eight port A direction flags into PORTADIRS. This runs only while
-            /// designMode is true.
-            /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            private void UpdatePortADirections()
-            {
-                if (designMode == true)
-                {
-                  // Bit n holds portADirn, where true becomes 1. For example, with only portADir7
-                  // and portADir0 set, the result is 0x81 (129). All false gives 0.
-                  PORTADIRS = (Byte)((portADir7 == false ? 0 : 1) << 7
-                  | (portADir6 == false ? 0 : 1) << 6
-                  | (portADir5 == false ? 0 : 1) << 5
-                  | (portADir4 == false ? 0 : 1) << 4
-                  | (portADir3 == false ? 0 : 1) << 3
-                  | (portADir2 == false ? 0 : 1) << 2
-                  | (portADir1 == false ? 0 : 1) << 1
-                  | (portADir0 == false ? 0 : 1));
-
-                }
-
-            }
-
-            /// <summary>
-            /// Packs the eight port B direction flags into PORTBDIRS. This runs only while
-            /// designMode is true.
-            /// </summary>
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            private void UpdatePortBDirections()
-            {
-                if (designMode == true)
-                {
-                    // Same layout as port A: bit n is portBDirn. For example, with portBDir1 and
-                    // portBDir2 set, the result is 0x06.
-                    PORTBDIRS = (Byte)((portBDir7 == false ? 0 : 1) << 7
-                    | (portBDir6 == false ? 0 : 1) << 6
-                    | (portBDir5 == false ? 0 : 1) << 5
-                    | (portBDir4 == false ? 0 : 1) << 4
-                    | (portBDir3 == false ? 0 : 1) << 3
-                    | (portBDir2 == false ? 0 : 1) << 2
-                    | (portBDir1 == false ? 0 : 1) << 1
-                    | (portBDir0 == false ? 0 : 1));
-                }
             }
 
         }

@@ -6,18 +6,6 @@ namespace CalnoRix
 {
 public partial class SmartGPIO : System.ComponentModel.Component
 {
-    #region Enumerations
-    /// <summary>
-    /// Direction codes passed to the native library. Convert.ToInt32 sends the underlying value, so
-    /// Output goes as 1 and Input as 2. Input is 2 because it follows Output; inserting a member
-    /// between them would change the code sent.
-    /// </summary>
-    public enum PORTDIRS
-	{
-		Output = 1,
-		Input
-	}
-    #endregion
 
     #region DIO direction check
     //---------------------------------------------------
@@ -37,7 +25,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 // When P5cDlZ9rde is set, all eight port E pin fields are packed into one byte and
                 // sent through PORTEDIRS. Otherwise only this pin is sent, through DllDI8wXM5.
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     // The field must be updated before packing, because the byte is rebuilt from
                     // the cached fields, not from value.
@@ -57,8 +45,8 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     Ubapqd4FyW = value;
-                    // The pin number is the first argument (1 for this pin), and the enum code 1
-                    // or 2 is the second.
+                    // The pin number is the first argument (1 for this pin), and the enum code 0
+                    // or 1 is the second.
                     DllDI8wXM5(1, Convert.ToInt32(Ubapqd4FyW));
                 }
             }
@@ -84,7 +72,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     rQ9p3XcKs7 = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -123,7 +111,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     t1apgy3Z9Q = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -162,7 +150,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     MEHpwuSFde = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -201,7 +189,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     KPcpa3x7Jq = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -240,7 +228,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     qKnpAxHgFP = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -278,7 +266,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     wMRpQa545S = value;
                     PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
@@ -641,7 +629,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 // As for port E: the packed-byte path when P5cDlZ9rde is set, and the per-pin
                 // native call otherwise.
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
                 {
                     c41pvPiNVG = value;
                     // Pin 0 (c41pvPiNVG) is bit 0 and J4qpbb1dEL is bit 7. Assigning PORTFDIRS
@@ -659,7 +647,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 {
                     c41pvPiNVG = value;
                     // The first argument is the port F pin index (0 here), and the second is the
-                    // enum code 1 or 2.
+                    // enum code 0 or 1.
                     eSUDMUnhQh(0, Convert.ToInt32(c41pvPiNVG));
                 }
             }
@@ -685,7 +673,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
 	            {
                     PU2piNyJkq=value;
                     PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
@@ -725,7 +713,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
 	            {
                     rugpj2bhxg=value;
                     PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
@@ -764,7 +752,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
 	            {
                     RP2pOfhAvM=value;
                     PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
@@ -803,7 +791,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
 	            {
                     qxwpR0FImk=value;
                     PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
@@ -843,7 +831,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != null)
+                if (P5cDlZ9rde != 0)
 	            {
                     UgNprUTUdx=value;
                     PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)

@@ -174,7 +174,6 @@ namespace CalnoRix
 		/// Every port helper below is declared once more per port A to H; a change to one port's
 		/// pattern has to be repeated for all eight.
 		/// </summary>
-		private CalnoRix.GPIOComponent.GPIOComponent mGPIOComponent1;
 		/// <summary>
 		/// These signals and the port snapshots below are static, so every SmartGPIO instance in
 		/// the process shares one copy per port. A second component would overwrite the first one's
