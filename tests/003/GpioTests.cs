@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -40,6 +41,26 @@ public class GpioTests
         }
     }
 
+    // With the mode flags on (nothing in the library sets them), a pin setter sends the whole
+    // byte packed from every pin's stored direction, each pin as the other pieces keep it.
+    [Fact]
+    public void ModeFlagsOnPinSettersSendTheByteOfAllPins()
+    {
+        foreach (string flag in new[] { "syncPortDirs", "ioMode", "m_isinitialised", "P5cDlZ9rde" })
+        {
+            FieldInfo field = typeof(SmartGPIO).GetField(flag, BindingFlags.NonPublic | BindingFlags.Instance);
+            field.SetValue(gpio, Convert.ChangeType(1, field.FieldType));
+        }
+        foreach (char p in Ports)
+            for (int n = Pins(p) - 1; n >= 0; n--)
+            {
+                Set("PORT" + p + "DIR" + n, SmartGPIO.PORTDIRS.OUTPUT);
+                int expected = (1 << Pins(p)) - (1 << n);
+                Assert.Equal(expected, Get("PORT" + p + "DIRS"));
+                Assert.Equal(expected, Reg("PortDir", p));
+            }
+    }
+
     [Fact]
     public void DataWritesOutputsAndReadsInputsOnEveryPort()
     {
@@ -77,19 +98,23 @@ public class GpioTests
             Call("Port" + p + "WatchStart");
         }
         foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 0x10 + p - 'A');
-        for (DateTime end = DateTime.Now.AddSeconds(5); seen.Count < Ports.Length && DateTime.Now < end; )
-            Application.DoEvents();
+        Pump(5000, () => seen.Count == Ports.Length);
         foreach (char p in Ports) Assert.Equal(0x10 + p - 'A', seen[p]);
 
         // Each stop waits 5 s for a stop event the finished loop does not set, so they run side by side.
         Parallel.ForEach(Ports, p => Call("Port" + p + "WatchStop"));
         seen.Clear();
         foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 0);
-        for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; Thread.Sleep(20))
-            Application.DoEvents();
+        Pump(300, () => false);
         Assert.Empty(seen);
         GC.SuppressFinalize(gpio); // its finalizer would stop all eight again, 5 s each
+    }
 
+    // The watch threads Invoke onto controls made on this thread: pump its messages while waiting.
+    static void Pump(int ms, Func<bool> done)
+    {
+        for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(10))
+            Application.DoEvents();
     }
 
     void Call(string method) { typeof(SmartGPIO).GetMethod(method).Invoke(gpio, null); }
