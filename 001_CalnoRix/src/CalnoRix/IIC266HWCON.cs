@@ -1,0 +1,26 @@
+using Hardware;
+
+namespace CalnoRix
+{
+    /// <summary>
+    /// Opens the IEC-266 hardware port: the driver library is released by DeviceDetector, so the
+    /// port opens only when the module is detected.
+    /// </summary>
+    internal class IIC266HWCON
+    {
+        public enum enuPORT_ERROR
+        {
+            NOERROR = 0,
+            OPENFAIL = 1
+        }
+
+        public static enuPORT_ERROR icOPENPORT()
+        {
+            if (DeviceDetector.GetDeviceState() == DeviceDetector.DeviceState.Installed)
+            {
+                return enuPORT_ERROR.NOERROR;
+            }
+            return enuPORT_ERROR.OPENFAIL;
+        }
+    }
+}
