@@ -2,11 +2,11 @@ using System;
 using System.Runtime.InteropServices;
 using CalnoRix;
 
-// IEC-266 example: each component first meets the hardware check (DeviceDetector), which finds
-// no IEC-266 module on this machine, so each answers as on a machine without it.
+// IEC-266 example: each component but GPIO first meets the hardware check (DeviceDetector), which
+// finds no IEC-266 module on this machine, so each answers as on a machine without it.
 static class Program
 {
-    // The stand-in device's input: what ADC channel 0 and the battery measure (stubs/sim.h).
+    // The stand-in device's inputs: ADC channel 0, the battery, port A's pins (stubs/sim.h).
     [DllImport("libiec266hwcon.so")] static extern void SimSet(string name, double value);
 
     static void Main()
@@ -43,5 +43,12 @@ static class Program
         watchDog.Start();
         watchDog.Stop();
         Console.WriteLine("WatchDog: reboot interval {0}", watchDog.RebootInterval);
+
+        // GPIO has no hardware check: port A's low nibble drives outputs, the high nibble reads inputs.
+        SimSet("PortAIn", 0x30);
+        var gpio = new SmartGPIO();
+        gpio.PORTADIRS = 0x0F;
+        gpio.PORTADATAS = 0x05;
+        Console.WriteLine("GPIO: port A reads 0x{0:X2}, pin 4 {1}", gpio.PORTADATAS, gpio.PORTADATA4);
     }
 }

@@ -16,11 +16,7 @@ namespace CalnoRix
 
         public static enuPORT_ERROR icOPENPORT()
         {
-            if (DeviceDetector.GetDeviceState() == DeviceDetector.DeviceState.Installed)
-            {
-                return enuPORT_ERROR.NOERROR;
-            }
-            return enuPORT_ERROR.OPENFAIL;
+            return DeviceDetector.GetDeviceState() == DeviceDetector.DeviceState.Installed ? enuPORT_ERROR.NOERROR : enuPORT_ERROR.OPENFAIL;
         }
     }
 }

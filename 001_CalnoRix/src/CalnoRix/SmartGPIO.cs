@@ -172,6 +172,8 @@ namespace CalnoRix
             // thread is the thread that runs the constructor.
             m_WatchUpdatePort = new Control();
             m_WatchUpdatePortDI = new Control();
+            m_WatchUpdatePort.CreateControl();
+            m_WatchUpdatePortDI.CreateControl();
 
             // This call is required by the Windows.Forms Component Designer.
             InitializeComponent();

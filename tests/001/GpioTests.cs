@@ -1,0 +1,81 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using CalnoRix;
+using Xunit;
+
+public class GpioTests
+{
+    public GpioTests() { Iec266.SimReset(); }
+
+    [Fact]
+    public void DirectionsAndDataReachThePins()
+    {
+        var gpio = new SmartGPIO();
+        gpio.PORTADIRS = 0x0F;
+        gpio.PORTADIR7 = SmartGPIO.PORTDIRS.OUTPUT;
+        gpio.PORTADIR0 = SmartGPIO.PORTDIRS.INPUT;
+        Assert.Equal(0x8E, Iec266.SimGet("PortADir"));
+        gpio.PORTADATAS = 0xFF;
+        gpio.PORTADATA7 = false;
+        Iec266.SimSet("PortAIn", 0x01);
+        Assert.Equal(0x0F, gpio.PORTADATAS);
+        Assert.True(gpio.PORTADATA0);
+        Assert.False(gpio.PORTADATA7);
+
+        gpio.PORTBDIRS = 0xF0;
+        gpio.PORTBDIR0 = SmartGPIO.PORTDIRS.OUTPUT;
+        Assert.Equal(0xF1, Iec266.SimGet("PortBDir"));
+        gpio.PORTBDATA0 = true;
+        Iec266.SimSet("PortBIn", 0x02);
+        Assert.Equal(0x03, gpio.PORTBDATAS);
+        Assert.True(gpio.PORTBDATA1);
+    }
+
+    // With the switch mode other than OFF, a pin's direction write sends the whole direction
+    // byte built from the per-pin directions, replacing one written through PORTADIRS.
+    [Theory]
+    [InlineData(0, 0xF1)]
+    [InlineData(1, 0x01)]
+    public void PinDirectionWriteFollowsSwitchMode(int mode, int directions)
+    {
+        Iec266.SimSet("DISWMode", mode);
+        var gpio = new SmartGPIO();
+        gpio.PORTADIRS = 0xF0;
+        gpio.PORTADIR0 = SmartGPIO.PORTDIRS.OUTPUT;
+        Assert.Equal(directions, Iec266.SimGet("PortADir"));
+    }
+
+    static void PumpUntil(Func<bool> done, int ms)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+    }
+
+    [Theory]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
+    public void WatchersReportInputChangesOnlyWithSwitchOff(int mode, bool watching)
+    {
+        Iec266.SimSet("DISWMode", mode);
+        var gpio = new SmartGPIO();
+        int a = -1, b = -1;
+        gpio.EvtPortADatasChange += (s, e) => a = ((PORTDataEvtArgs)e).iPortDatas;
+        gpio.EvtPortBDatasChange += (s, e) => b = ((PORTDataEvtArgs)e).iPortDatas;
+        gpio.PortAWatchStart();
+        gpio.PortBWatchStart();
+        Iec266.SimSet("PortAIn", 0x05);
+        Iec266.SimSet("PortBIn", 0x0A);
+        PumpUntil(() => a >= 0 && b >= 0, watching ? 3000 : 300);
+        Assert.Equal(watching ? 0x05 : -1, a);
+        Assert.Equal(watching ? 0x0A : -1, b);
+
+        gpio.PortAWatchStop();
+        gpio.PortBWatchStop();
+        Iec266.SimSet("PortAIn", 0x06);
+        Iec266.SimSet("PortBIn", 0x0B);
+        Guard.Pump(300);
+        Assert.Equal(watching ? 0x05 : -1, a);
+        Assert.Equal(watching ? 0x0A : -1, b);
+    }
+}
