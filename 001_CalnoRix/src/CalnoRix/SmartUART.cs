@@ -128,6 +128,7 @@ namespace CalnoRix
             m_CRC16Algorithm = new Algorithm.CRC16();
             m_CRC32Algorithm = new Algorithm.CRC32();
             m_ctrlInvoker = new Control();
+            m_ctrlInvoker.CreateControl();
             this.InitializeComponent();
             try
             {
@@ -166,6 +167,7 @@ namespace CalnoRix
             m_CRC16Algorithm = new Algorithm.CRC16();
             m_CRC32Algorithm = new Algorithm.CRC32();
             m_ctrlInvoker = new Control();
+            m_ctrlInvoker.CreateControl();
             // Registers the component so that the container disposes it. The license check is not
             // run on this path, so m_bMsgIsNeed stays false.
             container.Add(this);
@@ -759,10 +761,7 @@ namespace CalnoRix
                         }
                         else
                         {                            
-                            // The CRC32 branch passes Length minus both offsets as the third
-                            // argument, unlike the other modes, which pass Length minus the tail
-                            // offset.
-                            caledCheckSum4 = GetASCCRC32Gen(bytesWrite, m_nHeadErrorOffset, bytesWrite.Length - (m_nHeadErrorOffset + m_nETXErrorOffset));
+                            caledCheckSum4 = GetASCCRC32Gen(bytesWrite, m_nHeadErrorOffset, bytesWrite.Length - m_nETXErrorOffset);
                         }
 
                         if (m_eErrorCode_Location == ERRORCODELOCATION.HEADER)
@@ -1586,7 +1585,7 @@ namespace CalnoRix
                             // queueing, and collection starts again from an empty buffer.
                             for (; RxSize < (int)m_nFrameBufferSize; RxSize++)
                             {
-                                Rx_Data = Convert.ToByte(m_serPortRaw.ReadByte());
+                                Rx_Data = Convert.ToByte(ReadByteUntilShutdown());
                                 // ETX-only mode with no ETX string: a single ETX byte ends each
                                 // frame.
                                 if (m_StrETXCodes == null)
@@ -1635,7 +1634,7 @@ namespace CalnoRix
                                     byte Rx_Next_Data;
                                     do
                                     {
-                                        Rx_Next_Data = Convert.ToByte(m_serPortRaw.ReadByte());
+                                        Rx_Next_Data = Convert.ToByte(ReadByteUntilShutdown());
                                         rxBuffer.Add(Rx_Next_Data);
                                         // Looks for the first two bytes of the ETX string next to
                                         // each other anywhere in the bytes collected. Further
@@ -1695,13 +1694,13 @@ namespace CalnoRix
                         // seen.
                         do                                              // (ETX)ING~(ETX) : 공개하지 않음 상태 알고리즘!
                         {
-                            Rx_Data = Convert.ToByte(m_serPortRaw.ReadByte());
+                            Rx_Data = Convert.ToByte(ReadByteUntilShutdown());
                             if (Rx_Data == getSTXData)
                             {
                                 RxSize = 0;
                                 for (; RxSize < (int)m_nFrameBufferSize; RxSize++)
                                 {
-                                    Rx_Data = Convert.ToByte(m_serPortRaw.ReadByte());
+                                    Rx_Data = Convert.ToByte(ReadByteUntilShutdown());
                                     // Neither STX nor ETX goes into the payload. Both are put back
                                     // only in the copy queued for error checking.
                                     if (Rx_Data == getETCData)                  // Frame의 Last Code, ETX는 Queue에 넣지 않음.
@@ -1754,6 +1753,22 @@ namespace CalnoRix
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// Waits for the next byte of the framed reader. Under Mono a read with the infinite
+        /// ReadTimeout is woken neither by a new timeout nor by Close, so the reader waits here
+        /// and StopRead's shutdown ends the wait as the timeout would.
+        /// </summary>
+        private int ReadByteUntilShutdown()
+        {
+            while (m_serPortRaw.BytesToRead == 0)
+            {
+                if (m_bShutdown)
+                    throw new TimeoutException();
+                Thread.Sleep(5);
+            }
+            return m_serPortRaw.ReadByte();
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace Hardware
                 {
                     _libraryWritten = true;
                     FileStream stream = new FileStream(HardwareLibraryPath, FileMode.Create);
-                    stream.Write(global::AlreVio.Properties.Resources.IEC266HWCON, 0, global::AlreVio.Properties.Resources.IEC266HWCON.Length);
+                    stream.Write(global::i4ErCoIN9aEXjIvfry.Fjm7fnxSId2A6vhu8f.IEC266HWCON, 0, global::i4ErCoIN9aEXjIvfry.Fjm7fnxSId2A6vhu8f.IEC266HWCON.Length);
                     stream.Close();
                 }
             }
