@@ -55,11 +55,11 @@ int WideCharToMultiByte(unsigned cp, unsigned flags, char *wide, int chars, char
     return (int)convert(codepage(cp), "UTF-16LE", wide, (size_t)chars * 2, bytes, size > 0 ? (size_t)size : 0);
 }
 
-/* Mono hands a StringBuilder over as a UTF-8 buffer of three bytes per character it holds
- * and converts it back; the count returned is of characters. */
+/* Mono hands a StringBuilder over as a UTF-8 buffer of its capacity (chars) in bytes and
+ * converts it back; the count returned is of characters. */
 int MultiByteToWideChar(unsigned cp, int flags, char *bytes, int len, char *wide, int chars)
 {
-    size_t n = convert("UTF-8", codepage(cp), bytes, (size_t)len, wide, (size_t)chars * 3);
+    size_t n = convert("UTF-8", codepage(cp), bytes, (size_t)len, wide, (size_t)chars);
     int i, c = 0;
     wide[n] = 0;
     for (i = 0; i < (int)n; i++) if ((wide[i] & 0xC0) != 0x80) c++;
