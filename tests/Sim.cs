@@ -1,4 +1,7 @@
+using System;
 using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
 
 // The stand-in device's test exports (stubs/sim.h), one class per stand-in library.
 static class Iec266
@@ -40,4 +43,15 @@ static class Video
     [DllImport("libsmartvideocore.so")] public static extern double SimGet(string name);
     [DllImport("libsmartvideocore.so")] public static extern void SimSet(string name, double value);
     [DllImport("libsmartvideocore.so")] public static extern void SimReset();
+}
+
+// Pumps the test thread's messages (WinForms timers, Control.Invoke onto controls it made) for
+// ms milliseconds, or until done.
+static class Ui
+{
+    public static void Pump(int ms, Func<bool> done = null)
+    {
+        for (DateTime end = DateTime.Now.AddMilliseconds(ms); (done == null || !done()) && DateTime.Now < end; Thread.Sleep(10))
+            Application.DoEvents();
+    }
 }

@@ -46,12 +46,6 @@ public class GpioTests
         Assert.Equal(directions, Iec266.SimGet("PortADir"));
     }
 
-    static void PumpUntil(Func<bool> done, int ms)
-    {
-        DateTime end = DateTime.Now.AddMilliseconds(ms);
-        while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-    }
-
     [Theory]
     [InlineData(0, true)]
     [InlineData(1, false)]
@@ -66,7 +60,7 @@ public class GpioTests
         gpio.PortBWatchStart();
         Iec266.SimSet("PortAIn", 0x05);
         Iec266.SimSet("PortBIn", 0x0A);
-        PumpUntil(() => a >= 0 && b >= 0, watching ? 3000 : 300);
+        Ui.Pump(watching ? 3000 : 300, () => a >= 0 && b >= 0);
         Assert.Equal(watching ? 0x05 : -1, a);
         Assert.Equal(watching ? 0x0A : -1, b);
 
@@ -74,7 +68,7 @@ public class GpioTests
         gpio.PortBWatchStop();
         Iec266.SimSet("PortAIn", 0x06);
         Iec266.SimSet("PortBIn", 0x0B);
-        Guard.Pump(300);
+        Ui.Pump(300);
         Assert.Equal(watching ? 0x05 : -1, a);
         Assert.Equal(watching ? 0x0A : -1, b);
     }

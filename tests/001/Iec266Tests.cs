@@ -24,12 +24,6 @@ static class Guard
     {
         return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
-
-    public static void Pump(int ms)
-    {
-        DateTime end = DateTime.Now.AddMilliseconds(ms);
-        while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-    }
 }
 
 public class Iec266Tests
@@ -190,7 +184,7 @@ public class Iec266Tests
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
         dog.Start();
-        Guard.Pump(3500);
+        Ui.Pump(3500);
         dog.Stop();
         Assert.Equal(0, timeouts);
         Assert.Equal(0, Coredll.SimGet("KernelIoControl"));

@@ -26,12 +26,6 @@ public class UartTests
 
     static string Text(byte[] data) { return Encoding.ASCII.GetString(data); }
 
-    static void PumpUntil(Func<bool> done)
-    {
-        for (DateTime end = DateTime.Now.AddSeconds(3); !done() && DateTime.Now < end; Thread.Sleep(10))
-            Application.DoEvents();
-    }
-
     [Fact]
     public void FramedSendPutsCheckCodeAndMarkersOnTheWire()
     {
@@ -75,7 +69,7 @@ public class UartTests
                 peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789" + Codes[check] + "\x03"));
             }
             peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789374C\x03"));
-            PumpUntil(() => frames == 2 * Codes.Length + 1);
+            Ui.Pump(3000, () => frames == 2 * Codes.Length + 1);
             byte[] data = null;
             for (int check = 0; check < Codes.Length; check++)
                 foreach (ERRORCODELOCATION at in Locations)
@@ -94,7 +88,7 @@ public class UartTests
             // The reader has let go of the port: reading starts again.
             uart.StartRead();
             peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789374B\x03"));
-            PumpUntil(() => frames == 2 * Codes.Length + 2);
+            Ui.Pump(3000, () => frames == 2 * Codes.Length + 2);
             Assert.Equal("123456789374B", uart.ASCIIByteToStringReadFrame());
             Assert.True(uart.StopRead());
         }
@@ -123,7 +117,7 @@ public class UartTests
             uart.EvtReceiveFrameCompletion += (s, e) => chunks++;
             uart.StartReadNoneFrame();
             peer.Send(4, 5, 6, 7);
-            PumpUntil(() => chunks == 1);
+            Ui.Pump(3000, () => chunks == 1);
             byte[] data = null;
             Assert.Equal(FRAMEDATAREADSTATUS.VALIDDATA, uart.FrameReadBytes(ref data));
             Assert.Equal(new byte[] { 4, 5, 6, 7 }, data);

@@ -53,12 +53,6 @@ public class Tests002
         Assert.False(sound.IsPlay());
     }
 
-    static void Pump(int ms)
-    {
-        DateTime end = DateTime.Now.AddMilliseconds(ms);
-        while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-    }
-
     [Fact]
     public void WatchDogRebootsOnlyWhenUiStopsPumping()
     {
@@ -67,7 +61,7 @@ public class Tests002
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
         dog.Start();
-        Pump(3500);
+        Ui.Pump(3500);
         Assert.Equal(0, timeouts);
         dog.Stop();
 

@@ -98,23 +98,16 @@ public class GpioTests
             Call("Port" + p + "WatchStart");
         }
         foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 0x10 + p - 'A');
-        Pump(5000, () => seen.Count == Ports.Length);
+        Ui.Pump(5000, () => seen.Count == Ports.Length);
         foreach (char p in Ports) Assert.Equal(0x10 + p - 'A', seen[p]);
 
         // Each stop waits 5 s for a stop event the finished loop does not set, so they run side by side.
         Parallel.ForEach(Ports, p => Call("Port" + p + "WatchStop"));
         seen.Clear();
         foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 0);
-        Pump(300, () => false);
+        Ui.Pump(300);
         Assert.Empty(seen);
         GC.SuppressFinalize(gpio); // its finalizer would stop all eight again, 5 s each
-    }
-
-    // The watch threads Invoke onto controls made on this thread: pump its messages while waiting.
-    static void Pump(int ms, Func<bool> done)
-    {
-        for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(10))
-            Application.DoEvents();
     }
 
     void Call(string method) { typeof(SmartGPIO).GetMethod(method).Invoke(gpio, null); }

@@ -147,12 +147,6 @@ public class Iec667Tests
         Assert.Equal(1, Iec667.SimGet("PWMRestore"));
     }
 
-    static void Pump(int ms)
-    {
-        DateTime end = DateTime.Now.AddMilliseconds(ms);
-        while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-    }
-
     [Fact]
     public void WatchDogRequestsRebootOnlyWhenUiStopsPumping()
     {
@@ -161,7 +155,7 @@ public class Iec667Tests
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
         dog.Start();
-        Pump(3500);
+        Ui.Pump(3500);
         dog.Stop();
         Assert.Equal(0, timeouts);
         Assert.Equal(0, Coredll.SimGet("SetSystemPowerState"));

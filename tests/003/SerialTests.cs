@@ -18,8 +18,7 @@ public class SerialTests
 
     static void PumpUntil(Func<bool> done)
     {
-        DateTime end = DateTime.Now.AddSeconds(3);
-        while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+        Ui.Pump(3000, done);
         Assert.True(done());
     }
 
