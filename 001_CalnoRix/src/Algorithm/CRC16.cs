@@ -12,11 +12,9 @@ namespace Algorithm
         {
             // Entries 0..255 feed the high byte, 256..511 the low byte, from the reflected
             // polynomial 0xA001.
-            for (int i = 0; i < 256; i++)
+            for (uint i = 0; i < 256; i++)
             {
-                int crc = i;
-                for (int bit = 0; bit < 8; bit++)
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1;
+                uint crc = CRC32.Reflect(i, 0xA001);
                 crcTable[i] = (byte)crc;
                 crcTable[i + 256] = (byte)(crc >> 8);
             }

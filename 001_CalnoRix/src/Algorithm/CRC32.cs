@@ -10,12 +10,17 @@ namespace Algorithm
         public CRC32()
         {
             for (uint i = 0; i < 256; i++)
-            {
-                uint crc = i;
-                for (int bit = 0; bit < 8; bit++)
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-                crcTable[i] = crc;
-            }
+                crcTable[i] = Reflect(i, 0xEDB88320);
+        }
+
+        /// <summary>
+        /// One table entry of a reflected CRC: the byte value i shifted through 8 rounds of poly.
+        /// </summary>
+        internal static uint Reflect(uint i, uint poly)
+        {
+            for (int bit = 0; bit < 8; bit++)
+                i = (i & 1) != 0 ? (i >> 1) ^ poly : i >> 1;
+            return i;
         }
 
         /// <summary>
