@@ -8,10 +8,12 @@ namespace CalnoRix
 	{
 		public SmartInputCounter()
 		{
-			inputCounterB1 = new CInputCounterB1(INSTALLCODE.SUCCESS);
-			inputCounterB2 = new CInputCounterB2(INSTALLCODE.SUCCESS);
-			inputCounterA1 = new CInputCounterA1(INSTALLCODE.SUCCESS);
-			inputCounterA2 = new CInputCounterA2(INSTALLCODE.SUCCESS);
+			ERRORCODES errorCode = SmartDynmcs.GetErrorCode();
+			INSTALLCODE installCode = (errorCode == ERRORCODES.NONE) ? INSTALLCODE.SUCCESS : (INSTALLCODE)errorCode;
+			inputCounterB1 = new CInputCounterB1(installCode);
+			inputCounterB2 = new CInputCounterB2(installCode);
+			inputCounterA1 = new CInputCounterA1(installCode);
+			inputCounterA2 = new CInputCounterA2(installCode);
 			InitializeComponent();
 		}
 

@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using CalnoRix;
 
-// IEC-667 example: reads an ADC channel, drives the DAC and a PWM output, counts input pulses;
-// the battery readings and the camera wait for the module's certification, which refuses here.
+// IEC-667 example: reads an ADC channel, drives the DAC and a PWM output; the input counter reads,
+// the battery readings and the camera wait for the module's certification, which refuses here, so
+// they print 0 and False.
 static class Program
 {
     // The stand-in device's inputs: an ADC sample and counted pulses (stubs/sim.h).

@@ -177,6 +177,23 @@ public class Iec667Tests
         Assert.Equal(2, Coredll.SimGet("RegFlushKey"));
     }
 
+    static object CounterPort(string m)
+    {
+        return typeof(SmartInputCounter).GetProperty("InputCounter" + m).GetValue(new SmartInputCounter());
+    }
+
+    // Without certification a counter read answers 0 before the driver: a driver read would
+    // throw here, as the checksum error is set.
+    [Fact]
+    public void InputCounterRefusesReadsWithoutCertification()
+    {
+        var port = (SmartInputCounter.CInputCounterB1)CounterPort("B1");
+        port.PortMode = SmartInputCounter.PORTMODES.Used;
+        Iec667.SimSet("B1Counter1", 77);
+        Iec667.SimSet("B1ChecksumError", 1);
+        Assert.Equal(0UL, port.CounterPin1);
+    }
+
     // The four counter ports are four classes with the same members, reached here by name.
     [Theory]
     [InlineData("B1")]
@@ -185,7 +202,9 @@ public class Iec667Tests
     [InlineData("A2")]
     public void InputCounterPortCountsAndReportsItsPins(string m)
     {
-        object port = typeof(SmartInputCounter).GetProperty("InputCounter" + m).GetValue(new SmartInputCounter());
+        object port = CounterPort(m);
+        port.GetType().GetField("installCode", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(port, SmartInputCounter.INSTALLCODE.SUCCESS);
         Func<string, object> get = name => port.GetType().GetProperty(name).GetValue(port);
         Action<string, object> set = (name, v) => port.GetType().GetProperty(name).SetValue(port, v);
         Func<string, object> call = name => port.GetType().GetMethod(name, Type.EmptyTypes).Invoke(port, null);
