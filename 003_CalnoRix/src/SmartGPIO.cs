@@ -171,10 +171,6 @@ namespace CalnoRix
 		
 		
 		/// <summary>
-		/// Every port helper below is declared once more per port A to H; a change to one port's
-		/// pattern has to be repeated for all eight.
-		/// </summary>
-		/// <summary>
 		/// These signals and the port snapshots below are static, so every SmartGPIO instance in
 		/// the process shares one copy per port. A second component would overwrite the first one's
 		/// values.

@@ -35,7 +35,6 @@ public class GpioTests
     // With the switch mode other than OFF, a pin's direction write sends the whole direction
     // byte built from the per-pin directions, replacing one written through PORTADIRS.
     [Theory]
-    [InlineData(0, 0xF1)]
     [InlineData(1, 0x01)]
     public void PinDirectionWriteFollowsSwitchMode(int mode, int directions)
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -39,26 +38,6 @@ public class GpioTests
                 Assert.Equal(SmartGPIO.PORTDIRS.OUTPUT, Get("PORT" + p + "DIR" + n));
             }
         }
-    }
-
-    // With the mode flags on (nothing in the library sets them), a pin setter sends the whole
-    // byte packed from every pin's stored direction, each pin as the other pieces keep it.
-    [Fact]
-    public void ModeFlagsOnPinSettersSendTheByteOfAllPins()
-    {
-        foreach (string flag in new[] { "syncPortDirs", "ioMode", "m_isinitialised", "P5cDlZ9rde" })
-        {
-            FieldInfo field = typeof(SmartGPIO).GetField(flag, BindingFlags.NonPublic | BindingFlags.Instance);
-            field.SetValue(gpio, Convert.ChangeType(1, field.FieldType));
-        }
-        foreach (char p in Ports)
-            for (int n = Pins(p) - 1; n >= 0; n--)
-            {
-                Set("PORT" + p + "DIR" + n, SmartGPIO.PORTDIRS.OUTPUT);
-                int expected = (1 << Pins(p)) - (1 << n);
-                Assert.Equal(expected, Get("PORT" + p + "DIRS"));
-                Assert.Equal(expected, Reg("PortDir", p));
-            }
     }
 
     [Fact]

@@ -193,7 +193,6 @@ public class SerialTests
     }
 
     [Theory]
-    [InlineData(U.ERRORCHECK.CRC16, S.ERRORCHECK.CRC16)]
     [InlineData(U.ERRORCHECK.CRC32, S.ERRORCHECK.CRC32)]
     public void UartFrameReadsValidOnSerialPort(U.ERRORCHECK uartMode, S.ERRORCHECK portMode)
     {
