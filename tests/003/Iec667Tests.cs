@@ -177,17 +177,12 @@ public class Iec667Tests
         Assert.Equal(2, Coredll.SimGet("RegFlushKey"));
     }
 
-    static object CounterPort(string m)
-    {
-        return typeof(SmartInputCounter).GetProperty("InputCounter" + m).GetValue(new SmartInputCounter());
-    }
-
     // Without certification a counter read answers 0 before the driver: a driver read would
     // throw here, as the checksum error is set.
     [Fact]
     public void InputCounterRefusesReadsWithoutCertification()
     {
-        var port = (SmartInputCounter.CInputCounterB1)CounterPort("B1");
+        var port = new SmartInputCounter().InputCounterB1;
         port.PortMode = SmartInputCounter.PORTMODES.Used;
         Iec667.SimSet("B1Counter1", 77);
         Iec667.SimSet("B1ChecksumError", 1);
@@ -202,7 +197,7 @@ public class Iec667Tests
     [InlineData("A2")]
     public void InputCounterPortCountsAndReportsItsPins(string m)
     {
-        object port = CounterPort(m);
+        object port = typeof(SmartInputCounter).GetProperty("InputCounter" + m).GetValue(new SmartInputCounter());
         port.GetType().GetField("installCode", BindingFlags.NonPublic | BindingFlags.Instance)
             .SetValue(port, SmartInputCounter.INSTALLCODE.SUCCESS);
         Func<string, object> get = name => port.GetType().GetProperty(name).GetValue(port);
