@@ -110,13 +110,13 @@ namespace CalnoRix
 
                     try
                     {
-                        // Join has no timeout. This call returns only after WatchPortA has exited.
-                        portAThread.Join();
+                        // This returns only after WatchPortA has exited. The calling thread pumps
+                        // its messages meanwhile, so a poll thread blocked in Invoke on a control
+                        // this thread owns can finish its pass.
+                        while (!portAThread.Join(10))
+                            Application.DoEvents();
 
-                        // The thread has already ended, so this wait only looks at whether the
-                        // thread signalled portAStopped on the way out. If it left the loop
-                        // normally, the shown code does not set the event. The wait then lasts the
-                        // full 5000 ms, and portAStop stays true.
+                        // The thread has already ended and signalled portAStopped on the way out.
                         if (portAStopped.WaitOne(5000, true))
                         {
                             // Clearing the flag lets a later start run its loop again. A thread
@@ -152,7 +152,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portBThread.Join();
+                        while (!portBThread.Join(10))
+                            Application.DoEvents();
 
                         if (portBStopped.WaitOne(5000, true))
                         {
@@ -182,7 +183,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portCThread.Join();
+                        while (!portCThread.Join(10))
+                            Application.DoEvents();
 
                         if (portCStopped.WaitOne(5000, true))
                         {
@@ -212,7 +214,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portDThread.Join();
+                        while (!portDThread.Join(10))
+                            Application.DoEvents();
 
                         if (portDStopped.WaitOne(5000, true))
                         {
@@ -242,7 +245,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portEThread.Join();
+                        while (!portEThread.Join(10))
+                            Application.DoEvents();
 
                         if (portEStopped.WaitOne(5000, true))
                         {
@@ -272,7 +276,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portFThread.Join();
+                        while (!portFThread.Join(10))
+                            Application.DoEvents();
 
                         if (portFStopped.WaitOne(5000, true))
                         {
@@ -302,7 +307,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portGThread.Join();
+                        while (!portGThread.Join(10))
+                            Application.DoEvents();
 
                         if (portGStopped.WaitOne(5000, true))
                         {
@@ -332,7 +338,8 @@ namespace CalnoRix
 
                     try
                     {
-                        portHThread.Join();
+                        while (!portHThread.Join(10))
+                            Application.DoEvents();
 
                         if (portHStopped.WaitOne(5000, true))
                         {
@@ -382,7 +389,7 @@ namespace CalnoRix
                         lastPortA = esm;
 
                     } while (portAStop == false);
-
+                    portAStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {
@@ -435,6 +442,7 @@ namespace CalnoRix
                         lastPortB = esm;
 
                     } while (portBStop == false);
+                    portBStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {
@@ -483,6 +491,7 @@ namespace CalnoRix
                         lastPortC = esm;
 
                     } while (portCStop == false);
+                    portCStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {
@@ -531,6 +540,7 @@ namespace CalnoRix
                         lastPortD = esm;
 
                     } while (portDStop == false);
+                    portDStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {
@@ -579,6 +589,7 @@ namespace CalnoRix
                         lastPortE = esm;
 
                     } while (portEStop == false);
+                    portEStopped.Set();
 
                 }
 
@@ -630,6 +641,7 @@ namespace CalnoRix
                         lastPortF = esm;
 
                     } while (portFStop == false);
+                    portFStopped.Set();
 
                 }
 
@@ -679,6 +691,7 @@ namespace CalnoRix
                         lastPortG = esm;
 
                     } while (portGStop == false);
+                    portGStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {
@@ -727,6 +740,7 @@ namespace CalnoRix
                         lastPortH = esm;
 
                     } while (portHStop == false);
+                    portHStopped.Set();
                 }
                 catch (System.TimeoutException TEX)
                 {

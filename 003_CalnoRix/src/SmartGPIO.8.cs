@@ -353,10 +353,19 @@ namespace CalnoRix
 		{	return;}
 
 		/// <summary>
-		/// One auto-reset event per port, created once for the type and shared by every instance.
+		/// Each instance has its own auto-reset event per port, and its own Invoke target per port.
 		/// </summary>
-		static SmartGPIO()
+		public SmartGPIO()
 		{
+			InitializeComponent();
+			PortARevDest = NewRevDest();
+			PortBRevDest = NewRevDest();
+			PortCRevDest = NewRevDest();
+			PortDRevDest = NewRevDest();
+			PortERevDest = NewRevDest();
+			PortFRevDest = NewRevDest();
+			PortGRevDest = NewRevDest();
+			PortHRevDest = NewRevDest();
 			WENDZJQRDS = new AutoResetEvent(false);
 			H05DKteKQ7 = new AutoResetEvent(false);
 			SSaDYYssrw = new AutoResetEvent(false);

@@ -11,19 +11,6 @@ namespace CalnoRix
 	/// </summary>
 	public partial class SmartGPIO : Component
 	{
-		public SmartGPIO()
-		{
-			InitializeComponent();
-			PortARevDest = NewRevDest();
-			PortBRevDest = NewRevDest();
-			PortCRevDest = NewRevDest();
-			PortDRevDest = NewRevDest();
-			PortERevDest = NewRevDest();
-			PortFRevDest = NewRevDest();
-			PortGRevDest = NewRevDest();
-			PortHRevDest = NewRevDest();
-		}
-
 		/// <summary>
 		/// The watch threads Invoke onto these controls, which needs a window handle made on the
 		/// thread that makes the component.
@@ -61,9 +48,9 @@ namespace CalnoRix
 		private PORTDIRS portADir7 { get { return iPortABit7Dir; } set { iPortABit7Dir = value; } }
 		private Thread portAThread { get { return PortARevThr; } set { PortARevThr = value; } }
 		private Thread i29XuWZsip { get { return PortARevThr; } }
-		private static AutoResetEvent portAStopped { get { return pPortARevt; } }
-		private static AutoResetEvent WENDZJQRDS { get { return pPortARevt; } set { pPortARevt = value; } }
-		private static int lastPortA { get { return iCurrPortADatas; } set { iCurrPortADatas = value; } }
+		private AutoResetEvent portAStopped { get { return pPortARevt; } }
+		private AutoResetEvent WENDZJQRDS { get { return pPortARevt; } set { pPortARevt = value; } }
+		private int lastPortA { get { return iCurrPortADatas; } set { iCurrPortADatas = value; } }
 		private Control portAControl { get { return PortARevDest; } }
 		private void OnPortAChanged(int iPortDatas) { EvtPortA_OnEvent(iPortDatas); }
 		private int InputA() { return GetPortAData(); }
@@ -97,9 +84,9 @@ namespace CalnoRix
 		private PORTDIRS vDLX1dB9xC { get { return iPortBBit7Dir; } set { iPortBBit7Dir = value; } }
 		private Thread portBThread { get { return PortBRevThr; } set { PortBRevThr = value; } }
 		private Thread AcYXJQ2IYb { get { return PortBRevThr; } }
-		private static AutoResetEvent portBStopped { get { return pPortBRevt; } }
-		private static AutoResetEvent H05DKteKQ7 { get { return pPortBRevt; } set { pPortBRevt = value; } }
-		private static int lastPortB { get { return iCurrPortBDatas; } set { iCurrPortBDatas = value; } }
+		private AutoResetEvent portBStopped { get { return pPortBRevt; } }
+		private AutoResetEvent H05DKteKQ7 { get { return pPortBRevt; } set { pPortBRevt = value; } }
+		private int lastPortB { get { return iCurrPortBDatas; } set { iCurrPortBDatas = value; } }
 		private Control portBControl { get { return PortBRevDest; } }
 		private void OnPortBChanged(int iPortDatas) { EvtPortB_OnEvent(iPortDatas); }
 		private int InputB() { return GetPortBData(); }
@@ -133,9 +120,9 @@ namespace CalnoRix
 		private PORTDIRS TKHpI2yoxD { get { return iPortCBit7Dir; } set { iPortCBit7Dir = value; } }
 		private Thread portCThread { get { return PortCRevThr; } set { PortCRevThr = value; } }
 		private Thread Tf7XMKGOW5 { get { return PortCRevThr; } }
-		private static AutoResetEvent portCStopped { get { return pPortCRevt; } }
-		private static AutoResetEvent SSaDYYssrw { get { return pPortCRevt; } set { pPortCRevt = value; } }
-		private static int lastPortC { get { return iCurrPortCDatas; } set { iCurrPortCDatas = value; } }
+		private AutoResetEvent portCStopped { get { return pPortCRevt; } }
+		private AutoResetEvent SSaDYYssrw { get { return pPortCRevt; } set { pPortCRevt = value; } }
+		private int lastPortC { get { return iCurrPortCDatas; } set { iCurrPortCDatas = value; } }
 		private Control portCControl { get { return PortCRevDest; } }
 		private void OnPortCChanged(int iPortDatas) { EvtPortC_OnEvent(iPortDatas); }
 		private int InputC() { return GetPortCData(); }
@@ -158,9 +145,9 @@ namespace CalnoRix
 		private PORTDIRS portDdir7 { get { return iPortDBit7Dir; } set { iPortDBit7Dir = value; } }
 		private Thread portDThread { get { return PortDRevThr; } set { PortDRevThr = value; } }
 		private Thread jb0XH8gJRn { get { return PortDRevThr; } }
-		private static AutoResetEvent portDStopped { get { return pPortDRevt; } }
-		private static AutoResetEvent pQOD1nMkel { get { return pPortDRevt; } set { pPortDRevt = value; } }
-		private static int lastPortD { get { return iCurrPortDDatas; } set { iCurrPortDDatas = value; } }
+		private AutoResetEvent portDStopped { get { return pPortDRevt; } }
+		private AutoResetEvent pQOD1nMkel { get { return pPortDRevt; } set { pPortDRevt = value; } }
+		private int lastPortD { get { return iCurrPortDDatas; } set { iCurrPortDDatas = value; } }
 		private Control portDControl { get { return PortDRevDest; } }
 		private void OnPortDChanged(int iPortDatas) { EvtPortD_OnEvent(iPortDatas); }
 		private int InputD() { return GetPortDData(); }
@@ -192,9 +179,9 @@ namespace CalnoRix
 		private PORTDIRS wMRpQa545S { get { return iPortEBit7Dir; } set { iPortEBit7Dir = value; } }
 		private Thread portEThread { get { return PortERevThr; } set { PortERevThr = value; } }
 		private Thread Jo9XxMiyPO { get { return PortERevThr; } }
-		private static AutoResetEvent portEStopped { get { return pPortERevt; } }
-		private static AutoResetEvent dLhDzOjadc { get { return pPortERevt; } set { pPortERevt = value; } }
-		private static int lastPortE { get { return iCurrPortEDatas; } set { iCurrPortEDatas = value; } }
+		private AutoResetEvent portEStopped { get { return pPortERevt; } }
+		private AutoResetEvent dLhDzOjadc { get { return pPortERevt; } set { pPortERevt = value; } }
+		private int lastPortE { get { return iCurrPortEDatas; } set { iCurrPortEDatas = value; } }
 		private Control portEControl { get { return PortERevDest; } }
 		private void OnPortEChanged(int iPortDatas) { EvtPortE_OnEvent(iPortDatas); }
 		private int InputE() { return GetPortEData(); }
@@ -226,9 +213,9 @@ namespace CalnoRix
 		private PORTDIRS J4qpbb1dEL { get { return iPortFBit7Dir; } set { iPortFBit7Dir = value; } }
 		private Thread portFThread { get { return PortFRevThr; } set { PortFRevThr = value; } }
 		private Thread FXGXSQSP6R { get { return PortFRevThr; } }
-		private static AutoResetEvent portFStopped { get { return pPortFRevt; } }
-		private static AutoResetEvent d6PXEgK6lq { get { return pPortFRevt; } set { pPortFRevt = value; } }
-		private static int lastPortF { get { return iCurrPortFDatas; } set { iCurrPortFDatas = value; } }
+		private AutoResetEvent portFStopped { get { return pPortFRevt; } }
+		private AutoResetEvent d6PXEgK6lq { get { return pPortFRevt; } set { pPortFRevt = value; } }
+		private int lastPortF { get { return iCurrPortFDatas; } set { iCurrPortFDatas = value; } }
 		private Control portFControl { get { return PortFRevDest; } }
 		private void OnPortFChanged(int iPortDatas) { EvtPortF_OnEvent(iPortDatas); }
 		private int InputF() { return GetPortFData(); }
@@ -251,9 +238,9 @@ namespace CalnoRix
 		private PORTDIRS m_PORTGDIR7;
 		private Thread portGThread { get { return PortGRevThr; } set { PortGRevThr = value; } }
 		private Thread MqXXylaEGI { get { return PortGRevThr; } }
-		private static AutoResetEvent portGStopped { get { return pPortGRevt; } }
-		private static AutoResetEvent IvZXDQ4UKL { get { return pPortGRevt; } set { pPortGRevt = value; } }
-		private static int lastPortG { get { return iCurrPortGDatas; } set { iCurrPortGDatas = value; } }
+		private AutoResetEvent portGStopped { get { return pPortGRevt; } }
+		private AutoResetEvent IvZXDQ4UKL { get { return pPortGRevt; } set { pPortGRevt = value; } }
+		private int lastPortG { get { return iCurrPortGDatas; } set { iCurrPortGDatas = value; } }
 		private Control portGControl { get { return PortGRevDest; } }
 		private void OnPortGChanged(int iPortDatas) { EvtPortG_OnEvent(iPortDatas); }
 		private int InputG() { return GetPortGData(); }
@@ -269,9 +256,9 @@ namespace CalnoRix
 		private PORTDIRS JErp5AM6d1, y5apkYtFGf, Pp1ptZRuH8, eN3pV6J3IF;
 		private Thread portHThread { get { return PortHRevThr; } set { PortHRevThr = value; } }
 		private Thread LwmXPwapBd { get { return PortHRevThr; } }
-		private static AutoResetEvent portHStopped { get { return pPortHRevt; } }
-		private static AutoResetEvent FcwXXQy7tX { get { return pPortHRevt; } set { pPortHRevt = value; } }
-		private static int lastPortH { get { return iCurrPortHDatas; } set { iCurrPortHDatas = value; } }
+		private AutoResetEvent portHStopped { get { return pPortHRevt; } }
+		private AutoResetEvent FcwXXQy7tX { get { return pPortHRevt; } set { pPortHRevt = value; } }
+		private int lastPortH { get { return iCurrPortHDatas; } set { iCurrPortHDatas = value; } }
 		private Control portHControl { get { return PortHRevDest; } }
 		private void OnPortHChanged(int iPortDatas) { EvtPortH_OnEvent(iPortDatas); }
 		private int InputH() { return GetPortHData(); }

@@ -170,24 +170,19 @@ namespace CalnoRix
 		#endregion " Smart declares function "
 		
 		
-		/// <summary>
-		/// These signals and the port snapshots below are static, so every SmartGPIO instance in
-		/// the process shares one copy per port. A second component would overwrite the first one's
-		/// values.
-		/// </summary>
-		private static AutoResetEvent pPortARevt, pPortBRevt, pPortCRevt, pPortDRevt, pPortERevt, pPortFRevt, pPortGRevt, pPortHRevt;
+		private AutoResetEvent pPortARevt, pPortBRevt, pPortCRevt, pPortDRevt, pPortERevt, pPortFRevt, pPortGRevt, pPortHRevt;
 		/// <summary>
 		/// This holds the last port A value seen, which is the baseline for spotting a change; it
 		/// fits in 0 to 255 because it comes from GetPortAData.
 		/// </summary>
-		private static int iCurrPortADatas;
-		private static int iCurrPortBDatas;
-		private static int iCurrPortCDatas;
-		private static int iCurrPortDDatas;
-		private static int iCurrPortEDatas;
-		private static int iCurrPortFDatas;
-		private static int iCurrPortGDatas;
-		private static int iCurrPortHDatas;
+		private int iCurrPortADatas;
+		private int iCurrPortBDatas;
+		private int iCurrPortCDatas;
+		private int iCurrPortDDatas;
+		private int iCurrPortEDatas;
+		private int iCurrPortFDatas;
+		private int iCurrPortGDatas;
+		private int iCurrPortHDatas;
 		/// <summary>
 		/// One watch thread per port; the field is replaced each time a watch is started.
 		/// </summary>

@@ -71,4 +71,48 @@ public class GpioTests
         Assert.Equal(watching ? 0x05 : -1, a);
         Assert.Equal(watching ? 0x0A : -1, b);
     }
+
+    // Each instance keeps its own watch: stopping one leaves the other reporting, and a stopped
+    // watch reports again once restarted.
+    [Fact]
+    public void WatchStopsAloneAndRestarts()
+    {
+        var one = new SmartGPIO();
+        var two = new SmartGPIO();
+        int a = -1, b = -1;
+        one.EvtPortADatasChange += (s, e) => a = ((PORTDataEvtArgs)e).iPortDatas;
+        two.EvtPortADatasChange += (s, e) => b = ((PORTDataEvtArgs)e).iPortDatas;
+        one.PortAWatchStart();
+        two.PortAWatchStart();
+        one.PortAWatchStop();
+        Iec266.SimSet("PortAIn", 0x05);
+        Ui.Pump(3000, () => b >= 0);
+        Assert.Equal(0x05, b);
+        Assert.Equal(-1, a);
+
+        one.PortAWatchStart();
+        Iec266.SimSet("PortAIn", 0x06);
+        Ui.Pump(3000, () => a >= 0);
+        one.PortAWatchStop();
+        two.PortAWatchStop();
+        Assert.Equal(0x06, a);
+    }
+
+    // A stop from the thread that owns the watcher's control returns while a change waits for it.
+    [Fact]
+    public void WatchStopReturnsWhileAChangeWaitsForTheUi()
+    {
+        var ui = new Thread(() =>
+        {
+            var gpio = new SmartGPIO();
+            gpio.EvtPortBDatasChange += (s, e) => { };
+            gpio.PortBWatchStart();
+            Iec266.SimSet("PortBIn", 0x05);
+            Thread.Sleep(200);
+            gpio.PortBWatchStop();
+        });
+        ui.IsBackground = true;
+        ui.Start();
+        Assert.True(ui.Join(3000));
+    }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -80,13 +79,36 @@ public class GpioTests
         Ui.Pump(5000, () => seen.Count == Ports.Length);
         foreach (char p in Ports) Assert.Equal(0x10 + p - 'A', seen[p]);
 
-        // Each stop waits 5 s for a stop event the finished loop does not set, so they run side by side.
-        Parallel.ForEach(Ports, p => Call("Port" + p + "WatchStop"));
+        foreach (char p in Ports) Call("Port" + p + "WatchStop");
         seen.Clear();
         foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 0);
         Ui.Pump(300);
         Assert.Empty(seen);
+
+        foreach (char p in Ports) Call("Port" + p + "WatchStart");
+        foreach (char p in Ports) Iec667.SimSet("PortIn" + p, 1);
+        Ui.Pump(5000, () => seen.Count == Ports.Length);
+        Assert.Equal(Ports.Length, seen.Count);
+        foreach (char p in Ports) Call("Port" + p + "WatchStop");
         GC.SuppressFinalize(gpio); // its finalizer would stop all eight again, 5 s each
+    }
+
+    // A stop from the thread that owns the poll thread's control returns while a change waits for it.
+    [Fact]
+    public void WatchStopReturnsWhileAChangeWaitsForTheUi()
+    {
+        var ui = new Thread(() =>
+        {
+            var own = new SmartGPIO();
+            own.EvtPortADatasChange += (s, e) => { };
+            own.PortAWatchStart();
+            Iec667.SimSet("PortInA", 5);
+            Thread.Sleep(200);
+            own.PortAWatchStop();
+        });
+        ui.IsBackground = true;
+        ui.Start();
+        Assert.True(ui.Join(3000));
     }
 
     void Call(string method) { typeof(SmartGPIO).GetMethod(method).Invoke(gpio, null); }

@@ -50,26 +50,18 @@ namespace CalnoRix
 
         private Thread m_thdPortAWatch;
         private Thread m_thdPortBWatch;
-        /// <summary>
-        /// This event is static, so it is shared by every SmartGPIO instance. A Set from one
-        /// instance's watcher can satisfy another instance's WaitOne.
-        /// </summary>
-        private static AutoResetEvent m_evtPortAWatchStop = new AutoResetEvent(false);
-        private static AutoResetEvent m_evtPortBWatchStop = new AutoResetEvent(false);
+        private AutoResetEvent m_evtPortAWatchStop = new AutoResetEvent(false);
+        private AutoResetEvent m_evtPortBWatchStop = new AutoResetEvent(false);
  
-        /// <summary>
-        /// These baselines and the stop flags below are static, so every instance's watchers read
-        /// and write the same values.
-        /// </summary>
-        private static int m_iCurPortADatas = 0;
-        private static int m_iCurPortBDatas = 0;
+        private int m_iCurPortADatas = 0;
+        private int m_iCurPortBDatas = 0;
 
         /// <summary>
         /// This flag is written by the stopping thread and read in the watcher loop. It is a plain
-        /// static bool with no volatile modifier and no lock.
+        /// bool with no volatile modifier and no lock.
         /// </summary>
-        private static bool m_bIsPortAWatchStop = false;
-        private static bool m_bIsPortBWatchStop = false;
+        private bool m_bIsPortAWatchStop = false;
+        private bool m_bIsPortBWatchStop = false;
 
         private EventHandler m_evPortADatasChange = null;
         private EventHandler m_evPortBDatasChange = null;
@@ -271,13 +263,13 @@ namespace CalnoRix
 
                 try
                 {
-                    // Join waits with no timeout. If the watcher is blocked inside Invoke, because
-                    // the owning thread is not pumping messages, this call does not return.
-                    m_thdPortAWatch.Join();
+                    // The calling thread pumps its messages while it waits, so a watcher blocked
+                    // inside Invoke on a control this thread owns can finish its pass.
+                    while (!m_thdPortAWatch.Join(10))
+                        Application.DoEvents();
 
-                    // The stop event is set only on the watcher's exception paths. After a normal
-                    // exit this waits the full 5000 ms, the wait returns false, and the flag is
-                    // left true.
+                    // The watcher sets the stop event on its way out, so the flag is cleared for
+                    // a later start.
                     if (m_evtPortAWatchStop.WaitOne(5000, true))
                         m_bIsPortAWatchStop = false;
                 }
@@ -305,12 +297,10 @@ namespace CalnoRix
 
                 try
                 {
-                    // Join waits with no timeout. The Port B stop has the same blocking behaviour
-                    // as Port A.
-                    m_thdPortBWatch.Join();
+                    // The Port B stop waits the same way as Port A.
+                    while (!m_thdPortBWatch.Join(10))
+                        Application.DoEvents();
 
-                    // The stop event is set only by the watcher's exception paths. A normal exit
-                    // leaves the flag true after the 5000 ms wait.
                     if (m_evtPortBWatchStop.WaitOne(5000, true))
                         m_bIsPortBWatchStop = false;
                 }
@@ -358,6 +348,7 @@ namespace CalnoRix
                     m_iCurPortADatas = iPort;
 
                 } while (!m_bIsPortAWatchStop);
+                m_evtPortAWatchStop.Set();
             }
             catch (TimeoutException excpn)
             {
@@ -399,6 +390,7 @@ namespace CalnoRix
                     m_iCurPortBDatas = iPort;
 
                 } while (!m_bIsPortBWatchStop);
+                m_evtPortBWatchStop.Set();
             }
             catch (TimeoutException excpn)
             {
