@@ -129,6 +129,9 @@ namespace CalnoRix
 
 		public void Stop()
 		{
+			// Before a Start no thread would signal ThreadEnd.
+			if(TimerThread == null)
+				return;
 			m_bTimerEnable = true;
 			// Blocks until TimerProc signals; the loop checks the flag only after each 950 ms
 			// sleep, so Stop can wait close to a second.
@@ -165,6 +168,7 @@ namespace CalnoRix
 							OnTimeOutEvent(null,new EventArgs());
 
 						WatchDogReboot();
+						ThreadEnd.Set();
 						return;
 					}
 					Thread.Sleep(950);
@@ -179,6 +183,7 @@ namespace CalnoRix
 			catch(System.Exception e) 
 			{
 				e.ToString();
+				ThreadEnd.Set();
 			}
 		}
 

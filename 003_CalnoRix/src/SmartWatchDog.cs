@@ -136,6 +136,12 @@ namespace CalnoRix
 				return;
 			}
 
+			// Before a Start no thread would signal the stop event.
+			if (this.WdtThread == null)
+			{
+				return;
+			}
+
 			this.bWatchStopFlag = true;
 
 			// Blocks the caller until the thread signals; calling it from the UI thread also holds
@@ -192,8 +198,8 @@ namespace CalnoRix
 						}
 
 						this.SetRebootMoment();
-						// Returns without setting the stop event, so a later Stop would block
-						// indefinitely.
+						// The stop event is set on this way out too, so a later Stop returns.
+						SmartWatchDog.WdtStopEvent.Set();
 						return;
 					}
 
@@ -212,6 +218,7 @@ namespace CalnoRix
 			catch (Exception e)
 			{
 				e.ToString();
+				SmartWatchDog.WdtStopEvent.Set();
 			}
 		}
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -180,6 +181,8 @@ public class Iec266Tests
     public void WatchDogRebootsOnlyWhenUiStopsPumping()
     {
         var dog = Guard.Open(new SmartWatchDog());
+        // Stop returns before a Start and after a timeout.
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
         int timeouts = 0;
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
@@ -195,5 +198,6 @@ public class Iec266Tests
         Assert.Equal(1, Coredll.SimGet("SetCleanRebootFlag"));
         Assert.Equal(1, Coredll.SimGet("KernelIoControl"));
         Assert.Equal(0x0101003C, Coredll.SimGet("KernelIoControlCode"));
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
     }
 }

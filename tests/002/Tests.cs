@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -57,6 +58,8 @@ public class Tests002
     public void WatchDogRebootsOnlyWhenUiStopsPumping()
     {
         var dog = new SmartWatchDog();
+        // Stop returns before a Start and after a timeout.
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
         int timeouts = 0;
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
@@ -69,6 +72,7 @@ public class Tests002
         Thread.Sleep(3500);
         Assert.Equal(1, timeouts);
         Assert.Equal(1, Iec1000.SimGet("Reboot"));
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
     }
 
     [Fact]

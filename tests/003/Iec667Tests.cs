@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -151,6 +152,8 @@ public class Iec667Tests
     public void WatchDogRequestsRebootOnlyWhenUiStopsPumping()
     {
         var dog = new SmartWatchDog();
+        // Stop returns before a Start and after a timeout.
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
         int timeouts = 0;
         dog.OnTimeOutEvent += (s, e) => timeouts++;
         dog.RebootInterval = 1;
@@ -164,6 +167,7 @@ public class Iec667Tests
         Thread.Sleep(3500);
         Assert.Equal(1, timeouts);
         Assert.Equal(1, Coredll.SimGet("SetSystemPowerState"));
+        Assert.True(Task.Run(new Action(dog.Stop)).Wait(2000));
     }
 
     [Fact]

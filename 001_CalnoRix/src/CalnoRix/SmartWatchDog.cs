@@ -84,6 +84,8 @@ namespace CalnoRix
 		public void Stop()
 		{
 			if(_hDeviceCALNORIX == 0) {
+				// Before a Start no worker would signal the event.
+				if(threadWDT == null) return;
 				bEndWDTThread = true;
                 // Blocks until the worker leaves its loop; the worker can take up to about 950 ms
                 // to notice the stop flag.
@@ -130,14 +132,14 @@ namespace CalnoRix
                             OnTimeOutEvent(null, new EventArgs());
                         }
                         SetRebootIEC266();
-                        // Returns without signaling autoEvent, so a Stop called after a timeout
-                        // would wait forever.
+                        // Signals autoEvent on this way out too, so a Stop after a timeout returns.
+                        autoEvent.Set();
                         return;
                     }
                     Thread.Sleep(950);
                 } while (bEndWDTThread == false);
                 autoEvent.Set();
-            } catch(Exception e){e.ToString();}
+            } catch(Exception e){e.ToString(); autoEvent.Set();}
         }
 
         private void timer1_Tick(Object sender, EventArgs e)
