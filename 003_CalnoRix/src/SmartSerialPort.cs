@@ -193,6 +193,9 @@ namespace CalnoRix
 		{
 			if( disposing )
 			{
+				// Close stops the receive thread in EVENT_QUEUE mode and closes the port.
+				if (serialPort1.IsOpen)
+					this.Close();
 				if (components != null) 
 				{
 					components.Dispose();
@@ -778,7 +781,7 @@ namespace CalnoRix
                 {
                     iDataByte = Convert.ToByte(serialPort1.ReadByte());
                 }
-                catch (TimeoutException)
+                catch (Exception e) when (e is TimeoutException || bStopReadThread == true)
                 {
                     serialPort1.ReadTimeout = iReadTimeout;
                     return -1;
@@ -820,7 +823,7 @@ namespace CalnoRix
                 /* 1 바이트 읽기 */
                 iDataByte = Convert.ToByte(serialPort1.ReadByte());
             }
-            catch (TimeoutException) //1바이트 수신 중 Timeout이 발생되면
+            catch (Exception e) when (e is TimeoutException || bStopReadThread == true) //1바이트 수신 중 Timeout이 발생되거나 Close가 포트를 닫으면
             {
                 /*수신 종료 : 예외사항 */
                 return -1;
@@ -861,9 +864,9 @@ namespace CalnoRix
                 /* data frame + ETX */
                 for (int i = 0; i < this.FRAME_BUFFER_SIZE; i++)
                 {
-                    // Passing i means the first byte after STX also goes through the zero-skipping
-                    // read when RS485SoftwareDetection is on.
-                    iDataByte = this.ReceivefromSerial(i);
+                    // Passing i + 1 keeps every byte after STX, a 0x00 included, out of the
+                    // zero-skipping read when RS485SoftwareDetection is on.
+                    iDataByte = this.ReceivefromSerial(i + 1);
                     if (iDataByte == -1)
                     {
                         bSuccess = false;
@@ -1052,7 +1055,8 @@ namespace CalnoRix
                 /* 다음 STX 까지 데이터 수신 */
                 for (int iRD = 0; iRD < this.FRAME_BUFFER_SIZE; iRD++)
                 {
-                    iDataByte = this.ReceivefromSerial(iRD);
+                    // As after STX in STX_ETX framing, data bytes skip no 0x00.
+                    iDataByte = this.ReceivefromSerial(iRD + 1);
 
                     if (iDataByte == -1)
                     {
@@ -1132,7 +1136,7 @@ namespace CalnoRix
             /* 다음 STX CODES 까지 데이터 수신 */
             for (int iRD = 0; iRD < this.FRAME_BUFFER_SIZE; iRD++)
             {
-                iDataByte = this.ReceivefromSerial(iRD);
+                iDataByte = this.ReceivefromSerial(iRD + 1);
 
                 if (iDataByte == -1)
                 {
@@ -1145,6 +1149,7 @@ namespace CalnoRix
                     /* 타임아웃으로 프레임 종료 */
                     if (STXCodesMode == true)
                         lStringStream.Add(this.nline[0]);
+                    this.nline = null;
 
                     bSuccess = true;
                     return lStringStream.ToArray();
@@ -1343,9 +1348,9 @@ namespace CalnoRix
             }
 
             receivedCode = new byte[ErrorCodeLen];
-            // A packet shorter than the error code cannot hold one, so it is reported as FAILDATA
-            // and handed back unchanged.
-            if (receivedCode.Length > packet.Length)
+            // A packet shorter than the error code plus the frame codes counted above cannot hold
+            // one, so it is reported as FAILDATA and handed back unchanged.
+            if (receivedCode.Length > packet.Length - (headerLen + tailLen))
             {
                 status = FRAMEDATAREADSTATUS.FAILDATA;
                 return packet;
@@ -1673,7 +1678,11 @@ namespace CalnoRix
             if (this.FRAME_SEPARATION_TYPE != FRAMESEPARATIONTYPES.STXONLY)
                 serialPort1.ReadTimeout = System.IO.Ports.SerialPort.InfiniteTimeout;
 
-            receivedDataBuffer.Clear();
+            // The queue is shared with ReadQueue, so every use of it takes its lock.
+            lock (receivedDataBuffer)
+            {
+                receivedDataBuffer.Clear();
+            }
 
             do
             {
@@ -1683,7 +1692,10 @@ namespace CalnoRix
                 {
                     // Packets are queued as read, frame codes included in debug mode. The error
                     // check runs later in ReadQueue.
-                    receivedDataBuffer.Enqueue(packet);//Queue에 저장
+                    lock (receivedDataBuffer)
+                    {
+                        receivedDataBuffer.Enqueue(packet);//Queue에 저장
+                    }
 
 					if (OnReadQueueEvent != null)
 					{
@@ -1698,7 +1710,10 @@ namespace CalnoRix
         /* TIMEOUT*/
         private void ThreadReceivefromSerialNoQueue()
         {
-            receivedDataBuffer.Clear();
+            lock (receivedDataBuffer)
+            {
+                receivedDataBuffer.Clear();
+            }
 
             do
             {
@@ -1710,7 +1725,10 @@ namespace CalnoRix
                     continue;
                 }
 
-                receivedDataBuffer.Enqueue(packet);//Queue에 저장
+                lock (receivedDataBuffer)
+                {
+                    receivedDataBuffer.Enqueue(packet);//Queue에 저장
+                }
                 if (OnReadQueueEvent != null)
                 {
                     invokedControl.Invoke(OnReadQueueEvent);
@@ -1817,10 +1835,6 @@ namespace CalnoRix
             if (this.isReadStart == true)
                 return;
 
-            // The flag is set before the port opens. If Open throws, isReadStart stays true and
-            // later Open calls return at once until Close clears it.
-            this.isReadStart = true;
-
             //set baudrate
             if (Convert.ToInt32(baudRate) != 0)
             {
@@ -1843,6 +1857,9 @@ namespace CalnoRix
             {
                 serialPort1.Open();
             }
+            // The flag is set only once the port is open, so a failed Open leaves later Open
+            // calls free to try again.
+            this.isReadStart = true;
 
             /* 수신 쓰레드 설정 */
             if (this.FRAME_SEPARATION_TYPE == FRAMESEPARATIONTYPES.NONEFRAME_READTIMEOUT)
@@ -1863,6 +1880,7 @@ namespace CalnoRix
             this.isReadStart = false;
 
             /* 2. 대기 중인 읽기가 빨리 끝나도록 타임아웃 설정 */
+            int iReadTimeout = serialPort1.ReadTimeout;
             serialPort1.ReadTimeout = 1;
 
             for (int i = 0; i < 20; i++)
@@ -1883,6 +1901,9 @@ namespace CalnoRix
                 // than more data. The wait for the thread is capped at 1000 ms.
                 sPortThread.Join(1000);
             }
+
+            /* 4. 다음 Open()이 쓰도록 읽기 타임아웃 복원 */
+            serialPort1.ReadTimeout = iReadTimeout;
         }
 
         /// <summary>
@@ -2047,12 +2068,16 @@ namespace CalnoRix
             while (true)
             {
                 // Queue
-                if (this.receivedDataBuffer.Count == 0)
+                byte[] packet;
+                lock (this.receivedDataBuffer)
                 {
-                    bytesRead = null;
-                    break;
+                    if (this.receivedDataBuffer.Count == 0)
+                    {
+                        bytesRead = null;
+                        break;
+                    }
+                    packet = receivedDataBuffer.Dequeue();
                 }
-                byte[] packet = receivedDataBuffer.Dequeue();
                 // The error check runs here, not in the receive thread, so FAILDATA appears only
                 // when a frame is taken out of the queue.
                 bytesRead = VerifyFrame(packet, out regInfo);
@@ -2185,8 +2210,9 @@ namespace CalnoRix
                 // entries 256 and up for the low byte, so crcTable must hold at least 512 entries.
                 UInt32 uiCrc = 0xff, uiTemp, uiTemp1 = 0xff, uiIndex;
                 // iLength is an exclusive end index here, not a count. Start 2 and iLength 9
-                // covers indices 2 to 8.
-                for (uint iCnt = (uint)iStart; iCnt < (uint)iLength; ++iCnt)
+                // covers indices 2 to 8; an end below the start, as for a frame shorter than its
+                // code, covers nothing.
+                for (uint iCnt = (uint)iStart; iCnt < iLength; ++iCnt)
                 {
                     uiIndex = uiCrc ^ rawData[iCnt];
                     uiCrc = uiTemp1 ^ crcTable[uiIndex];

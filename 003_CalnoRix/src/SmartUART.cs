@@ -414,6 +414,11 @@ namespace CalnoRix
         {
             if (disposing)
             {
+                // As in the destructor: a running reader is stopped, which also closes the port.
+                if (m_bReadStartFlag == true)
+                    this.StopRead();
+                else if (m_spUART.IsOpen == true)
+                    m_spUART.Close();
                 if (components != null)
                 {
                     components.Dispose();
@@ -806,20 +811,11 @@ namespace CalnoRix
             }
 
             // 종료 코드 위치까지 전송
-            if (m_byEXT_ETXCodes != null)
-            {
-                // The write stops at the first byte equal to the ETX value, or to ETXCodes[1] when
-                // that array is set. Everything after it in b_send_data is not sent, so a data or
-                // checksum byte with that value ends the frame there. If the value is absent,
-                // IndexOf gives -1 and the length becomes 0, so nothing is written.
-                iWriteLength = System.Array.IndexOf<byte>(b_send_data, m_byEXT_ETXCodes[1]);
-            }
-            else
-            {
-                iWriteLength = System.Array.IndexOf<byte>(b_send_data, m_byEXT_ETXCode);
-            }
+            // The frame ends with its end code, so all of it is sent, also when a data or
+            // checksum byte equals an end code byte.
+            iWriteLength = GetArrayLength(b_send_data);
 
-            m_spUART.Write(b_send_data, 0, (iWriteLength + 1));
+            m_spUART.Write(b_send_data, 0, iWriteLength);
         }
 
         /// <summary>
@@ -1058,15 +1054,20 @@ namespace CalnoRix
             bytesRead = new byte[1];
 
             #region Buffer가 존재하는 경우에만 수행
-            if (m_reciveBuffers.Count == 0)
+            // The reader threads fill both queues under the same lock, so a frame is taken off
+            // both at once.
+            lock (m_reciveBuffers)
             {
-                return FRAMEDATAREADSTATUS.EMPTY;
-            }
+                if (m_reciveBuffers.Count == 0)
+                {
+                    return FRAMEDATAREADSTATUS.EMPTY;
+                }
 
-            // The full copy is dropped only to keep the two queues in step. The frame handed back
-            // is the one without delimiters.
-            m_reciveBuffers_full.Dequeue();
-            bytesRead = m_reciveBuffers.Dequeue();
+                // The full copy is dropped only to keep the two queues in step. The frame handed
+                // back is the one without delimiters.
+                m_reciveBuffers_full.Dequeue();
+                bytesRead = m_reciveBuffers.Dequeue();
+            }
             #endregion...
 
             switch (m_error_check_mode)
@@ -1393,9 +1394,9 @@ namespace CalnoRix
 
             try
             {
-                // are is set only by a reader thread leaving through its timeout path with the
-                // stop flag raised. True therefore means that thread signalled within the 5 s; any
-                // other ending returns false.
+                // are is set by a reader thread leaving on the stop flag: through its timeout path,
+                // a read failing on the closed port, or the flag check after a byte. True therefore
+                // means that thread signalled within the 5 s; any other ending returns false.
                 if (are.WaitOne(5000, true))
                 {
                     return true;
@@ -1447,7 +1448,6 @@ namespace CalnoRix
             // the timeout. No second thread is started and the port settings stay as they are.
             if (this.m_bReadStartFlag == false)
             {
-                m_bReadStartFlag = true;
                 // A baud value of 0 keeps the port's current rate.
                 if (Convert.ToInt32(BuadRate) != 0)
                 {
@@ -1474,6 +1474,9 @@ namespace CalnoRix
                 {
                     m_spUART.Open();
                 }
+                // Set only once the port is open, so a failed Open leaves StartRead free to try
+                // again.
+                m_bReadStartFlag = true;
 
                 // The handle is overwritten on each start, so StopRead joins the thread started
                 // last.
@@ -1488,9 +1491,13 @@ namespace CalnoRix
         [System.Diagnostics.DebuggerStepThrough()]
         public void ReceiveFrameBufferAllClear()
         {
-            m_reciveBuffers.Clear();
-            // Both queues are cleared together so their counts stay equal.
-            m_reciveBuffers_full.Clear();
+            // Both queues are cleared together, under the readers' lock, so their counts stay
+            // equal.
+            lock (m_reciveBuffers)
+            {
+                m_reciveBuffers.Clear();
+                m_reciveBuffers_full.Clear();
+            }
         }
 
         #region StartReadNoneFrame
@@ -1523,7 +1530,6 @@ namespace CalnoRix
 
             if (this.m_bReadStartFlag == false)
             {
-                m_bReadStartFlag = true;
                 if (Convert.ToInt32(BuadRate) != 0)
                 {
                     m_nComBuadRate = BuadRate;
@@ -1546,6 +1552,7 @@ namespace CalnoRix
                 {
                     m_spUART.Open();
                 }
+                m_bReadStartFlag = true;
 
                 // Unlike StartRead, this leaves ReadTimeout as it is. NoneFrameDataReadThread
                 // delivers a chunk only when a read times out, so the timeout must be finite (not
@@ -1565,8 +1572,8 @@ namespace CalnoRix
         {
             // A chunk is every byte received up to a gap longer than ReadTimeout. With a 50 ms
             // timeout, two bursts 200 ms apart become two queue entries. The stop flag is looked
-            // at only on a timeout, so the thread leaves after the first quiet period following
-            // StopRead.
+            // at only on a timeout or a failed read, so the thread leaves after the first quiet
+            // period following StopRead, or when StopRead closes the port under it.
             List<byte> m_list_b = new List<byte>();
 
             EventInvokeDelegate threadEventF = new EventInvokeDelegate(this._EvtReceiveFrameCompletion);
@@ -1583,15 +1590,18 @@ namespace CalnoRix
                     byRead = System.Convert.ToByte(m_spUART.ReadByte());
                     m_list_b.Add(byRead);
                 }
-                catch (TimeoutException)
+                catch (Exception e) when (e is TimeoutException || m_bIsStopFlag == true)
                 {
-                    // 수신 대기 시간 동안 수신 값이 없는 경우
+                    // 수신 대기 시간 동안 수신 값이 없는 경우, 또는 StopRead가 닫은 포트에서 읽기가 실패한 경우
                     if (m_list_b.Count > 0)
                     {
                         // Both queues get the same bytes here because there are no delimiters to
                         // restore. ToArray is called twice so each queue holds its own array.
-                        m_reciveBuffers.Enqueue(m_list_b.ToArray());
-                        m_reciveBuffers_full.Enqueue(m_list_b.ToArray());
+                        lock (m_reciveBuffers)
+                        {
+                            m_reciveBuffers.Enqueue(m_list_b.ToArray());
+                            m_reciveBuffers_full.Enqueue(m_list_b.ToArray());
+                        }
                         m_list_b.Clear();
 
                         // 수신 데이터 완료에 대한 이벤트 발생
@@ -1684,8 +1694,11 @@ namespace CalnoRix
 
                                                 readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
 
-                                                m_reciveBuffers.Enqueue(readsCRC);
-                                                m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                                lock (m_reciveBuffers)
+                                                {
+                                                    m_reciveBuffers.Enqueue(readsCRC);
+                                                    m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                                }
                                                 // About of Receive Frame Data
                                                 if (EvtReceiveFrameCompletion != null)
                                                 {
@@ -1699,6 +1712,7 @@ namespace CalnoRix
 
                                         if (m_bIsStopFlag == true)
                                         {
+                                            are.Set();
                                             return;
                                         }
                                     }
@@ -1726,8 +1740,11 @@ namespace CalnoRix
 
                                     readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
 
-                                    m_reciveBuffers.Enqueue(readsCRC);
-                                    m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                    lock (m_reciveBuffers)
+                                    {
+                                        m_reciveBuffers.Enqueue(readsCRC);
+                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                    }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
                                     {
@@ -1746,11 +1763,12 @@ namespace CalnoRix
 
                             if (m_bIsStopFlag == true)
                             {
+                                are.Set();
                                 break;
                             }
                         }
                     }
-                    catch (TimeoutException et)
+                    catch (Exception et) when (et is TimeoutException || m_bIsStopFlag == true)
                     {
                         et.ToString();
                         if (m_bIsStopFlag == true)
@@ -1809,8 +1827,11 @@ namespace CalnoRix
                                     readsCRCCheck = ArrayInsertByte(readsCRCCheck, 0, m_byEXT_STXCode);
                                     readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
 
-                                    m_reciveBuffers.Enqueue(readsCRC);
-                                    m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                    lock (m_reciveBuffers)
+                                    {
+                                        m_reciveBuffers.Enqueue(readsCRC);
+                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                    }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
                                     {
@@ -1833,8 +1854,9 @@ namespace CalnoRix
                             }
                         }
                         while (m_bIsStopFlag == false);
+                        are.Set();
                     }
-                    catch (TimeoutException et)
+                    catch (Exception et) when (et is TimeoutException || m_bIsStopFlag == true)
                     {
                         et.ToString();
                         if (m_bIsStopFlag == true)
@@ -1971,9 +1993,12 @@ namespace CalnoRix
         private Boolean CompareByteArr(byte[] arr1, byte[] arr2, int iStart, int iLen)
         {
             int i = 0;
-            // Compares arr1 from iStart for iLen bytes against arr2 from index 0. If a received
-            // frame is shorter than the code width, the range falls outside arr1, and the
-            // IndexOutOfRangeException passes out of FrameReadBytes.
+            // Compares arr1 from iStart for iLen bytes against arr2 from index 0. A received frame
+            // shorter than the code width has no code there, so it does not match.
+            if (iStart < 0 || arr1.Length < iStart + iLen)
+            {
+                return false;
+            }
             for (int j = iStart; j < (iStart + iLen); j++)
             {
                 if (arr1[j] != arr2[i++])

@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -69,7 +71,9 @@ public class UartTests
                 peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789" + Codes[check] + "\x03"));
             }
             peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789374C\x03"));
-            Ui.Pump(3000, () => frames == 2 * Codes.Length + 1);
+            // A frame shorter than its check code.
+            peer.Send(Encoding.ASCII.GetBytes("\x02" + "A\x03"));
+            Ui.Pump(3000, () => frames == 2 * Codes.Length + 2);
             byte[] data = null;
             for (int check = 0; check < Codes.Length; check++)
                 foreach (ERRORCODELOCATION at in Locations)
@@ -81,16 +85,45 @@ public class UartTests
                 }
             uart.ErrorCheckMode = ERRORCHECK.CRC16;
             Assert.Equal(FRAMEDATAREADSTATUS.FAILDATA, uart.FrameReadBytes(ref data));
+            Assert.Equal(FRAMEDATAREADSTATUS.FAILDATA, uart.FrameReadBytes(ref data));
             Assert.Equal(FRAMEDATAREADSTATUS.EMPTY, uart.FrameReadBytes(ref data));
-            Assert.Equal(2 * Codes.Length + 1, frames);
+            Assert.Equal(2 * Codes.Length + 2, frames);
             Assert.True(uart.StopRead());
 
             // The reader has let go of the port: reading starts again.
             uart.StartRead();
             peer.Send(Encoding.ASCII.GetBytes("\x02" + "123456789374B\x03"));
-            Ui.Pump(3000, () => frames == 2 * Codes.Length + 2);
+            Ui.Pump(3000, () => frames == 2 * Codes.Length + 3);
             Assert.Equal("123456789374B", uart.ASCIIByteToStringReadFrame());
             Assert.True(uart.StopRead());
+        }
+    }
+
+    [Fact]
+    public void ReaderStartsAfterAFailedOpenStopsUnderTrafficAndEndsOnDispose()
+    {
+        var uart = NewUart();
+        File.Delete("COM1");
+        Assert.ThrowsAny<IOException>(() => uart.StartRead());
+        uart.FrameBufferSize = 1000000;
+        // Bytes keep arriving while StopRead runs: while the reader looks for STX, inside a
+        // frame, and (null) in the raw reader.
+        foreach (string lead in new[] { "", "\x02", null })
+            using (var peer = new SerialPeer())
+            {
+                if (lead == null) uart.StartReadNoneFrame(); else uart.StartRead();
+                Assert.True(uart.IsOpen);
+                Task.Run(() => peer.Send(Encoding.ASCII.GetBytes(lead + new string('A', 1000000))));
+                Thread.Sleep(100);
+                Assert.True(uart.StopRead());
+                Assert.False(uart.IsOpen);
+            }
+        using (var peer = new SerialPeer())
+        {
+            uart.StartRead();
+            uart.Dispose();
+            Assert.False(uart.IsOpen);
+            Assert.False(uart.IsReadStart);
         }
     }
 

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CalnoRix;
 using Xunit;
@@ -57,10 +59,12 @@ public class SerialTests
             uart.EvtReceiveFrameCompletion += (s, e) => frames++;
             byte[] read = null;
             uart.StartRead();
-            peer.Send(B(Good + Bad));
-            PumpUntil(() => frames == 2);
+            // The last frame is shorter than its check code.
+            peer.Send(B(Good + Bad + "\u0002A\u0003"));
+            PumpUntil(() => frames == 3);
             Assert.Equal(U.FRAMEDATAREADSTATUS.VALIDDATA, uart.FrameReadBytes(ref read));
             Assert.Equal("123456789374B", Encoding.ASCII.GetString(read));
+            Assert.Equal(U.FRAMEDATAREADSTATUS.FAILDATA, uart.FrameReadBytes(ref read));
             Assert.Equal(U.FRAMEDATAREADSTATUS.FAILDATA, uart.FrameReadBytes(ref read));
             Assert.Equal(U.FRAMEDATAREADSTATUS.EMPTY, uart.FrameReadBytes(ref read));
             Assert.True(uart.StopRead());
@@ -68,9 +72,66 @@ public class SerialTests
 
             uart.StartRead();
             peer.Send(B(Good));
-            PumpUntil(() => frames == 3);
+            PumpUntil(() => frames == 4);
             Assert.Equal("123456789374B", uart.ASCIIByteToStringReadFrame());
             Assert.True(uart.StopRead());
+        }
+    }
+
+    [Fact]
+    public void UartFrameWriteSendsTheWholeFrame()
+    {
+        using (var peer = new SerialPeer())
+        {
+            var uart = new SmartUART();
+            uart.RawSerialPort.Open();
+            // A data byte equal to ETX, then an ETX string that STX/ETX framing does not use.
+            uart.FrameWriteBytes(B("1\u00032"));
+            Assert.Equal(B("\u00021\u00032\u0003"), peer.Receive(5));
+            uart.ETXCodes = B("\r\n");
+            uart.FrameWriteBytes(B("12"));
+            Assert.Equal(B("\u000212\u0003"), peer.Receive(4));
+            uart.RawSerialPort.Close();
+        }
+    }
+
+    [Fact]
+    public void UartStopsWhileBytesKeepArriving()
+    {
+        // The UART reader looking for STX, inside a frame, and (null) the unframed reader.
+        foreach (string lead in new[] { "", "\u0002", null })
+            using (var peer = new SerialPeer())
+            {
+                var uart = new SmartUART { FrameBufferSize = 1000000 };
+                uart.RawSerialPort.ReadTimeout = 200;
+                if (lead == null) uart.StartReadNoneFrame(); else uart.StartRead();
+                Task.Run(() => peer.Send(B(lead + new string('A', 1000000))));
+                Thread.Sleep(100);
+                Assert.True(uart.StopRead());
+                Assert.False(uart.IsOpen);
+            }
+    }
+
+    [Fact]
+    public void UartAndSerialPortStartAfterAFailedOpenAndStopOnDispose()
+    {
+        var uart = new SmartUART();
+        var port = new SmartSerialPort();
+        File.Delete("COM1");
+        Assert.ThrowsAny<IOException>(() => uart.StartRead());
+        Assert.ThrowsAny<IOException>(() => port.Open());
+        using (var peer = new SerialPeer())
+        {
+            uart.StartRead();
+            Assert.True(uart.IsOpen);
+            uart.Dispose();
+            Assert.False(uart.IsOpen);
+            Assert.False(uart.IsReadStart);
+            port.Open();
+            Assert.True(port.IsOpen);
+            port.Dispose();
+            Assert.False(port.IsOpen);
+            Assert.False(port.IsReadStart);
         }
     }
 
@@ -159,6 +220,29 @@ public class SerialTests
     }
 
     [Fact]
+    public void SerialPortReopenedWithoutArgumentsKeepsItsReadTimeout()
+    {
+        using (var peer = new SerialPeer())
+        {
+            var port = new SmartSerialPort { FrameSeparationType = S.FRAMESEPARATIONTYPES.STXONLY, ErrorCheckMode = S.ERRORCHECK.CRC16, ErrorCheckCodeType = S.ERRORCHECKCODETYPES.ASCIICODE, ErrorCode_Location = S.ERRORCODELOCATION.TAIL };
+            int frames = 0;
+            port.OnReadQueueEvent += () => frames++;
+            byte[] read;
+            port.Open(S.BAUDRATE._9600bps, S.COMPORTNO.COM1, 200);
+            port.Close();
+            port.Open();
+            // A gap shorter than the 200 ms timeout inside a frame that only silence ends.
+            peer.Send(B("\u00021234"));
+            Thread.Sleep(50);
+            peer.Send(B("56789374B"));
+            PumpUntil(() => frames == 1);
+            Assert.Equal(S.FRAMEDATAREADSTATUS.VALIDDATA, port.ReadQueue(out read));
+            Assert.Equal("123456789", Encoding.ASCII.GetString(read));
+            port.Close();
+        }
+    }
+
+    [Fact]
     public void SerialPortPollsFramesAndUnframedData()
     {
         using (var peer = new SerialPeer())
@@ -175,6 +259,24 @@ public class SerialTests
             peer.Send(B("123456789374B"));
             Assert.Equal(S.FRAMEDATAREADSTATUS.VALIDDATA, port.ReadNoneFrame(out read));
             Assert.Equal("123456789", Encoding.ASCII.GetString(read));
+
+            // In debug mode the frame codes count: STX, ETX and three bytes cannot hold a
+            // four-byte code.
+            port.ReceiveFrameDebugMode = true;
+            peer.Send(B("\u0002ABC\u0003"));
+            Assert.Equal(S.FRAMEDATAREADSTATUS.FAILDATA, port.ReadFrame(out read));
+            port.ReceiveFrameDebugMode = false;
+
+            // RS485 detection skips zeros ahead of a frame, not a zero data byte after STX.
+            port.ErrorCheckMode = S.ERRORCHECK.NONE;
+            port.RS485SoftwareDetection = true;
+            foreach (var framing in new[] { S.FRAMESEPARATIONTYPES.STXANDETX, S.FRAMESEPARATIONTYPES.STXONLY })
+            {
+                port.FrameSeparationType = framing;
+                peer.Send(B("\u0000\u0002\u0000AB\u0003"));
+                Assert.Equal(S.FRAMEDATAREADSTATUS.VALIDDATA, port.ReadFrame(out read));
+                Assert.Equal(B(framing == S.FRAMESEPARATIONTYPES.STXONLY ? "\u0000AB\u0003" : "\u0000AB"), read);
+            }
             port.Close();
         }
     }

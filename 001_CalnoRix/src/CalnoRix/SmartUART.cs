@@ -806,20 +806,10 @@ namespace CalnoRix
                         break;
                 }
 
-                // Only bytes up to and including the first occurrence of the marker are written. A
-                // payload or check character equal to the marker byte shortens the frame sent. If
-                // the marker is not present, IndexOf gives -1 and 0 bytes are written.
-                if (m_StrETXCodes != null)
-                {
-                    // With an ETX string, the marker searched for is its second byte, so the
-                    // string must hold at least two bytes.
-                    size = Array.IndexOf(sendBuffer, m_StrETXCodes[1]);
-                }
-                else
-                {	
-                    size = Array.IndexOf(sendBuffer, m_ETXCode);
-	            }
-                m_serPortRaw.Write(sendBuffer, 0, size + 1);
+                // The frame ends with its marker, so the whole of it is written, also when a
+                // payload or check byte equals a marker byte.
+                size = sendBuffer.Length;
+                m_serPortRaw.Write(sendBuffer, 0, size);
             }
         }
 
@@ -1034,13 +1024,16 @@ namespace CalnoRix
             {
                 if (m_QuFramePackets.Count != 0)
                 {
-                    // Both queues are filled together by the reader threads, so they are always
-                    // dequeued together to stay aligned. The copy with the markers is discarded
-                    // here.
-                    m_QuErrorCheckBytes.Dequeue();
-                    // The payload has STX and ETX removed. Any check characters remain inside it
-                    // and are compared below.
-                    bytesRead = m_QuFramePackets.Dequeue();
+                    // Both queues are filled together by the reader threads under the lock on
+                    // m_QuFramePackets, so they are dequeued together under it to stay aligned.
+                    // The copy with the markers is discarded here.
+                    lock (m_QuFramePackets)
+                    {
+                        m_QuErrorCheckBytes.Dequeue();
+                        // The payload has STX and ETX removed. Any check characters remain inside
+                        // it and are compared below.
+                        bytesRead = m_QuFramePackets.Dequeue();
+                    }
                     switch (m_eErrorCheck)
                     {
                         // With no error check, every queued frame counts as valid.
@@ -1404,8 +1397,6 @@ namespace CalnoRix
                 // including baud rate and port.
                 if (!m_bMethodInformationRead)
                 {
-                    m_bMethodInformationRead = true;
-
                     // A baud rate of 0 keeps the current setting.
                     if (Convert.ToInt32(BuadRate) != 0)
                     {
@@ -1425,6 +1416,9 @@ namespace CalnoRix
                         // from it at once.
                         m_serPortRaw.Open();
                     }
+                    // Set only once the port is open, so a failed Open leaves StartRead free to
+                    // try again.
+                    m_bMethodInformationRead = true;
                     m_readingThread = new Thread(new ThreadStart(DataRecieve));
                     m_readingThread.Start();
                 }
@@ -1436,9 +1430,12 @@ namespace CalnoRix
         /// </summary>
         public void ReceiveFrameBufferAllClear()
         {
-            // Both queues are cleared together so that they stay aligned.
-            m_QuFramePackets.Clear();
-            m_QuErrorCheckBytes.Clear();
+            // Both queues are cleared together, under the readers' lock, so that they stay aligned.
+            lock (m_QuFramePackets)
+            {
+                m_QuFramePackets.Clear();
+                m_QuErrorCheckBytes.Clear();
+            }
         }
 
         /// <summary>
@@ -1472,8 +1469,6 @@ namespace CalnoRix
                 m_bShutdown = false;
                 if (!m_bMethodInformationRead)
                 {
-                    m_bMethodInformationRead = true;
-
                     if (Convert.ToInt32(BuadRate) != 0)
                     {
                         m_eBuad_Rate = BuadRate;
@@ -1488,6 +1483,7 @@ namespace CalnoRix
                     {
                         m_serPortRaw.Open();
                     }
+                    m_bMethodInformationRead = true;
                     m_readingThread = new Thread(new ThreadStart(DataRecieveReadRaw));
                     m_readingThread.Start();
                 }
@@ -1525,13 +1521,16 @@ namespace CalnoRix
                     byte Rx_Data = Convert.ToByte(m_serPortRaw.ReadByte());
                     rxBuffer.Add(Rx_Data);
                 }
-                catch (TimeoutException)
+                catch (Exception ex) when (ex is TimeoutException || m_bShutdown)
                 {
                     // -1 Timeout error 저쪽 시리얼 포트에서 문자열이 다 안들어 오는 경우는 여기에서 수신된 문자열을 다 내보내 준다.
                     if (rxBuffer.Count > 0)
                     {
-                        m_QuFramePackets.Enqueue(rxBuffer.ToArray());
-                        m_QuErrorCheckBytes.Enqueue(rxBuffer.ToArray());
+                        lock (m_QuFramePackets)
+                        {
+                            m_QuFramePackets.Enqueue(rxBuffer.ToArray());
+                            m_QuErrorCheckBytes.Enqueue(rxBuffer.ToArray());
+                        }
                         rxBuffer.Clear();                       // Flush buffer list
 
                         // Frame 기반 수신 후, 핸들러 호출.
@@ -1544,8 +1543,8 @@ namespace CalnoRix
                         }
                     }
 
-                    // Shutdown is checked only after a timeout. StopRead forces one by setting a 1
-                    // ms timeout.
+                    // Shutdown is checked only after a timeout, or after a read that failed because
+                    // StopRead closed the port. StopRead forces a timeout by setting a 1 ms timeout.
                     if (m_bShutdown)       // Send has been reset
                     {
                         m_ThreadEndEvent.Set();
@@ -1607,8 +1606,11 @@ namespace CalnoRix
                                         // Only the copy gets ETX appended. The payload queue holds
                                         // the data without it.
                                         RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
-                                        m_QuFramePackets.Enqueue(RxBuffer);
-                                        m_QuErrorCheckBytes.Enqueue(RxBufferCopy);
+                                        lock (m_QuFramePackets)
+                                        {
+                                            m_QuFramePackets.Enqueue(RxBuffer);
+                                            m_QuErrorCheckBytes.Enqueue(RxBufferCopy);
+                                        }
 
                                         // Frame 기반 수신 후, 핸들러 호출.
                                         if (EvtReceiveFrameCompletion != null)
@@ -1661,8 +1663,11 @@ namespace CalnoRix
                                                     // The copy gets the single ETX code appended, not
                                                     // the ETX string.
                                                     RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);
-                                                    m_QuFramePackets.Enqueue(RxBuffer);
-                                                    m_QuErrorCheckBytes.Enqueue(RxBufferCopy);
+                                                    lock (m_QuFramePackets)
+                                                    {
+                                                        m_QuFramePackets.Enqueue(RxBuffer);
+                                                        m_QuErrorCheckBytes.Enqueue(RxBufferCopy);
+                                                    }
                                                     // Frame 기반 수신 후, 핸들러 호출.
                                                     if (EvtReceiveFrameCompletion != null)
                                                     {
@@ -1675,13 +1680,14 @@ namespace CalnoRix
                                         }
                                         
                                     } while (m_bShutdown != true);     // m_nFrameBufferSize로 초기화하는 for문을 빠져 나감!.                                 
-                                    // This return skips the end-event signal, so StopRead's wait
-                                    // depends on a timeout being caught instead.
+                                    // Leaving on the shutdown flag signals the end as a timeout does.
+                                    m_ThreadEndEvent.Set();
                                     return;
                                 }// Table 95개의 문자의 종료 부분
                                                        
                             }                                   
                         } while (m_bShutdown != true);      // m_nFrameBufferSize로 초기화하는 do-while문을 빠져 나감!.                       
+                        m_ThreadEndEvent.Set();
                         
 						// 이 조건문은 ETC Only의 종료 부분이다.
 					break;
@@ -1717,8 +1723,11 @@ namespace CalnoRix
                                         // The copy is rebuilt as STX, payload, ETX.
                                         RxBufferCopy = Append(RxBufferCopy, 0, (byte)this.m_STXCode);
                                         RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
-                                        m_QuFramePackets.Enqueue(RxBuffer);                                                     // Frame 일반 데이터
-                                        m_QuErrorCheckBytes.Enqueue(RxBufferCopy);                                              // STX, ETX를 포함한 Frame 데이터
+                                        lock (m_QuFramePackets)
+                                        {
+                                            m_QuFramePackets.Enqueue(RxBuffer);                                                 // Frame 일반 데이터
+                                            m_QuErrorCheckBytes.Enqueue(RxBufferCopy);                                          // STX, ETX를 포함한 Frame 데이터
+                                        }
                                         // Frame 기반 수신 후, 핸들러 호출.
                                         if (EvtReceiveFrameCompletion != null)
                                         {
@@ -1739,14 +1748,17 @@ namespace CalnoRix
                                 }
                             }
                         } while (m_bShutdown != true);      // m_nFrameBufferSize로 초기화하는 do-while문을 빠져 나감!.                        
+                        m_ThreadEndEvent.Set();
 
                         break;                              // 이 조건문은 Default의 종료 부분이다.
                 }
             }
-            catch (TimeoutException timeoutEx)
+            catch (Exception readEx) when (readEx is TimeoutException || m_bShutdown)
             {
-                timeoutEx.ToString();
-                // A timeout without shutdown also ends the thread, without setting the end event.
+                readEx.ToString();
+                // A read that fails because StopRead closed the port ends the thread as the
+                // shutdown timeout does. A timeout without shutdown also ends the thread, without
+                // setting the end event.
                 if (m_bShutdown)       // Send has been reset
                 {
                     m_ThreadEndEvent.Set();
@@ -1818,6 +1830,9 @@ namespace CalnoRix
         private bool compareArray(byte[] a, byte[] b, int BaseIdx, int size)
         {
             int index = 0;
+            // A frame too short to hold the check code does not match it.
+            if (BaseIdx < 0 || a.Length < BaseIdx + size)
+                return false;
             for (int i = BaseIdx; i < BaseIdx + size; i++)
             {
                 if (a[i] != b[index++])  // STX 이후의 Data Array Vales와 Gen Function Array Data Values의 대소 비교!
@@ -1884,6 +1899,11 @@ namespace CalnoRix
         {
             if (disposing)
             {
+                // As in the finalizer: a running reader is stopped, which also closes the port.
+                if (m_bMethodInformationRead == true)
+                    this.StopRead();
+                else if (m_serPortRaw.IsOpen == true)
+                    m_serPortRaw.Close();
                 if (components != null)
                 {
                     components.Dispose();
