@@ -66,8 +66,8 @@ namespace CalnoRix
         {
             try {
                 if ((m_bInitialize == false)) {
-                    // The same native call as ReleasePWM, so a component released by hand has
-                    // PWMRestore called a second time here.
+                    // The same native call as ReleasePWM, which a component released by hand has
+                    // already made; ReleasePWM takes it off the finalizer's list.
                     CalnoRix.SmartPWM.PWMRestore();
                 }
             }
@@ -378,14 +378,15 @@ namespace CalnoRix
         }
         
         /// <summary>
-        /// Hands the PWM hardware back through PWMRestore; the finalizer makes the same call again
-        /// later.
+        /// Hands the PWM hardware back through PWMRestore; the finalizer, which makes the same call,
+        /// then no longer runs, so it cannot restore a PWM that a newer instance drives.
         /// </summary>
         public void ReleasePWM()
         {
             try {
                 if ((m_bInitialize == false)) {
                     CalnoRix.SmartPWM.PWMRestore();
+                    GC.SuppressFinalize(this);
                 }
             }
             catch (Exception e) {

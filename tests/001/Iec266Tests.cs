@@ -175,6 +175,12 @@ public class Iec266Tests
         Assert.Equal(1, Iec266.SimGet("PWM2Running"));
         pwm.ReleasePWM();
         Assert.Equal(0, Iec266.SimGet("PWM2Running"));
+
+        // A component released by hand restores nothing more when it is collected.
+        new Action(() => Guard.Open(new SmartPWM()).ReleasePWM())();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        Assert.Equal(2, Iec266.SimGet("PWMRestore"));
     }
 
     [Fact]

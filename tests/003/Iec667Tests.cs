@@ -146,6 +146,12 @@ public class Iec667Tests
         Assert.Equal(0, Iec667.SimGet("PWMRun2"));
         pwm.ReleasePWM();
         Assert.Equal(1, Iec667.SimGet("PWMRestore"));
+
+        // A component released by hand restores nothing more when it is collected.
+        new Action(() => new SmartPWM().ReleasePWM())();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        Assert.Equal(2, Iec667.SimGet("PWMRestore"));
     }
 
     [Fact]

@@ -552,9 +552,10 @@ namespace CalnoRix
             {
                 if (_hDeviceCALNORIX == 0)
                 {
-                    // Same restore call the finalizer makes; calling both is allowed, as the
-                    // finalizer does not track whether this ran.
+                    // Same restore call the finalizer makes; once it ran, the finalizer is not
+                    // needed and would restore a PWM that a newer instance drives.
                     PWMRestore();
+                    GC.SuppressFinalize(this);
                 }
             }
             catch (Exception ex)
