@@ -212,12 +212,10 @@ namespace CalnoRix
             // calling the native library.
             if (m_ErrorCode == ERRORCODES.NONE)
             {
-                m_bFlag_Initialization = true;
                 // Only the int overload is native, so the enum is cast to pick it; without the
-                // cast this call would recurse into itself. The flag is set before the native
-                // result is known, so a failed native start still lets the picture setters forward
-                // values.
-                return Initialization((int)ePreviewResolution);  
+                // cast this call would recurse into itself. The flag takes the native result, so
+                // after a failed start the picture setters forward nothing.
+                return m_bFlag_Initialization = Initialization((int)ePreviewResolution);  
             }
             return false;
         }
