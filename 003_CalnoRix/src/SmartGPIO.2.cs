@@ -115,8 +115,10 @@ namespace CalnoRix
                         // this thread owns can finish its pass.
                         while (!portAThread.Join(10))
                             Application.DoEvents();
+                        portAThread = null;
 
-                        // The thread has already ended and signalled portAStopped on the way out.
+                        // The thread has already ended and signalled portAStopped on the way out. A
+                        // second stop, as at Dispose, finds no thread and returns.
                         if (portAStopped.WaitOne(5000, true))
                         {
                             // Clearing the flag lets a later start run its loop again. A thread
@@ -154,6 +156,7 @@ namespace CalnoRix
                     {
                         while (!portBThread.Join(10))
                             Application.DoEvents();
+                        portBThread = null;
 
                         if (portBStopped.WaitOne(5000, true))
                         {
@@ -185,6 +188,7 @@ namespace CalnoRix
                     {
                         while (!portCThread.Join(10))
                             Application.DoEvents();
+                        portCThread = null;
 
                         if (portCStopped.WaitOne(5000, true))
                         {
@@ -216,6 +220,7 @@ namespace CalnoRix
                     {
                         while (!portDThread.Join(10))
                             Application.DoEvents();
+                        portDThread = null;
 
                         if (portDStopped.WaitOne(5000, true))
                         {
@@ -247,6 +252,7 @@ namespace CalnoRix
                     {
                         while (!portEThread.Join(10))
                             Application.DoEvents();
+                        portEThread = null;
 
                         if (portEStopped.WaitOne(5000, true))
                         {
@@ -278,6 +284,7 @@ namespace CalnoRix
                     {
                         while (!portFThread.Join(10))
                             Application.DoEvents();
+                        portFThread = null;
 
                         if (portFStopped.WaitOne(5000, true))
                         {
@@ -309,6 +316,7 @@ namespace CalnoRix
                     {
                         while (!portGThread.Join(10))
                             Application.DoEvents();
+                        portGThread = null;
 
                         if (portGStopped.WaitOne(5000, true))
                         {
@@ -340,6 +348,7 @@ namespace CalnoRix
                     {
                         while (!portHThread.Join(10))
                             Application.DoEvents();
+                        portHThread = null;
 
                         if (portHStopped.WaitOne(5000, true))
                         {

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using CalnoRix;
@@ -96,6 +97,9 @@ public class GpioTests
         one.PortAWatchStop();
         two.PortAWatchStop();
         Assert.Equal(0x06, a);
+        var dispose = Stopwatch.StartNew();
+        one.Dispose();
+        Assert.InRange(dispose.ElapsedMilliseconds, 0, 1000);
     }
 
     // A stop from the thread that owns the watcher's control returns while a change waits for it.

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
@@ -90,7 +91,9 @@ public class GpioTests
         Ui.Pump(5000, () => seen.Count == Ports.Length);
         Assert.Equal(Ports.Length, seen.Count);
         foreach (char p in Ports) Call("Port" + p + "WatchStop");
-        GC.SuppressFinalize(gpio); // its finalizer would stop all eight again, 5 s each
+        var dispose = Stopwatch.StartNew();
+        gpio.Dispose();
+        Assert.InRange(dispose.ElapsedMilliseconds, 0, 1000);
     }
 
     // A stop from the thread that owns the poll thread's control returns while a change waits for it.

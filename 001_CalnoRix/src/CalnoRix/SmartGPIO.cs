@@ -267,9 +267,10 @@ namespace CalnoRix
                     // inside Invoke on a control this thread owns can finish its pass.
                     while (!m_thdPortAWatch.Join(10))
                         Application.DoEvents();
+                    m_thdPortAWatch = null;
 
                     // The watcher sets the stop event on its way out, so the flag is cleared for
-                    // a later start.
+                    // a later start. A second stop, as at Dispose, finds no thread and returns.
                     if (m_evtPortAWatchStop.WaitOne(5000, true))
                         m_bIsPortAWatchStop = false;
                 }
@@ -300,6 +301,7 @@ namespace CalnoRix
                     // The Port B stop waits the same way as Port A.
                     while (!m_thdPortBWatch.Join(10))
                         Application.DoEvents();
+                    m_thdPortBWatch = null;
 
                     if (m_evtPortBWatchStop.WaitOne(5000, true))
                         m_bIsPortBWatchStop = false;
