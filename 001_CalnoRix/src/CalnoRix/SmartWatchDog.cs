@@ -40,15 +40,15 @@ namespace CalnoRix
 
         #region "private variables"
         //7060 SYSTEM IO
-        internal static int _bDEVICE_HW_Gdi = 0;//'SYSTEM BUS
-        internal static int _dwMethodIndex = 0;//' METHOD BUFFERD
-        internal static int _dwAccess = 257;
+        internal static int FILE_ANY_ACCESS = 0;//'SYSTEM BUS
+        internal static int METHOD_BUFFERED = 0;//' METHOD BUFFERD
+        internal static int FILE_DEVICE_HAL = 257;
         const int _CODE_Rest = 0x3C;//'F_OS_ADD_REBOOTCNT
         /// <summary>
-        /// Packs the control code as access in bits 16 and up, the bus bits at 14, and the function
+        /// Packs the control code as device type in bits 16 and up, access at 14, and the function
         /// code in the low bits: 257&lt;&lt;16 | 0x3C = 0x0101003C.
         /// </summary>
-        internal static int _hControl = (_dwAccess << 16) | (_bDEVICE_HW_Gdi << 14) | (_CODE_Rest) | _dwMethodIndex;
+        internal static int IOCTL_HAL_REBOOT = (FILE_DEVICE_HAL << 16) | (FILE_ANY_ACCESS << 14) | (_CODE_Rest) | METHOD_BUFFERED;
 
         #endregion
 
@@ -162,7 +162,7 @@ namespace CalnoRix
 
                     // The clean-reboot flag is set first so the kernel reset is treated as an
                     // orderly restart.
-                    KernelIoControl(_hControl, IntPtr.Zero , 0, lpOutBuf, 0, ref lpBytesReturned);
+                    KernelIoControl(IOCTL_HAL_REBOOT, IntPtr.Zero , 0, lpOutBuf, 0, ref lpBytesReturned);
 
                     //////////////////////////////////////////////////////////////////////////
                 } else {
@@ -177,7 +177,7 @@ namespace CalnoRix
                         int lpBytesReturned = 0;
                         byte[] lpOutBuf = new byte[1];
 
-                        KernelIoControl(_hControl, IntPtr.Zero, 0, lpOutBuf, 0, ref lpBytesReturned);
+                        KernelIoControl(IOCTL_HAL_REBOOT, IntPtr.Zero, 0, lpOutBuf, 0, ref lpBytesReturned);
 
                         //////////////////////////////////////////////////////////////////////////
                     }
