@@ -151,17 +151,17 @@ namespace CalnoRix
 			if(_hDeviceCALNORIX == 0) {
 				//'//* 第一字節是輸出通道, 其後是 DAC 的High與Low部分
 				byte lCmd = Convert.ToByte(_CNChannel);
-				// The high byte goes first despite the name lData. For example, 0x0ABC sends 0x0A
-				// then 0xBC; bits above 16 are dropped.
-				byte lData = (byte)((iOutData & 0xFF00) >> 8);
-				byte hData = (byte)(iOutData & 0x00FF);
+				// The high byte goes first. For example, 0x0ABC sends 0x0A then 0xBC; bits above 16
+				// are dropped.
+				byte hData = (byte)((iOutData & 0xFF00) >> 8);
+				byte lData = (byte)(iOutData & 0x00FF);
 
 				_objDAC.Start_Signal();
 				// The frame is always channel command, high byte, low byte, between one start and
 				// one stop signal.
 				_objDAC.Write_Byte(lCmd);
-				_objDAC.Write_Byte(lData);
 				_objDAC.Write_Byte(hData);
+				_objDAC.Write_Byte(lData);
 				_objDAC.Stop_Signal();
 			}
 		}
