@@ -66,8 +66,8 @@ namespace CalnoRix
         private EventHandler m_evPortADatasChange = null;
         private EventHandler m_evPortBDatasChange = null;
 
-        private Control m_WatchUpdatePort;
-        private Control m_WatchUpdatePortDI;
+        private Control m_WatchUpdatePortA;
+        private Control m_WatchUpdatePortB;
 
         private int m_iPortA;
         private PORTDIRS m_ePA0Dir;
@@ -162,10 +162,10 @@ namespace CalnoRix
         {
             // These controls serve only as Invoke targets, one for each port watcher. Their owning
             // thread is the thread that runs the constructor.
-            m_WatchUpdatePort = new Control();
-            m_WatchUpdatePortDI = new Control();
-            m_WatchUpdatePort.CreateControl();
-            m_WatchUpdatePortDI.CreateControl();
+            m_WatchUpdatePortA = new Control();
+            m_WatchUpdatePortB = new Control();
+            m_WatchUpdatePortA.CreateControl();
+            m_WatchUpdatePortB.CreateControl();
 
             // This call is required by the Windows.Forms Component Designer.
             InitializeComponent();
@@ -332,10 +332,10 @@ namespace CalnoRix
                     if (m_iCurPortADatas != iPort)
                     {
                         // Invoke runs the handler synchronously on the thread that owns
-                        // m_WatchUpdatePort, so this watcher stays blocked until every
+                        // m_WatchUpdatePortA, so this watcher stays blocked until every
                         // EvtPortADatasChange subscriber returns. Handlers can safely touch UI
                         // controls, but a slow handler delays the next poll.
-                        m_WatchUpdatePort.Invoke(invokeFunction, new object[] { iPort });
+                        m_WatchUpdatePortA.Invoke(invokeFunction, new object[] { iPort });
                     }
                     else
                     {
@@ -379,10 +379,10 @@ namespace CalnoRix
                     iPort = GetPortBData();
                     if (m_iCurPortBDatas != iPort)
                     {
-                        // Port B marshals through its own control, m_WatchUpdatePortDI, instead of
-                        // m_WatchUpdatePort. The call is synchronous like Port A's, so the watcher
+                        // Port B marshals through its own control, m_WatchUpdatePortB, instead of
+                        // m_WatchUpdatePortA. The call is synchronous like Port A's, so the watcher
                         // waits for subscribers to finish.
-                        m_WatchUpdatePortDI.Invoke(invokeFunction, new object[] { iPort });
+                        m_WatchUpdatePortB.Invoke(invokeFunction, new object[] { iPort });
                     }
                     else
                     {
