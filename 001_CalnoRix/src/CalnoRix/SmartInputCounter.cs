@@ -116,43 +116,43 @@ namespace CalnoRix
             /// </summary>
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_Initial",
             SetLastError = true)]
-            private extern static bool NativeInitial(int p0);
+            private extern static bool NativeInitial(int speed);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_Firmware",
             SetLastError = true)]
             private extern static int NativeFirmware();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_SetMode",
             SetLastError = true)]
-            private extern static bool NativeSetMode(int p0);
+            private extern static bool NativeSetMode(int mode);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_GetMode",
             SetLastError = true)]
             private extern static int NativeGetMode();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ReadCounter32",
             SetLastError = true)]
-            private extern static bool NativeReadCounter32(int p0, ref UInt32 p1);
+            private extern static bool NativeReadCounter32(int pin, ref UInt32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ReadCounter64",
             SetLastError = true)]
-            private extern static bool NativeReadCounter64(int p0, ref UInt64 p1);
+            private extern static bool NativeReadCounter64(int pin, ref UInt64 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ResetCounter",
             SetLastError = true)]
-            private extern static void NativeResetCounter(int p0);
+            private extern static void NativeResetCounter(int pin);
             /// <summary>
-            /// p1 is a flag: PauseCounterPinN passes 1 and RunCounterPinN passes 0.
+            /// pause is a flag: PauseCounterPinN passes 1 and RunCounterPinN passes 0.
             /// </summary>
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_PauseCounter",
             SetLastError = true)]
-            private extern static void NativePauseCounter(int p0, int p1);
+            private extern static void NativePauseCounter(int pin, int pause);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ReadPinStatus",
             SetLastError = true)]
-            private extern static int NativeReadPinStatus(int p0);
+            private extern static int NativeReadPinStatus(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ReadEncoderCounter",
             SetLastError = true)]
-            private extern static bool NativeReadEncoderCounter(int p0, ref Int32 p1);
+            private extern static bool NativeReadEncoderCounter(int channel, ref Int32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_ResetEncoderCounter",
             SetLastError = true)]
-            private extern static void NativeResetEncoderCounter(int p0);
+            private extern static void NativeResetEncoderCounter(int channel);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB2_SetCounterDataWidth",
             SetLastError = true)]
-            private extern static bool NativeSetCounterDataWidth(int p0);
+            private extern static bool NativeSetCounterDataWidth(int width);
 
             /// <summary>
             /// Starts as NotUsed with speed 10. No driver call is made until PortMode is set to
@@ -534,40 +534,40 @@ namespace CalnoRix
         {
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_Initial",
             SetLastError = true)]
-            private extern static bool NativeInitial(int p0);
+            private extern static bool NativeInitial(int speed);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_Firmware",
             SetLastError = true)]
             private extern static int NativeFirmware();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_SetMode",
             SetLastError = true)]
-            private extern static bool NativeSetMode(int p0);
+            private extern static bool NativeSetMode(int mode);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_GetMode",
             SetLastError = true)]
             private extern static int NativeGetMode();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ReadCounter32",
             SetLastError = true)]
-            private extern static bool NativeReadCounter32(int p0, ref UInt32 p1);
+            private extern static bool NativeReadCounter32(int pin, ref UInt32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ReadCounter64",
             SetLastError = true)]
-            private extern static bool NativeReadCounter64(int p0, ref UInt64 p1);
+            private extern static bool NativeReadCounter64(int pin, ref UInt64 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ResetCounter",
             SetLastError = true)]
-            private extern static void NativeResetCounter(int p0);
+            private extern static void NativeResetCounter(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_PauseCounter",
             SetLastError = true)]
-            private extern static void NativePauseCounter(int p0, int p1);
+            private extern static void NativePauseCounter(int pin, int pause);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ReadPinStatus",
             SetLastError = true)]
-            private extern static int NativeReadPinStatus(int p0);
+            private extern static int NativeReadPinStatus(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ReadEncoderCounter",
             SetLastError = true)]
-            private extern static bool NativeReadEncoderCounter(int p0, ref Int32 p1);
+            private extern static bool NativeReadEncoderCounter(int channel, ref Int32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_ResetEncoderCounter",
             SetLastError = true)]
-            private extern static void NativeResetEncoderCounter(int p0);
+            private extern static void NativeResetEncoderCounter(int channel);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterB1_SetCounterDataWidth",
             SetLastError = true)]
-            private extern static bool NativeSetCounterDataWidth(int p0);
+            private extern static bool NativeSetCounterDataWidth(int width);
 
             /// <summary>
             /// No driver call is made until PortMode is set to a used mode or Initialize is called.
@@ -884,40 +884,40 @@ namespace CalnoRix
         {
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_Initial",
             SetLastError = true)]
-            private extern static bool NativeInitial(int p0);
+            private extern static bool NativeInitial(int speed);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_Firmware",
             SetLastError = true)]
             private extern static int NativeFirmware();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_SetMode",
             SetLastError = true)]
-            private extern static bool NativeSetMode(int p0);
+            private extern static bool NativeSetMode(int mode);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_GetMode",
             SetLastError = true)]
             private extern static int NativeGetMode();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ReadCounter32",
             SetLastError = true)]
-            private extern static bool NativeReadCounter32(int p0, ref UInt32 p1);
+            private extern static bool NativeReadCounter32(int pin, ref UInt32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ReadCounter64",
             SetLastError = true)]
-            private extern static bool NativeReadCounter64(int p0, ref UInt64 p1);
+            private extern static bool NativeReadCounter64(int pin, ref UInt64 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ResetCounter",
             SetLastError = true)]
-            private extern static void NativeResetCounter(int p0);
+            private extern static void NativeResetCounter(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_PauseCounter",
             SetLastError = true)]
-            private extern static void NativePauseCounter(int p0, int p1);
+            private extern static void NativePauseCounter(int pin, int pause);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ReadPinStatus",
             SetLastError = true)]
-            private extern static int NativeReadPinStatus(int p0);
+            private extern static int NativeReadPinStatus(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ReadEncoderCounter",
             SetLastError = true)]
-            private extern static bool NativeReadEncoderCounter(int p0, ref Int32 p1);
+            private extern static bool NativeReadEncoderCounter(int channel, ref Int32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_ResetEncoderCounter",
             SetLastError = true)]
-            private extern static void NativeResetEncoderCounter(int p0);
+            private extern static void NativeResetEncoderCounter(int channel);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA1_SetCounterDataWidth",
             SetLastError = true)]
-            private extern static bool NativeSetCounterDataWidth(int p0);
+            private extern static bool NativeSetCounterDataWidth(int width);
 
             public CInputCounterA1(INSTALLCODE InstallCode)
             {
@@ -1231,40 +1231,40 @@ namespace CalnoRix
         {
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_Initial",
             SetLastError = true)]
-            private extern static bool NativeInitial(int p0);
+            private extern static bool NativeInitial(int speed);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_Firmware",
             SetLastError = true)]
             private extern static int NativeFirmware();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_SetMode",
             SetLastError = true)]
-            private extern static bool NativeSetMode(int p0);
+            private extern static bool NativeSetMode(int mode);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_GetMode",
             SetLastError = true)]
             private extern static int NativeGetMode();
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ReadCounter32",
             SetLastError = true)]
-            private extern static bool NativeReadCounter32(int p0, ref UInt32 p1);
+            private extern static bool NativeReadCounter32(int pin, ref UInt32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ReadCounter64",
             SetLastError = true)]
-            private extern static bool NativeReadCounter64(int p0, ref UInt64 p1);
+            private extern static bool NativeReadCounter64(int pin, ref UInt64 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ResetCounter",
             SetLastError = true)]
-            private extern static void NativeResetCounter(int p0);
+            private extern static void NativeResetCounter(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_PauseCounter",
             SetLastError = true)]
-            private extern static void NativePauseCounter(int p0, int p1);
+            private extern static void NativePauseCounter(int pin, int pause);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ReadPinStatus",
             SetLastError = true)]
-            private extern static int NativeReadPinStatus(int p0);
+            private extern static int NativeReadPinStatus(int pin);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ReadEncoderCounter",
             SetLastError = true)]
-            private extern static bool NativeReadEncoderCounter(int p0, ref Int32 p1);
+            private extern static bool NativeReadEncoderCounter(int channel, ref Int32 value);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_ResetEncoderCounter",
             SetLastError = true)]
-            private extern static void NativeResetEncoderCounter(int p0);
+            private extern static void NativeResetEncoderCounter(int channel);
             [DllImport("\\Windows\\IEC266HWCON.dll", EntryPoint = "InputCounterA2_SetCounterDataWidth",
             SetLastError = true)]
-            private extern static bool NativeSetCounterDataWidth(int p0);
+            private extern static bool NativeSetCounterDataWidth(int width);
 
             public CInputCounterA2(INSTALLCODE InstallCode)
             {
