@@ -246,7 +246,7 @@ namespace CalnoRix
                         {
                             // Width32Bit sends 1. Every other value, including an undefined one,
                             // sends 2 below.
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(1))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width32Bit))
                             {
                                 // Modal box on the calling thread. A caller without a user blocks
                                 // until it is dismissed.
@@ -255,7 +255,7 @@ namespace CalnoRix
                         }
                         else
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(2))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width64Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
@@ -642,14 +642,14 @@ namespace CalnoRix
                         m_CounterDataWidth = value;
                         if (m_CounterDataWidth == DATAWIDTH.Width32Bit)
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(1))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width32Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
                         }
                         else
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(2))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width64Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
@@ -989,14 +989,14 @@ namespace CalnoRix
                         m_CounterDataWidth = value;
                         if (m_CounterDataWidth == DATAWIDTH.Width32Bit)
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(1))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width32Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
                         }
                         else
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(2))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width64Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
@@ -1336,14 +1336,14 @@ namespace CalnoRix
                         m_CounterDataWidth = value;
                         if (m_CounterDataWidth == DATAWIDTH.Width32Bit)
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(1))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width32Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
                         }
                         else
                         {
-                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth(2))
+                            if (m_PortMode != PORTMODES.NotUsed && !NativeSetCounterDataWidth((int)DATAWIDTH.Width64Bit))
                             {
                                 MessageBox.Show("請確認韌體燒錄是否正確。");
                             }
@@ -1581,8 +1581,8 @@ namespace CalnoRix
         }
 
         /// <summary>
-        /// The values equal the codes sent to NativeSetCounterDataWidth, but the setter sends the
-        /// literals 1 and 2. Renumbering here would not change what the driver receives.
+        /// These numbers are sent to the driver by NativeSetCounterDataWidth, so they must not be
+        /// renumbered.
         /// </summary>
         public enum DATAWIDTH
         {
