@@ -142,8 +142,8 @@ namespace CalnoRix
             m_bShutdown = false;
             // These defaults are set only by this constructor. The container constructor leaves
             // STX, ETX and FrameBufferSize at 0 until they are set.
-            m_STXCode = (byte)0x02;        // STX, Start Of Text ASCII의 0x02와 동일.
-            m_ETXCode = (byte)0x03;        // ETX, End Of Text ASCII의 0x03과 동일.
+            m_STXCode = 0x02;        // STX, Start Of Text ASCII의 0x02와 동일.
+            m_ETXCode = 0x03;        // ETX, End Of Text ASCII의 0x03과 동일.
             m_StrETXCodes = null;
             m_bMethodInformationRead = false;
             m_eFrameSeparationType = FRAMESEPARATIONTYPES.STXANDETX;
@@ -1605,7 +1605,7 @@ namespace CalnoRix
                                         Array.Copy(FrameBuffer, RxBufferCopy, RxSize);
                                         // Only the copy gets ETX appended. The payload queue holds
                                         // the data without it.
-                                        RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
+                                        RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
                                         lock (m_QuFramePackets)
                                         {
                                             m_QuFramePackets.Enqueue(RxBuffer);
@@ -1662,7 +1662,7 @@ namespace CalnoRix
                                                     Array.Copy(FrameBuffer, RxBufferCopy, RxSize);
                                                     // The copy gets the single ETX code appended, not
                                                     // the ETX string.
-                                                    RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);
+                                                    RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), this.m_ETXCode);
                                                     lock (m_QuFramePackets)
                                                     {
                                                         m_QuFramePackets.Enqueue(RxBuffer);
@@ -1721,8 +1721,8 @@ namespace CalnoRix
                                         Array.Copy(FrameBuffer, RxBuffer, RxSize);
                                         Array.Copy(FrameBuffer, RxBufferCopy, RxSize);
                                         // The copy is rebuilt as STX, payload, ETX.
-                                        RxBufferCopy = Append(RxBufferCopy, 0, (byte)this.m_STXCode);
-                                        RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), (byte)this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
+                                        RxBufferCopy = Append(RxBufferCopy, 0, this.m_STXCode);
+                                        RxBufferCopy = Append(RxBufferCopy, GetTailIdx(RxBufferCopy), this.m_ETXCode);      // Queue 데이터로 넣어서 이미지의 수평,수직의 Press_Point가 겹치는 현상 방지.
                                         lock (m_QuFramePackets)
                                         {
                                             m_QuFramePackets.Enqueue(RxBuffer);                                                 // Frame 일반 데이터
