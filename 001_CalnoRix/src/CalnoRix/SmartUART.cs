@@ -18,7 +18,7 @@ namespace CalnoRix
         private Queue<byte[]> m_QuErrorCheckBytes;
         private AutoResetEvent m_ThreadEndEvent;
         private bool m_bShutdown;
-        private bool m_bMethodInformationRead;
+        private bool m_bIsReadStart;
         private byte m_STXCode;
         private byte m_ETXCode;
         private byte[] m_StrETXCodes;
@@ -145,7 +145,7 @@ namespace CalnoRix
             m_STXCode = 0x02;        // STX, Start Of Text ASCII의 0x02와 동일.
             m_ETXCode = 0x03;        // ETX, End Of Text ASCII의 0x03과 동일.
             m_StrETXCodes = null;
-            m_bMethodInformationRead = false;
+            m_bIsReadStart = false;
             m_eFrameSeparationType = FRAMESEPARATIONTYPES.STXANDETX;
             // This is the maximum payload length between markers that the readers accept for one
             // frame.
@@ -181,7 +181,7 @@ namespace CalnoRix
         {
             // When a reader thread was started, StopRead also signals it to stop before closing
             // the port.
-            if (m_bMethodInformationRead == true)
+            if (m_bIsReadStart == true)
             {
                 this.StopRead();
             }
@@ -1320,7 +1320,7 @@ namespace CalnoRix
             {
                 // The reader loops test this flag after each frame or timeout.
                 m_bShutdown = true;
-                m_bMethodInformationRead = false;
+                m_bIsReadStart = false;
                 // A 1 ms timeout makes a ReadByte that is blocked in the reader thread throw
                 // TimeoutException, so the thread can see the shutdown flag.
                 m_serPortRaw.ReadTimeout = 1;
@@ -1361,7 +1361,7 @@ namespace CalnoRix
         /// </summary>
         public bool IsReadStart
         {
-            get { return m_bMethodInformationRead; }
+            get { return m_bIsReadStart; }
         }
 
         /// <summary>
@@ -1395,7 +1395,7 @@ namespace CalnoRix
                 m_serPortRaw.ReadTimeout = -1;
                 // Only one reader thread is started. A second call while reading changes nothing,
                 // including baud rate and port.
-                if (!m_bMethodInformationRead)
+                if (!m_bIsReadStart)
                 {
                     // A baud rate of 0 keeps the current setting.
                     if (Convert.ToInt32(BuadRate) != 0)
@@ -1418,7 +1418,7 @@ namespace CalnoRix
                     }
                     // Set only once the port is open, so a failed Open leaves StartRead free to
                     // try again.
-                    m_bMethodInformationRead = true;
+                    m_bIsReadStart = true;
                     m_readingThread = new Thread(new ThreadStart(DataRecieve));
                     m_readingThread.Start();
                 }
@@ -1467,7 +1467,7 @@ namespace CalnoRix
                 // ReadTimeout is not reset here. The raw reader emits a chunk only on a timeout,
                 // so a finite ReadTimeout is needed for chunks to arrive.
                 m_bShutdown = false;
-                if (!m_bMethodInformationRead)
+                if (!m_bIsReadStart)
                 {
                     if (Convert.ToInt32(BuadRate) != 0)
                     {
@@ -1483,7 +1483,7 @@ namespace CalnoRix
                     {
                         m_serPortRaw.Open();
                     }
-                    m_bMethodInformationRead = true;
+                    m_bIsReadStart = true;
                     m_readingThread = new Thread(new ThreadStart(DataRecieveReadRaw));
                     m_readingThread.Start();
                 }
@@ -1900,7 +1900,7 @@ namespace CalnoRix
             if (disposing)
             {
                 // As in the finalizer: a running reader is stopped, which also closes the port.
-                if (m_bMethodInformationRead == true)
+                if (m_bIsReadStart == true)
                     this.StopRead();
                 else if (m_serPortRaw.IsOpen == true)
                     m_serPortRaw.Close();
