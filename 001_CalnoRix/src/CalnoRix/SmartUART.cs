@@ -953,9 +953,9 @@ namespace CalnoRix
             int nRxSize = 0;
             bAvailable = false;
 
-            // ReadTimeout of -1 is the infinite setting used while the framed reader thread runs.
+            // InfiniteTimeout is the setting used while the framed reader thread runs.
             // A direct read would block forever, so this returns null instead.
-            if (m_serPortRaw.ReadTimeout != -1)
+            if (m_serPortRaw.ReadTimeout != SerialPort.InfiniteTimeout)
             {
                 byte[] rxBuffer = new byte[m_nFrameBufferSize];
 
@@ -1392,7 +1392,7 @@ namespace CalnoRix
             {
                 m_bShutdown = false;
                 // An infinite timeout lets the framed reader block between bytes without throwing.
-                m_serPortRaw.ReadTimeout = -1;
+                m_serPortRaw.ReadTimeout = SerialPort.InfiniteTimeout;
                 // Only one reader thread is started. A second call while reading changes nothing,
                 // including baud rate and port.
                 if (!m_bIsReadStart)
