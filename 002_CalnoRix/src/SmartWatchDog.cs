@@ -23,8 +23,8 @@ namespace CalnoRix
 
 		private Thread TimerThread = null;
 
-		private bool m_bTimerEnable = false;
-		bool p_TimerEnable = false;
+		private bool m_bStopRequested = false;
+		bool p_DebugMode = false;
 		private static AutoResetEvent ThreadEnd;
 
 		internal static int Enable;
@@ -116,7 +116,7 @@ namespace CalnoRix
 
 		public void Start()
 		{
-			m_bTimerEnable = false;
+			m_bStopRequested = false;
 			RebootCnt = 0;
 			// 450 ms is under half the 950 ms sleep, so a responsive UI clears the count at least
 			// once per watchdog pass.
@@ -132,7 +132,7 @@ namespace CalnoRix
 			// Before a Start no thread would signal ThreadEnd.
 			if(TimerThread == null)
 				return;
-			m_bTimerEnable = true;
+			m_bStopRequested = true;
 			// Blocks until TimerProc signals; the loop checks the flag only after each 950 ms
 			// sleep, so Stop can wait close to a second.
 			ThreadEnd.WaitOne();
@@ -148,8 +148,8 @@ namespace CalnoRix
 
 		public bool DebugMode
 		{
-			get { return p_TimerEnable; }
-			set { p_TimerEnable = value; }
+			get { return p_DebugMode; }
+			set { p_DebugMode = value; }
 		}
 		#endregion
 		private void TimerProc()
@@ -172,7 +172,7 @@ namespace CalnoRix
 						return;
 					}
 					Thread.Sleep(950);
-					if (m_bTimerEnable) 
+					if (m_bStopRequested) 
 					{
 						// Stop waits on this event, so it must be set before the loop ends.
 						ThreadEnd.Set();
@@ -199,7 +199,7 @@ namespace CalnoRix
 		{
 			// In debug mode the reboot is only offered in a dialog, and a No answer leaves the
 			// device running with the watchdog thread already finished.
-			if(p_TimerEnable==false) 
+			if(p_DebugMode==false) 
 				Reboot();
 			else 
 			{
