@@ -27,10 +27,10 @@ namespace CalnoRix
 		bool p_DebugMode = false;
 		private static AutoResetEvent ThreadEnd;
 
-		internal static int Enable;
-		internal static int Functioning;
-		internal static int Timeout;
-		internal static int InitState;
+		internal static int METHOD_BUFFERED;
+		internal static int FILE_ANY_ACCESS;
+		internal static int FILE_DEVICE_HAL;
+		internal static int IOCTL_HAL_REBOOT;
 
 		public event EventHandler OnTimeOutEvent;
 
@@ -55,12 +55,13 @@ namespace CalnoRix
 			ThreadEnd = new AutoResetEvent(false);
 
 			// HARDWARE WATCHDOG TIMER INIT-----
-			Enable		= 0;
-			Functioning = 0;   
-			Timeout		= 0x101;
-			// Packs Timeout into the bits from 16 up and Functioning at bit 14, then ORs in 0x3C
-			// and Enable; with the values set here this gives 0x101 << 16 | 0x3C = 0x0101003C.
-			InitState	= Timeout << 16 | Functioning << 14 | 0x3C | Enable;
+			METHOD_BUFFERED = 0;
+			FILE_ANY_ACCESS = 0;   
+			FILE_DEVICE_HAL = 0x101;
+			// Packs FILE_DEVICE_HAL into the bits from 16 up and FILE_ANY_ACCESS at bit 14, then ORs
+			// in 0x3C and METHOD_BUFFERED; with the values set here this gives
+			// 0x101 << 16 | 0x3C = 0x0101003C.
+			IOCTL_HAL_REBOOT = FILE_DEVICE_HAL << 16 | FILE_ANY_ACCESS << 14 | 0x3C | METHOD_BUFFERED;
 		}	
 
 		protected override void Dispose( bool disposing )
