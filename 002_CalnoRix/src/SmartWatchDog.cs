@@ -23,14 +23,14 @@ namespace CalnoRix
 
 		private Thread TimerThread = null;
 
-		private bool m_bTimerEnable = false;
-		bool p_TimerEnable = false;
+		private bool m_bStopRequested = false;
+		bool p_DebugMode = false;
 		private static AutoResetEvent ThreadEnd;
 
-		internal static int Enable;
-		internal static int Functioning;
-		internal static int Timeout;
-		internal static int InitState;
+		internal static int METHOD_BUFFERED;
+		internal static int FILE_ANY_ACCESS;
+		internal static int FILE_DEVICE_HAL;
+		internal static int IOCTL_HAL_REBOOT;
 
 		public event EventHandler OnTimeOutEvent;
 
@@ -55,12 +55,13 @@ namespace CalnoRix
 			ThreadEnd = new AutoResetEvent(false);
 
 			// HARDWARE WATCHDOG TIMER INIT-----
-			Enable		= 0;
-			Functioning = 0;   
-			Timeout		= 0x101;
-			// Packs Timeout into the bits from 16 up and Functioning at bit 14, then ORs in 0x3C
-			// and Enable; with the values set here this gives 0x101 << 16 | 0x3C = 0x0101003C.
-			InitState	= Timeout << 16 | Functioning << 14 | 0x3C | Enable;
+			METHOD_BUFFERED = 0;
+			FILE_ANY_ACCESS = 0;   
+			FILE_DEVICE_HAL = 0x101;
+			// Packs FILE_DEVICE_HAL into the bits from 16 up and FILE_ANY_ACCESS at bit 14, then ORs
+			// in 0x3C and METHOD_BUFFERED; with the values set here this gives
+			// 0x101 << 16 | 0x3C = 0x0101003C.
+			IOCTL_HAL_REBOOT = FILE_DEVICE_HAL << 16 | FILE_ANY_ACCESS << 14 | 0x3C | METHOD_BUFFERED;
 		}	
 
 		protected override void Dispose( bool disposing )
@@ -116,7 +117,7 @@ namespace CalnoRix
 
 		public void Start()
 		{
-			m_bTimerEnable = false;
+			m_bStopRequested = false;
 			RebootCnt = 0;
 			// 450 ms is under half the 950 ms sleep, so a responsive UI clears the count at least
 			// once per watchdog pass.
@@ -132,7 +133,7 @@ namespace CalnoRix
 			// Before a Start no thread would signal ThreadEnd.
 			if(TimerThread == null)
 				return;
-			m_bTimerEnable = true;
+			m_bStopRequested = true;
 			// Blocks until TimerProc signals; the loop checks the flag only after each 950 ms
 			// sleep, so Stop can wait close to a second.
 			ThreadEnd.WaitOne();
@@ -148,8 +149,8 @@ namespace CalnoRix
 
 		public bool DebugMode
 		{
-			get { return p_TimerEnable; }
-			set { p_TimerEnable = value; }
+			get { return p_DebugMode; }
+			set { p_DebugMode = value; }
 		}
 		#endregion
 		private void TimerProc()
@@ -172,7 +173,7 @@ namespace CalnoRix
 						return;
 					}
 					Thread.Sleep(950);
-					if (m_bTimerEnable) 
+					if (m_bStopRequested) 
 					{
 						// Stop waits on this event, so it must be set before the loop ends.
 						ThreadEnd.Set();
@@ -199,7 +200,7 @@ namespace CalnoRix
 		{
 			// In debug mode the reboot is only offered in a dialog, and a No answer leaves the
 			// device running with the watchdog thread already finished.
-			if(p_TimerEnable==false) 
+			if(p_DebugMode==false) 
 				Reboot();
 			else 
 			{
