@@ -115,40 +115,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_Initial(int p0);
+			static extern bool InputCounterB1_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB1_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_SetMode(int p0);
+			static extern bool InputCounterB1_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB1_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterB1_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterB1_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_ResetCounter(int p0);
+			static extern void InputCounterB1_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_PauseCounter(int p0, int p1);
+			static extern void InputCounterB1_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterB1_ReadPinStatus(int p0);
+			static extern int InputCounterB1_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterB1_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_ResetEncoderCounter(int p0);
+			static extern void InputCounterB1_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_SetCounterDataWidth(int p0);
+			static extern bool InputCounterB1_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -553,40 +553,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_Initial(int p0);
+			static extern bool InputCounterB2_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB2_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_SetMode(int p0);
+			static extern bool InputCounterB2_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB2_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterB2_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterB2_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_ResetCounter(int p0);
+			static extern void InputCounterB2_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_PauseCounter(int p0, int p1);
+			static extern void InputCounterB2_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterB2_ReadPinStatus(int p0);
+			static extern int InputCounterB2_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterB2_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_ResetEncoderCounter(int p0);
+			static extern void InputCounterB2_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_SetCounterDataWidth(int p0);
+			static extern bool InputCounterB2_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -946,40 +946,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_Initial(int p0);
+			static extern bool InputCounterA1_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA1_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_SetMode(int p0);
+			static extern bool InputCounterA1_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA1_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterA1_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterA1_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_ResetCounter(int p0);
+			static extern void InputCounterA1_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_PauseCounter(int p0, int p1);
+			static extern void InputCounterA1_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterA1_ReadPinStatus(int p0);
+			static extern int InputCounterA1_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterA1_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_ResetEncoderCounter(int p0);
+			static extern void InputCounterA1_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_SetCounterDataWidth(int p0);
+			static extern bool InputCounterA1_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -1336,40 +1336,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_Initial(int p0);
+			static extern bool InputCounterA2_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA2_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_SetMode(int p0);
+			static extern bool InputCounterA2_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA2_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterA2_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterA2_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_ResetCounter(int p0);
+			static extern void InputCounterA2_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_PauseCounter(int p0, int p1);
+			static extern void InputCounterA2_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterA2_ReadPinStatus(int p0);
+			static extern int InputCounterA2_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterA2_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_ResetEncoderCounter(int p0);
+			static extern void InputCounterA2_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_SetCounterDataWidth(int p0);
+			static extern bool InputCounterA2_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
