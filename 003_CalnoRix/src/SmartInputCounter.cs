@@ -242,7 +242,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB1_SetCounterDataWidth(1))
+								if (!InputCounterB1_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									// A rejected change shows a message box here and does not
 									// throw.
@@ -254,7 +254,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB1_SetCounterDataWidth(2))
+								if (!InputCounterB1_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -661,7 +661,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB2_SetCounterDataWidth(1))
+								if (!InputCounterB2_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -671,7 +671,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB2_SetCounterDataWidth(2))
+								if (!InputCounterB2_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1050,7 +1050,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA1_SetCounterDataWidth(1))
+								if (!InputCounterA1_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1060,7 +1060,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA1_SetCounterDataWidth(2))
+								if (!InputCounterA1_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1444,7 +1444,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA2_SetCounterDataWidth(1))
+								if (!InputCounterA2_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1454,7 +1454,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA2_SetCounterDataWidth(2))
+								if (!InputCounterA2_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
