@@ -53,7 +53,7 @@ namespace CalnoRix
         /// <summary>
         /// Serial Port 통신용 스레드 처리
         /// </summary>
-        private System.Threading.Thread threadARTHandle;
+        private System.Threading.Thread threadUARTHandle;
         /// <summary>
         /// Serial Port
         /// </summary>
@@ -72,7 +72,7 @@ namespace CalnoRix
         /// <summary>
         /// 수신 버퍼 컨트롤
         /// </summary>
-        private AutoResetEvent are;
+        private AutoResetEvent m_areReadStopped;
 
         /// <summary>
         /// Smart UART 통신 Stop Flag
@@ -102,7 +102,7 @@ namespace CalnoRix
         private ERRORCHECK m_error_check_mode;
         private ERRORCODELOCATION m_error_check_location;
         private FRAMESEPARATIONTYPES m_frame_separation_type;
-        private SmartSerialPort.Crc16 m_pConvert;
+        private SmartSerialPort.Crc16 m_pCRC16;
 
         /// <summary>
         /// CRC32 연산 처리
@@ -382,8 +382,8 @@ namespace CalnoRix
             m_spUART = new System.IO.Ports.SerialPort();
             m_reciveBuffers = new Queue<byte[]>();
             m_reciveBuffers_full = new Queue<byte[]>();
-            are = new AutoResetEvent(false);
-            m_pConvert = new SmartSerialPort.Crc16();
+            m_areReadStopped = new AutoResetEvent(false);
+            m_pCRC16 = new SmartSerialPort.Crc16();
             m_pCRC32 = new SmartSerialPort.Crc32();
             // Invoke needs a window handle, made here on the thread that creates the component.
             m_ctrlInvoke = new System.Windows.Forms.Control();
@@ -538,7 +538,7 @@ namespace CalnoRix
         [System.Diagnostics.DebuggerStepThrough()]
         public ushort GetCRC16Gen(byte[] rawData)
         {
-            return m_pConvert.ComputeChecksum(rawData);
+            return m_pCRC16.ComputeChecksum(rawData);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace CalnoRix
         public byte[] GetASCCRC16Gen(byte[] rawData, int iStart, int iLen)
         {
             byte[] b_result;
-            ushort i_value = m_pConvert.ComputeChecksum(rawData, iStart, iLen);
+            ushort i_value = m_pCRC16.ComputeChecksum(rawData, iStart, iLen);
 
             string st_value = String.Format("{0:X4}", i_value);
             b_result = Encoding.ASCII.GetBytes(st_value);
@@ -1389,15 +1389,16 @@ namespace CalnoRix
             if (m_spUART.IsOpen == true)
             {
                 m_spUART.Close();
-                threadARTHandle.Join(1000);
+                threadUARTHandle.Join(1000);
             }
 
             try
             {
-                // are is set by a reader thread leaving on the stop flag: through its timeout path,
-                // a read failing on the closed port, or the flag check after a byte. True therefore
-                // means that thread signalled within the 5 s; any other ending returns false.
-                if (are.WaitOne(5000, true))
+                // m_areReadStopped is set by a reader thread leaving on the stop flag: through its
+                // timeout path, a read failing on the closed port, or the flag check after a byte.
+                // True therefore means that thread signalled within the 5 s; any other ending
+                // returns false.
+                if (m_areReadStopped.WaitOne(5000, true))
                 {
                     return true;
                 }
@@ -1480,8 +1481,8 @@ namespace CalnoRix
 
                 // The handle is overwritten on each start, so StopRead joins the thread started
                 // last.
-                threadARTHandle = new Thread(new ThreadStart(FrameDataReadThread));
-                threadARTHandle.Start();
+                threadUARTHandle = new Thread(new ThreadStart(FrameDataReadThread));
+                threadUARTHandle.Start();
             }
         }
 
@@ -1557,8 +1558,8 @@ namespace CalnoRix
                 // Unlike StartRead, this leaves ReadTimeout as it is. NoneFrameDataReadThread
                 // delivers a chunk only when a read times out, so the timeout must be finite (not
                 // -1) before this is called.
-                threadARTHandle = new Thread(new ThreadStart(NoneFrameDataReadThread));
-                threadARTHandle.Start();
+                threadUARTHandle = new Thread(new ThreadStart(NoneFrameDataReadThread));
+                threadUARTHandle.Start();
             }
         }
 
@@ -1615,7 +1616,7 @@ namespace CalnoRix
                     }
                     if (m_bIsStopFlag == true)
                     {
-                        are.Set();
+                        m_areReadStopped.Set();
                         return;
                     }
                 }
@@ -1712,7 +1713,7 @@ namespace CalnoRix
 
                                         if (m_bIsStopFlag == true)
                                         {
-                                            are.Set();
+                                            m_areReadStopped.Set();
                                             return;
                                         }
                                     }
@@ -1763,7 +1764,7 @@ namespace CalnoRix
 
                             if (m_bIsStopFlag == true)
                             {
-                                are.Set();
+                                m_areReadStopped.Set();
                                 break;
                             }
                         }
@@ -1773,7 +1774,7 @@ namespace CalnoRix
                         et.ToString();
                         if (m_bIsStopFlag == true)
                         {
-                            are.Set();
+                            m_areReadStopped.Set();
                         }
                     }
                     break;
@@ -1854,14 +1855,14 @@ namespace CalnoRix
                             }
                         }
                         while (m_bIsStopFlag == false);
-                        are.Set();
+                        m_areReadStopped.Set();
                     }
                     catch (Exception et) when (et is TimeoutException || m_bIsStopFlag == true)
                     {
                         et.ToString();
                         if (m_bIsStopFlag == true)
                         {
-                            are.Set();
+                            m_areReadStopped.Set();
                         }
                     }
                     break;
