@@ -145,8 +145,8 @@ namespace CalnoRix
         /* 오류검출 코드 : strTail.Length */
         private int ErrorCodeTailOffset;
 
-        Crc16 crcgen;
-        Crc32 crcgen2;
+        Crc16 crc16gen;
+        Crc32 crc32gen;
 
         //데이터 읽기 수신 Queue
         private Queue<byte[]> receivedDataBuffer;
@@ -157,7 +157,7 @@ namespace CalnoRix
 
         private System.Windows.Forms.Control invokedControl;
 
-        private bool rs485S = false;
+        private bool rs485SoftwareDetection = false;
 
         /// <summary>
         /// This holds the start code that ended the previous STXONLY frame: one byte, or two when
@@ -170,8 +170,8 @@ namespace CalnoRix
         {
             serialPort1 = new System.IO.Ports.SerialPort();
             receivedDataBuffer = new Queue<byte[]>();
-            crcgen = new Crc16();
-            crcgen2 = new Crc32();
+            crc16gen = new Crc16();
+            crc32gen = new Crc32();
             // Invoke needs a window handle, made here on the thread that creates the component.
             invokedControl = new System.Windows.Forms.Control();
             invokedControl.CreateControl();
@@ -450,11 +450,11 @@ namespace CalnoRix
         {
             get
             {
-                return this.rs485S;
+                return this.rs485SoftwareDetection;
             }
             set
             {
-                this.rs485S = value;
+                this.rs485SoftwareDetection = value;
                 // RTS is turned on whichever value is set. The flag itself only controls whether
                 // leading 0x00 bytes are skipped at the start of each read.
                 this.serialPort1.RtsEnable = true;
@@ -646,7 +646,7 @@ namespace CalnoRix
         /// <returns>CRC16 Binary Code 2 Byte</returns>
         public ushort GetCRC16Gen(byte[] rawData)
         {
-            return crcgen.ComputeChecksum(rawData);
+            return crc16gen.ComputeChecksum(rawData);
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace CalnoRix
         /// <returns>CRC16 Binary Code 2 Byte</returns>
         public ushort GetCRC16Gen(byte[] rawData, int iStart, int iLength)
         {
-            return crcgen.ComputeChecksum(rawData, iStart, iLength);
+            return crc16gen.ComputeChecksum(rawData, iStart, iLength);
         }
         /// <summary>
         /// 16bit CRC16 Binary, ASCII, Unicode
@@ -684,7 +684,7 @@ namespace CalnoRix
             ushort CRC16;
             String strCRC16;
 
-            CRC16 = crcgen.ComputeChecksum(rawData, iStart, iLength);
+            CRC16 = crc16gen.ComputeChecksum(rawData, iStart, iLength);
             strCRC16 = String.Format("{0:X4}", CRC16);
 
             if (eCode == CODETYPES.ASCIICODE)
@@ -709,7 +709,7 @@ namespace CalnoRix
         /// <returns>CRC32 Binary Code 4 Byte</returns>
         public uint GetCRC32Gen(byte[] rawData)
         {
-            return crcgen2.CalcCRC32(rawData);
+            return crc32gen.CalcCRC32(rawData);
         }
 
         /// <summary>
@@ -721,7 +721,7 @@ namespace CalnoRix
         /// <returns>CRC32 Binary Code 4 Byte</returns>
         public uint GetCRC32Gen(byte[] rawData, int iStart, int iLength)
         {
-            return crcgen2.CalcCRC32(0, rawData, iStart, iLength);
+            return crc32gen.CalcCRC32(0, rawData, iStart, iLength);
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace CalnoRix
             uint CRC32;
             String strCRC32;
 
-            CRC32 = crcgen2.CalcCRC32(0, rawData, iStart, iLength);
+            CRC32 = crc32gen.CalcCRC32(0, rawData, iStart, iLength);
             // Eight uppercase hex digits, giving 8 bytes in ASCII and 16 in Unicode.
             strCRC32 = String.Format("{0:X8}", CRC32);
 
@@ -804,7 +804,7 @@ namespace CalnoRix
 
             // Only the first byte of a read sequence (iRD 0) goes through the zero-skipping read.
             // The bytes after it are read one by one with the port's own timeout.
-            if (rs485S == true && iRD == 0)
+            if (rs485SoftwareDetection == true && iRD == 0)
             {
                 return ReceiveNextPacket(); //앞부분 0x00 제거 후 읽기
             }
