@@ -975,14 +975,14 @@ namespace CalnoRix
         public byte[] RAWReadBytes(ref Boolean bAvailable)
         {
             Int64 i = 0;
-            byte[] sonbyte;
+            byte[] readbyte;
             // Under InfiniteTimeout (-1) a read would never time out to end the chunk, so null is
             // returned without reading. A finite ReadTimeout must be in place, for example set
             // through RawSerialPort.
             if (m_spUART.ReadTimeout != -1)
             {
                 bAvailable = false;
-                sonbyte = new byte[m_uMAXFrameSize];
+                readbyte = new byte[m_uMAXFrameSize];
                 try
                 {
                     i = 0;
@@ -991,7 +991,7 @@ namespace CalnoRix
                     // A full buffer is returned without waiting for a timeout.
                     while (i < (Int64)m_uMAXFrameSize)
                     {
-                        sonbyte[i] = (byte)m_spUART.ReadByte();
+                        readbyte[i] = (byte)m_spUART.ReadByte();
 
                         i++;
                     }
@@ -1002,7 +1002,7 @@ namespace CalnoRix
                     if (i != 0)
                     {
                         byte[] retbyte = new byte[i];
-                        System.Array.Copy(sonbyte, retbyte, i);
+                        System.Array.Copy(readbyte, retbyte, i);
                         bAvailable = true;
 
                         return retbyte;
@@ -1023,7 +1023,7 @@ namespace CalnoRix
             if (i > 0)
             {
                 byte[] retbyte = new byte[i];
-                System.Array.Copy(sonbyte, retbyte, i);
+                System.Array.Copy(readbyte, retbyte, i);
                 bAvailable = true;
                 return retbyte;
             }
@@ -1687,18 +1687,18 @@ namespace CalnoRix
 
                                                 i = readsFrame.Length;
 
-                                                byte[] readsCRC = new byte[i];
-                                                byte[] readsCRCCheck = new byte[i];
+                                                byte[] readsData = new byte[i];
+                                                byte[] readsDataFull = new byte[i];
 
-                                                System.Array.Copy(readsFrame, readsCRC, i);
-                                                System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                                System.Array.Copy(readsFrame, readsData, i);
+                                                System.Array.Copy(readsFrame, readsDataFull, i);
 
-                                                readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                                readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                                 lock (m_reciveBuffers)
                                                 {
-                                                    m_reciveBuffers.Enqueue(readsCRC);
-                                                    m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                                    m_reciveBuffers.Enqueue(readsData);
+                                                    m_reciveBuffers_full.Enqueue(readsDataFull);
                                                 }
                                                 // About of Receive Frame Data
                                                 if (EvtReceiveFrameCompletion != null)
@@ -1733,18 +1733,18 @@ namespace CalnoRix
                                     }
                                     i = iFrameLength;
 
-                                    byte[] readsCRC = new byte[i];
-                                    byte[] readsCRCCheck = new byte[i];
+                                    byte[] readsData = new byte[i];
+                                    byte[] readsDataFull = new byte[i];
 
-                                    System.Array.Copy(readsFrame, readsCRC, i);
-                                    System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                    System.Array.Copy(readsFrame, readsData, i);
+                                    System.Array.Copy(readsFrame, readsDataFull, i);
 
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                     lock (m_reciveBuffers)
                                     {
-                                        m_reciveBuffers.Enqueue(readsCRC);
-                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                        m_reciveBuffers.Enqueue(readsData);
+                                        m_reciveBuffers_full.Enqueue(readsDataFull);
                                     }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
@@ -1817,21 +1817,21 @@ namespace CalnoRix
                                     }
                                     i = iFrameLength;
 
-                                    byte[] readsCRC = new byte[i];
-                                    byte[] readsCRCCheck = new byte[i];
+                                    byte[] readsData = new byte[i];
+                                    byte[] readsDataFull = new byte[i];
 
-                                    System.Array.Copy(readsFrame, readsCRC, i);
-                                    System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                    System.Array.Copy(readsFrame, readsData, i);
+                                    System.Array.Copy(readsFrame, readsDataFull, i);
 
                                     // The full copy gets STX and ETX put back around the data. The
                                     // copy without them is what FrameReadBytes checks.
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, 0, m_byEXT_STXCode);
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, 0, m_byEXT_STXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                     lock (m_reciveBuffers)
                                     {
-                                        m_reciveBuffers.Enqueue(readsCRC);
-                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                        m_reciveBuffers.Enqueue(readsData);
+                                        m_reciveBuffers_full.Enqueue(readsDataFull);
                                     }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
