@@ -763,8 +763,8 @@ namespace CalnoRix
             // 오류 검출 코드 삽입
             if (b_check_remainder_ASC != null)
             {
-                // 0 is ERRORCODELOCATION.HEADER; any other value puts the code after the data.
-                if (m_error_check_location == 0)
+                // Any value other than HEADER puts the code after the data.
+                if (m_error_check_location == ERRORCODELOCATION.HEADER)
                 {
                     // Header
                     for (int i = b_check_remainder_ASC.Length - 1; i >= 0; i--)
@@ -979,7 +979,7 @@ namespace CalnoRix
             // Under InfiniteTimeout (-1) a read would never time out to end the chunk, so null is
             // returned without reading. A finite ReadTimeout must be in place, for example set
             // through RawSerialPort.
-            if (m_spUART.ReadTimeout != -1)
+            if (m_spUART.ReadTimeout != SerialPort.InfiniteTimeout)
             {
                 bAvailable = false;
                 readbyte = new byte[m_uMAXFrameSize];
@@ -1085,7 +1085,7 @@ namespace CalnoRix
                     // the third argument being an exclusive end. Example: "3C" followed by data
                     // bytes summing to 0x3C gives VALIDDATA.
                     b_checkSum_asc = new byte[2];
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         // Make Frame - Only IF Header Check Contents Check!
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
@@ -1146,7 +1146,7 @@ namespace CalnoRix
                     // 16-bit sums travel as 4 ASCII hex chars, so the code occupies 4 bytes at the
                     // head or tail.
                     b_checkSum_asc = new byte[4];
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1201,7 +1201,7 @@ namespace CalnoRix
                     // CRC32 codes travel as 8 ASCII hex chars.
                     byte[] x_check_remainder_ASC = new byte[8];
 
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1256,7 +1256,7 @@ namespace CalnoRix
                     // CRC16 codes travel as 4 ASCII hex chars.
                     b_check_remainder_ASC = new byte[4];
 
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1443,7 +1443,7 @@ namespace CalnoRix
             m_bIsStopFlag = false;
 
             // 시리얼 포트 구성
-            m_spUART.ReadTimeout = -1;
+            m_spUART.ReadTimeout = SerialPort.InfiniteTimeout;
 
             // A call made while reading is already running only clears the stop flag and resets
             // the timeout. No second thread is started and the port settings stay as they are.
@@ -1875,7 +1875,7 @@ namespace CalnoRix
         /// </summary>
         private int ReadFrameByte()
         {
-            while (m_spUART.ReadTimeout == -1 && m_spUART.BytesToRead == 0)
+            while (m_spUART.ReadTimeout == SerialPort.InfiniteTimeout && m_spUART.BytesToRead == 0)
             {
                 if (m_bIsStopFlag == true)
                 {
@@ -2133,10 +2133,6 @@ namespace CalnoRix
         /// </summary>
         public enum ERRORCODELOCATION : byte
         {
-            /// <summary>
-            /// FrameWriteBytes and FrameReadBytes test the location against the literal 0, so
-            /// HEADER must stay 0.
-            /// </summary>
             HEADER = 0,
             TAIL = 1,
         }
