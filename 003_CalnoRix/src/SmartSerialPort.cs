@@ -1414,19 +1414,19 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData[0] = GetCheckSum8Gen(data);
                             else
-                                ErrorCodeData[0] = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                ErrorCodeData[0] = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             break;
                         case ERRORCHECKCODETYPES.ASCIICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum8Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum8Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1437,11 +1437,11 @@ namespace CalnoRix
                         case ERRORCHECKCODETYPES.BINARY:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                             {
-                                iErrorCheck = (int)GetCheckSum16Gen(data);
+                                iErrorCheck = GetCheckSum16Gen(data);
                             }
                             else
                             {
-                                iErrorCheck = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                iErrorCheck = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             }
 
                             /* Frame 오름차순 처리 */
@@ -1452,13 +1452,13 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum16Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum16Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1473,7 +1473,7 @@ namespace CalnoRix
                             }
                             else
                             {
-                                iErrorCheck = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                iErrorCheck = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             }
 
                             /* Frame 오름차순 처리 */
@@ -1484,13 +1484,13 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC16Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC16Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1510,7 +1510,7 @@ namespace CalnoRix
                                 // With 10 data bytes, header offset 2 and tail offset 1, the count
                                 // is 10-1-2=7, which covers indices 2 to 8. That is the same range
                                 // the checksum and CRC16 calls get from the end index 10-1=9.
-                                iErrorCheck = (int)GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset);
+                                iErrorCheck = (int)GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset);
                             }
 
 
@@ -1528,7 +1528,7 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC32Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.ASCIICODE);
 
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
@@ -1536,7 +1536,7 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC32Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;

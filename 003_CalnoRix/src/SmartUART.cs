@@ -468,7 +468,7 @@ namespace CalnoRix
                 // is caught and the sum so far is returned.
                 for (int i = iStart; i < iLen; i++)
                 {
-                    i_Check_Sum += (byte)(rawData[i]);
+                    i_Check_Sum += rawData[i];
                 }
             }
             catch (Exception e)
@@ -507,7 +507,7 @@ namespace CalnoRix
                 {
                     // Single bytes are added into a ushort that wraps at 65536, so this is a plain
                     // byte sum: 0xFF, 0xFF, 0x02 gives 0x0200.
-                    i_Check_Sum += (byte)(rawData[i]);
+                    i_Check_Sum += rawData[i];
                 }
 
             }
@@ -989,7 +989,7 @@ namespace CalnoRix
                     // Reads until FrameBufferSize bytes arrive or a read times out. With 64 and 10
                     // bytes followed by silence, a 10-byte array comes back with bAvailable true.
                     // A full buffer is returned without waiting for a timeout.
-                    while (i < (Int64)m_uMAXFrameSize)
+                    while (i < m_uMAXFrameSize)
                     {
                         readbyte[i] = (byte)m_spUART.ReadByte();
 
