@@ -2156,28 +2156,24 @@ namespace CalnoRix
 
         public static string ConvertAsciiByteToString(byte[] byteData)
         {
-            string strAscii = System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
-            return strAscii;
+            return System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
         }
 
         public static string ConvertUnicodeByteToString(byte[] byteData)
         {
-            string strUnicode = System.Text.Encoding.Unicode.GetString(byteData, 0, byteData.Length);
-            return strUnicode;
+            return System.Text.Encoding.Unicode.GetString(byteData, 0, byteData.Length);
         }
 
         public static byte[] ConvertUnicodeStringToKSC5601Byte(string strUnicode)
         {
             // This needs the "ksc_5601" code page to be available. GetEncoding throws if the name
             // is not known.
-            byte[] byteKSC5601= Encoding.GetEncoding("ksc_5601").GetBytes(strUnicode);
-            return byteKSC5601;
+            return Encoding.GetEncoding("ksc_5601").GetBytes(strUnicode);
         }
 
         public static string ConvertKSC5601ByteToUnicodeString(byte[] byteKSC5601)
         {
-            string strUnicode = Encoding.GetEncoding("ksc_5601").GetString(byteKSC5601, 0, byteKSC5601.Length);
-            return strUnicode;
+            return Encoding.GetEncoding("ksc_5601").GetString(byteKSC5601, 0, byteKSC5601.Length);
         }
 
         /* 16bit CRC16 Generation Class */

@@ -203,8 +203,7 @@ namespace CalnoRix
         {
             // Called without checking the module mode, so the native library must be loadable even
             // in simulation mode.
-            bool b = Is_Play();
-            return b;
+            return Is_Play();
         }
 
         protected override void Dispose(bool disposing)

@@ -181,14 +181,11 @@ namespace CalnoRix
 			{
 				while (true)
 				{
-					long lTemp;
-					// Post-increment: lTemp holds the value before this step, so the test below
+					// Post-increment: the test below sees the count before this step, so it
 					// trips one step after the count passes RebootInterval.
-					this.lCount = ( lTemp = this.lCount) + 1L;
-
 					// Example: with RebootInterval 10 the reboot path runs after about 11 steps of
 					// 950 ms, roughly 10.5 s, without a timer tick.
-					if (lTemp > this.lRebootInterval)
+					if (this.lCount++ > this.lRebootInterval)
 					{
 						if (this.OnTimeOutEventList != null)
 						{
