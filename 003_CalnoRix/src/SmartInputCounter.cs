@@ -415,8 +415,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -427,11 +427,11 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB1_ReadCounter32(1,ref i1))
+							if (InputCounterB1_ReadCounter32(1,ref iValue32))
 							{
 								// In 32-bit mode the uint is widened to ulong, so the value never
 								// exceeds 4294967295.
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -442,9 +442,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB1_ReadCounter64(1, ref c1))
+							if (InputCounterB1_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -465,8 +465,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -477,9 +477,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB1_ReadCounter32(2, ref i1))
+							if (InputCounterB1_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -488,9 +488,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB1_ReadCounter64(2, ref c1))
+							if (InputCounterB1_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -516,12 +516,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterB1_ReadEncoderCounter(1, ref a))
+							if (InputCounterB1_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -532,7 +532,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -814,8 +814,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					// Returns 0 without any driver call unless the install code is SUCCESS.
 					if (installCode != INSTALLCODE.SUCCESS)
@@ -827,9 +827,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB2_ReadCounter32(1, ref i1))
+							if (InputCounterB2_ReadCounter32(1, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -840,9 +840,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB2_ReadCounter64(1, ref c1))
+							if (InputCounterB2_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -862,8 +862,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -874,9 +874,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB2_ReadCounter32(2, ref i1))
+							if (InputCounterB2_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -885,9 +885,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB2_ReadCounter64(2, ref c1))
+							if (InputCounterB2_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -909,12 +909,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterB2_ReadEncoderCounter(1, ref a))
+							if (InputCounterB2_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -924,7 +924,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -1206,8 +1206,8 @@ namespace CalnoRix
             {
                 get
                 {
-                    uint i1 = 0;
-                    ulong c1 = 0;
+                    uint iValue32 = 0;
+                    ulong iValue64 = 0;
 
                     if (installCode != INSTALLCODE.SUCCESS)
                     {
@@ -1218,9 +1218,9 @@ namespace CalnoRix
                     {
                         if (datawidth == DATAWIDTH._32BIT)
                         {
-                            if (InputCounterA1_ReadCounter32(1, ref i1))
+                            if (InputCounterA1_ReadCounter32(1, ref iValue32))
                             {
-                                return i1;
+                                return iValue32;
                             }
                             else
                             {
@@ -1231,9 +1231,9 @@ namespace CalnoRix
                         }
                         else
                         {
-                            if (InputCounterA1_ReadCounter64(1, ref c1))
+                            if (InputCounterA1_ReadCounter64(1, ref iValue64))
                             {
-                                return c1;
+                                return iValue64;
                             }
                             else
                             {
@@ -1253,8 +1253,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -1265,9 +1265,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA1_ReadCounter32(2, ref i1))
+							if (InputCounterA1_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1276,9 +1276,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA1_ReadCounter64(2, ref c1))
+							if (InputCounterA1_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1300,12 +1300,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterA1_ReadEncoderCounter(1, ref a))
+							if (InputCounterA1_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -1315,7 +1315,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -1597,8 +1597,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					// Returns 0 without any driver call unless the install code is SUCCESS.
 					if (installCode != INSTALLCODE.SUCCESS)
@@ -1610,9 +1610,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA2_ReadCounter32(1, ref i1))
+							if (InputCounterA2_ReadCounter32(1, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1623,9 +1623,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA2_ReadCounter64(1, ref c1))
+							if (InputCounterA2_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1645,8 +1645,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -1657,9 +1657,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA2_ReadCounter32(2, ref i1))
+							if (InputCounterA2_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1668,9 +1668,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA2_ReadCounter64(2, ref c1))
+							if (InputCounterA2_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1692,12 +1692,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterA2_ReadEncoderCounter(1, ref a))
+							if (InputCounterA2_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -1707,7 +1707,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
