@@ -1575,12 +1575,12 @@ namespace CalnoRix
             // timeout, two bursts 200 ms apart become two queue entries. The stop flag is looked
             // at only on a timeout or a failed read, so the thread leaves after the first quiet
             // period following StopRead, or when StopRead closes the port under it.
-            List<byte> m_list_b = new List<byte>();
+            List<byte> chunkBytes = new List<byte>();
 
             EventInvokeDelegate threadEventF = new EventInvokeDelegate(this._EvtReceiveFrameCompletion);
 
             // 첫 합수 진입시 리스트 변수 초기화
-            m_list_b.Clear();
+            chunkBytes.Clear();
 
             // Frame Data 읽기
             while (true)
@@ -1589,21 +1589,21 @@ namespace CalnoRix
                 {
                     byte byRead;
                     byRead = System.Convert.ToByte(m_spUART.ReadByte());
-                    m_list_b.Add(byRead);
+                    chunkBytes.Add(byRead);
                 }
                 catch (Exception e) when (e is TimeoutException || m_bIsStopFlag == true)
                 {
                     // 수신 대기 시간 동안 수신 값이 없는 경우, 또는 StopRead가 닫은 포트에서 읽기가 실패한 경우
-                    if (m_list_b.Count > 0)
+                    if (chunkBytes.Count > 0)
                     {
                         // Both queues get the same bytes here because there are no delimiters to
                         // restore. ToArray is called twice so each queue holds its own array.
                         lock (m_reciveBuffers)
                         {
-                            m_reciveBuffers.Enqueue(m_list_b.ToArray());
-                            m_reciveBuffers_full.Enqueue(m_list_b.ToArray());
+                            m_reciveBuffers.Enqueue(chunkBytes.ToArray());
+                            m_reciveBuffers_full.Enqueue(chunkBytes.ToArray());
                         }
-                        m_list_b.Clear();
+                        chunkBytes.Clear();
 
                         // 수신 데이터 완료에 대한 이벤트 발생
                         if (EvtReceiveFrameCompletion != null)
@@ -1660,8 +1660,8 @@ namespace CalnoRix
                                 // ETX Multi 바이트 Frame 처리
                                 if (m_byEXT_ETXCodes != null)
                                 {
-                                    List<byte> m_list_m_b = new List<byte>();
-                                    m_list_m_b.Add(byRead);
+                                    List<byte> frameBytes = new List<byte>();
+                                    frameBytes.Add(byRead);
 
                                     // Once ETXCodes is set, the thread stays in this loop. The
                                     // break below leaves only the for scan, and the loop ends only
@@ -1670,20 +1670,20 @@ namespace CalnoRix
                                     while (true)
                                     {
                                         byRead = System.Convert.ToByte(ReadFrameByte());
-                                        m_list_m_b.Add(byRead);
+                                        frameBytes.Add(byRead);
 
-                                        for (int chkCount = 0; chkCount < m_list_m_b.Count - 1; chkCount++)
+                                        for (int chkCount = 0; chkCount < frameBytes.Count - 1; chkCount++)
                                         {
-                                            if (m_list_m_b[chkCount] == m_byEXT_ETXCodes[0] && m_list_m_b[chkCount + 1] == m_byEXT_ETXCodes[1])
+                                            if (frameBytes[chkCount] == m_byEXT_ETXCodes[0] && frameBytes[chkCount + 1] == m_byEXT_ETXCodes[1])
                                             {
                                                 // Remove ETX
-                                                m_list_m_b.RemoveAt(m_list_m_b.Count - 1);
-                                                m_list_m_b.RemoveAt(m_list_m_b.Count - 1);
+                                                frameBytes.RemoveAt(frameBytes.Count - 1);
+                                                frameBytes.RemoveAt(frameBytes.Count - 1);
 
                                                 // Frame Data
-                                                readsFrame = m_list_m_b.ToArray();
+                                                readsFrame = frameBytes.ToArray();
 
-                                                m_list_m_b.Clear();
+                                                frameBytes.Clear();
 
                                                 i = readsFrame.Length;
 
