@@ -115,40 +115,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_Initial(int p0);
+			static extern bool InputCounterB1_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB1_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_SetMode(int p0);
+			static extern bool InputCounterB1_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB1_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterB1_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterB1_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_ResetCounter(int p0);
+			static extern void InputCounterB1_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_PauseCounter(int p0, int p1);
+			static extern void InputCounterB1_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterB1_ReadPinStatus(int p0);
+			static extern int InputCounterB1_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterB1_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB1_ResetEncoderCounter(int p0);
+			static extern void InputCounterB1_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB1_SetCounterDataWidth(int p0);
+			static extern bool InputCounterB1_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -242,7 +242,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB1_SetCounterDataWidth(1))
+								if (!InputCounterB1_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									// A rejected change shows a message box here and does not
 									// throw.
@@ -254,7 +254,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB1_SetCounterDataWidth(2))
+								if (!InputCounterB1_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -415,8 +415,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -427,11 +427,11 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB1_ReadCounter32(1,ref i1))
+							if (InputCounterB1_ReadCounter32(1,ref iValue32))
 							{
 								// In 32-bit mode the uint is widened to ulong, so the value never
 								// exceeds 4294967295.
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -442,9 +442,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB1_ReadCounter64(1, ref c1))
+							if (InputCounterB1_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -465,8 +465,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -477,9 +477,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB1_ReadCounter32(2, ref i1))
+							if (InputCounterB1_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -488,9 +488,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB1_ReadCounter64(2, ref c1))
+							if (InputCounterB1_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -516,12 +516,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterB1_ReadEncoderCounter(1, ref a))
+							if (InputCounterB1_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -532,7 +532,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -553,40 +553,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_Initial(int p0);
+			static extern bool InputCounterB2_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB2_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_SetMode(int p0);
+			static extern bool InputCounterB2_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterB2_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterB2_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterB2_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_ResetCounter(int p0);
+			static extern void InputCounterB2_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_PauseCounter(int p0, int p1);
+			static extern void InputCounterB2_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterB2_ReadPinStatus(int p0);
+			static extern int InputCounterB2_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterB2_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterB2_ResetEncoderCounter(int p0);
+			static extern void InputCounterB2_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterB2_SetCounterDataWidth(int p0);
+			static extern bool InputCounterB2_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -661,7 +661,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB2_SetCounterDataWidth(1))
+								if (!InputCounterB2_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -671,7 +671,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterB2_SetCounterDataWidth(2))
+								if (!InputCounterB2_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -814,8 +814,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					// Returns 0 without any driver call unless the install code is SUCCESS.
 					if (installCode != INSTALLCODE.SUCCESS)
@@ -827,9 +827,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB2_ReadCounter32(1, ref i1))
+							if (InputCounterB2_ReadCounter32(1, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -840,9 +840,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB2_ReadCounter64(1, ref c1))
+							if (InputCounterB2_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -862,8 +862,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -874,9 +874,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterB2_ReadCounter32(2, ref i1))
+							if (InputCounterB2_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -885,9 +885,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterB2_ReadCounter64(2, ref c1))
+							if (InputCounterB2_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -909,12 +909,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterB2_ReadEncoderCounter(1, ref a))
+							if (InputCounterB2_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -924,7 +924,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -946,40 +946,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_Initial(int p0);
+			static extern bool InputCounterA1_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA1_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_SetMode(int p0);
+			static extern bool InputCounterA1_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA1_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterA1_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterA1_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_ResetCounter(int p0);
+			static extern void InputCounterA1_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_PauseCounter(int p0, int p1);
+			static extern void InputCounterA1_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterA1_ReadPinStatus(int p0);
+			static extern int InputCounterA1_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterA1_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA1_ResetEncoderCounter(int p0);
+			static extern void InputCounterA1_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA1_SetCounterDataWidth(int p0);
+			static extern bool InputCounterA1_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -1050,7 +1050,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA1_SetCounterDataWidth(1))
+								if (!InputCounterA1_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1060,7 +1060,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA1_SetCounterDataWidth(2))
+								if (!InputCounterA1_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1206,8 +1206,8 @@ namespace CalnoRix
             {
                 get
                 {
-                    uint i1 = 0;
-                    ulong c1 = 0;
+                    uint iValue32 = 0;
+                    ulong iValue64 = 0;
 
                     if (installCode != INSTALLCODE.SUCCESS)
                     {
@@ -1218,9 +1218,9 @@ namespace CalnoRix
                     {
                         if (datawidth == DATAWIDTH._32BIT)
                         {
-                            if (InputCounterA1_ReadCounter32(1, ref i1))
+                            if (InputCounterA1_ReadCounter32(1, ref iValue32))
                             {
-                                return i1;
+                                return iValue32;
                             }
                             else
                             {
@@ -1231,9 +1231,9 @@ namespace CalnoRix
                         }
                         else
                         {
-                            if (InputCounterA1_ReadCounter64(1, ref c1))
+                            if (InputCounterA1_ReadCounter64(1, ref iValue64))
                             {
-                                return c1;
+                                return iValue64;
                             }
                             else
                             {
@@ -1253,8 +1253,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -1265,9 +1265,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA1_ReadCounter32(2, ref i1))
+							if (InputCounterA1_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1276,9 +1276,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA1_ReadCounter64(2, ref c1))
+							if (InputCounterA1_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1300,12 +1300,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterA1_ReadEncoderCounter(1, ref a))
+							if (InputCounterA1_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -1315,7 +1315,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch
@@ -1336,40 +1336,40 @@ namespace CalnoRix
 			#region Imported DLL function
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_Initial(int p0);
+			static extern bool InputCounterA2_Initial(int speed);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA2_Firmware();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_SetMode(int p0);
+			static extern bool InputCounterA2_SetMode(int mode);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
 			static extern int InputCounterA2_GetMode();
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadCounter32(int p0, ref uint p1);
+			static extern bool InputCounterA2_ReadCounter32(int pin, ref uint value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadCounter64(int p0, ref ulong p1);
+			static extern bool InputCounterA2_ReadCounter64(int pin, ref ulong value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_ResetCounter(int p0);
+			static extern void InputCounterA2_ResetCounter(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_PauseCounter(int p0, int p1);
+			static extern void InputCounterA2_PauseCounter(int pin, int pause);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern int InputCounterA2_ReadPinStatus(int p0);
+			static extern int InputCounterA2_ReadPinStatus(int pin);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_ReadEncoderCounter(int p0, ref int p1);
+			static extern bool InputCounterA2_ReadEncoderCounter(int channel, ref int value);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern void InputCounterA2_ResetEncoderCounter(int p0);
+			static extern void InputCounterA2_ResetEncoderCounter(int channel);
 
 			[DllImport(@"\Windows\IEC667HWCON.dll", SetLastError = true)]
-			static extern bool InputCounterA2_SetCounterDataWidth(int p0);
+			static extern bool InputCounterA2_SetCounterDataWidth(int width);
 
 			#endregion
 			INSTALLCODE installCode;
@@ -1444,7 +1444,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA2_SetCounterDataWidth(1))
+								if (!InputCounterA2_SetCounterDataWidth((int)DATAWIDTH._32BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1454,7 +1454,7 @@ namespace CalnoRix
 						{
 							if (portmode != PORTMODES.NotUsed)
 							{
-								if (!InputCounterA2_SetCounterDataWidth(2))
+								if (!InputCounterA2_SetCounterDataWidth((int)DATAWIDTH._64BIT))
 								{
 									System.Windows.Forms.MessageBox.Show("Counter Data Width Change Fail!!!");
 								}
@@ -1597,8 +1597,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					// Returns 0 without any driver call unless the install code is SUCCESS.
 					if (installCode != INSTALLCODE.SUCCESS)
@@ -1610,9 +1610,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA2_ReadCounter32(1, ref i1))
+							if (InputCounterA2_ReadCounter32(1, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1623,9 +1623,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA2_ReadCounter64(1, ref c1))
+							if (InputCounterA2_ReadCounter64(1, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1645,8 +1645,8 @@ namespace CalnoRix
 			{
 				get
 				{
-					uint i1 = 0;
-					ulong c1 = 0;
+					uint iValue32 = 0;
+					ulong iValue64 = 0;
 
 					if (installCode != INSTALLCODE.SUCCESS)
 					{
@@ -1657,9 +1657,9 @@ namespace CalnoRix
 					{
 						if (datawidth == DATAWIDTH._32BIT)
 						{
-							if (InputCounterA2_ReadCounter32(2, ref i1))
+							if (InputCounterA2_ReadCounter32(2, ref iValue32))
 							{
-								return i1;
+								return iValue32;
 							}
 							else
 							{
@@ -1668,9 +1668,9 @@ namespace CalnoRix
 						}
 						else
 						{
-							if (InputCounterA2_ReadCounter64(2, ref c1))
+							if (InputCounterA2_ReadCounter64(2, ref iValue64))
 							{
-								return c1;
+								return iValue64;
 							}
 							else
 							{
@@ -1692,12 +1692,12 @@ namespace CalnoRix
 					long iCount = 0;
 					try
 					{
-						int a = 0;
+						int iValue = 0;
 						if (portmode == PORTMODES.Used)
 						{
-							if (InputCounterA2_ReadEncoderCounter(1, ref a))
+							if (InputCounterA2_ReadEncoderCounter(1, ref iValue))
 							{
-								iCount = a;
+								iCount = iValue;
 							}
 							else
 							{
@@ -1707,7 +1707,7 @@ namespace CalnoRix
 						}
 						else
 						{
-							iCount = a;
+							iCount = iValue;
 						}
 					}
 					catch

@@ -145,8 +145,8 @@ namespace CalnoRix
         /* 오류검출 코드 : strTail.Length */
         private int ErrorCodeTailOffset;
 
-        Crc16 crcgen;
-        Crc32 crcgen2;
+        Crc16 crc16gen;
+        Crc32 crc32gen;
 
         //데이터 읽기 수신 Queue
         private Queue<byte[]> receivedDataBuffer;
@@ -157,7 +157,7 @@ namespace CalnoRix
 
         private System.Windows.Forms.Control invokedControl;
 
-        private bool rs485S = false;
+        private bool rs485SoftwareDetection = false;
 
         /// <summary>
         /// This holds the start code that ended the previous STXONLY frame: one byte, or two when
@@ -170,8 +170,8 @@ namespace CalnoRix
         {
             serialPort1 = new System.IO.Ports.SerialPort();
             receivedDataBuffer = new Queue<byte[]>();
-            crcgen = new Crc16();
-            crcgen2 = new Crc32();
+            crc16gen = new Crc16();
+            crc32gen = new Crc32();
             // Invoke needs a window handle, made here on the thread that creates the component.
             invokedControl = new System.Windows.Forms.Control();
             invokedControl.CreateControl();
@@ -450,11 +450,11 @@ namespace CalnoRix
         {
             get
             {
-                return this.rs485S;
+                return this.rs485SoftwareDetection;
             }
             set
             {
-                this.rs485S = value;
+                this.rs485SoftwareDetection = value;
                 // RTS is turned on whichever value is set. The flag itself only controls whether
                 // leading 0x00 bytes are skipped at the start of each read.
                 this.serialPort1.RtsEnable = true;
@@ -646,7 +646,7 @@ namespace CalnoRix
         /// <returns>CRC16 Binary Code 2 Byte</returns>
         public ushort GetCRC16Gen(byte[] rawData)
         {
-            return crcgen.ComputeChecksum(rawData);
+            return crc16gen.ComputeChecksum(rawData);
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace CalnoRix
         /// <returns>CRC16 Binary Code 2 Byte</returns>
         public ushort GetCRC16Gen(byte[] rawData, int iStart, int iLength)
         {
-            return crcgen.ComputeChecksum(rawData, iStart, iLength);
+            return crc16gen.ComputeChecksum(rawData, iStart, iLength);
         }
         /// <summary>
         /// 16bit CRC16 Binary, ASCII, Unicode
@@ -684,7 +684,7 @@ namespace CalnoRix
             ushort CRC16;
             String strCRC16;
 
-            CRC16 = crcgen.ComputeChecksum(rawData, iStart, iLength);
+            CRC16 = crc16gen.ComputeChecksum(rawData, iStart, iLength);
             strCRC16 = String.Format("{0:X4}", CRC16);
 
             if (eCode == CODETYPES.ASCIICODE)
@@ -709,7 +709,7 @@ namespace CalnoRix
         /// <returns>CRC32 Binary Code 4 Byte</returns>
         public uint GetCRC32Gen(byte[] rawData)
         {
-            return crcgen2.CalcCRC32(rawData);
+            return crc32gen.CalcCRC32(rawData);
         }
 
         /// <summary>
@@ -721,7 +721,7 @@ namespace CalnoRix
         /// <returns>CRC32 Binary Code 4 Byte</returns>
         public uint GetCRC32Gen(byte[] rawData, int iStart, int iLength)
         {
-            return crcgen2.CalcCRC32(0, rawData, iStart, iLength);
+            return crc32gen.CalcCRC32(0, rawData, iStart, iLength);
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace CalnoRix
             uint CRC32;
             String strCRC32;
 
-            CRC32 = crcgen2.CalcCRC32(0, rawData, iStart, iLength);
+            CRC32 = crc32gen.CalcCRC32(0, rawData, iStart, iLength);
             // Eight uppercase hex digits, giving 8 bytes in ASCII and 16 in Unicode.
             strCRC32 = String.Format("{0:X8}", CRC32);
 
@@ -804,7 +804,7 @@ namespace CalnoRix
 
             // Only the first byte of a read sequence (iRD 0) goes through the zero-skipping read.
             // The bytes after it are read one by one with the port's own timeout.
-            if (rs485S == true && iRD == 0)
+            if (rs485SoftwareDetection == true && iRD == 0)
             {
                 return ReceiveNextPacket(); //앞부분 0x00 제거 후 읽기
             }
@@ -1414,19 +1414,19 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData[0] = GetCheckSum8Gen(data);
                             else
-                                ErrorCodeData[0] = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                ErrorCodeData[0] = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             break;
                         case ERRORCHECKCODETYPES.ASCIICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum8Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum8Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCheckSum8Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCheckSum8Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1437,11 +1437,11 @@ namespace CalnoRix
                         case ERRORCHECKCODETYPES.BINARY:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                             {
-                                iErrorCheck = (int)GetCheckSum16Gen(data);
+                                iErrorCheck = GetCheckSum16Gen(data);
                             }
                             else
                             {
-                                iErrorCheck = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                iErrorCheck = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             }
 
                             /* Frame 오름차순 처리 */
@@ -1452,13 +1452,13 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum16Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCheckSum16Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCheckSum16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCheckSum16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1473,7 +1473,7 @@ namespace CalnoRix
                             }
                             else
                             {
-                                iErrorCheck = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
+                                iErrorCheck = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset);
                             }
 
                             /* Frame 오름차순 처리 */
@@ -1484,13 +1484,13 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC16Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.ASCIICODE);
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC16Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCRC16Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCRC16Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -1510,7 +1510,7 @@ namespace CalnoRix
                                 // With 10 data bytes, header offset 2 and tail offset 1, the count
                                 // is 10-1-2=7, which covers indices 2 to 8. That is the same range
                                 // the checksum and CRC16 calls get from the end index 10-1=9.
-                                iErrorCheck = (int)GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset);
+                                iErrorCheck = (int)GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset);
                             }
 
 
@@ -1528,7 +1528,7 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC32Gen(data, CODETYPES.ASCIICODE);
                             else
-                                ErrorCodeData = GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.ASCIICODE);
+                                ErrorCodeData = GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.ASCIICODE);
 
                             break;
                         case ERRORCHECKCODETYPES.UNICODE:
@@ -1536,7 +1536,7 @@ namespace CalnoRix
                             if (this.ErrorCodeHeaderOffset == 0 && this.ErrorCodeTailOffset == 0)
                                 ErrorCodeData = GetCRC32Gen(data, CODETYPES.UNICODE);
                             else
-                                ErrorCodeData = GetCRC32Gen(data, (int)this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.UNICODE);
+                                ErrorCodeData = GetCRC32Gen(data, this.ErrorCodeHeaderOffset, data.Length - this.ErrorCodeTailOffset - this.ErrorCodeHeaderOffset, CODETYPES.UNICODE);
                             break;
                     }
                     break;
@@ -2156,28 +2156,24 @@ namespace CalnoRix
 
         public static string ConvertAsciiByteToString(byte[] byteData)
         {
-            string strAscii = System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
-            return strAscii;
+            return System.Text.Encoding.ASCII.GetString(byteData, 0, byteData.Length);
         }
 
         public static string ConvertUnicodeByteToString(byte[] byteData)
         {
-            string strUnicode = System.Text.Encoding.Unicode.GetString(byteData, 0, byteData.Length);
-            return strUnicode;
+            return System.Text.Encoding.Unicode.GetString(byteData, 0, byteData.Length);
         }
 
         public static byte[] ConvertUnicodeStringToKSC5601Byte(string strUnicode)
         {
             // This needs the "ksc_5601" code page to be available. GetEncoding throws if the name
             // is not known.
-            byte[] byteKSC5601= Encoding.GetEncoding("ksc_5601").GetBytes(strUnicode);
-            return byteKSC5601;
+            return Encoding.GetEncoding("ksc_5601").GetBytes(strUnicode);
         }
 
         public static string ConvertKSC5601ByteToUnicodeString(byte[] byteKSC5601)
         {
-            string strUnicode = Encoding.GetEncoding("ksc_5601").GetString(byteKSC5601, 0, byteKSC5601.Length);
-            return strUnicode;
+            return Encoding.GetEncoding("ksc_5601").GetString(byteKSC5601, 0, byteKSC5601.Length);
         }
 
         /* 16bit CRC16 Generation Class */

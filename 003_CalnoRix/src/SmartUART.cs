@@ -53,7 +53,7 @@ namespace CalnoRix
         /// <summary>
         /// Serial Port 통신용 스레드 처리
         /// </summary>
-        private System.Threading.Thread threadARTHandle;
+        private System.Threading.Thread threadUARTHandle;
         /// <summary>
         /// Serial Port
         /// </summary>
@@ -72,7 +72,7 @@ namespace CalnoRix
         /// <summary>
         /// 수신 버퍼 컨트롤
         /// </summary>
-        private AutoResetEvent are;
+        private AutoResetEvent m_areReadStopped;
 
         /// <summary>
         /// Smart UART 통신 Stop Flag
@@ -102,7 +102,7 @@ namespace CalnoRix
         private ERRORCHECK m_error_check_mode;
         private ERRORCODELOCATION m_error_check_location;
         private FRAMESEPARATIONTYPES m_frame_separation_type;
-        private SmartSerialPort.Crc16 m_pConvert;
+        private SmartSerialPort.Crc16 m_pCRC16;
 
         /// <summary>
         /// CRC32 연산 처리
@@ -382,8 +382,8 @@ namespace CalnoRix
             m_spUART = new System.IO.Ports.SerialPort();
             m_reciveBuffers = new Queue<byte[]>();
             m_reciveBuffers_full = new Queue<byte[]>();
-            are = new AutoResetEvent(false);
-            m_pConvert = new SmartSerialPort.Crc16();
+            m_areReadStopped = new AutoResetEvent(false);
+            m_pCRC16 = new SmartSerialPort.Crc16();
             m_pCRC32 = new SmartSerialPort.Crc32();
             // Invoke needs a window handle, made here on the thread that creates the component.
             m_ctrlInvoke = new System.Windows.Forms.Control();
@@ -468,7 +468,7 @@ namespace CalnoRix
                 // is caught and the sum so far is returned.
                 for (int i = iStart; i < iLen; i++)
                 {
-                    i_Check_Sum += (byte)(rawData[i]);
+                    i_Check_Sum += rawData[i];
                 }
             }
             catch (Exception e)
@@ -507,7 +507,7 @@ namespace CalnoRix
                 {
                     // Single bytes are added into a ushort that wraps at 65536, so this is a plain
                     // byte sum: 0xFF, 0xFF, 0x02 gives 0x0200.
-                    i_Check_Sum += (byte)(rawData[i]);
+                    i_Check_Sum += rawData[i];
                 }
 
             }
@@ -538,7 +538,7 @@ namespace CalnoRix
         [System.Diagnostics.DebuggerStepThrough()]
         public ushort GetCRC16Gen(byte[] rawData)
         {
-            return m_pConvert.ComputeChecksum(rawData);
+            return m_pCRC16.ComputeChecksum(rawData);
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace CalnoRix
         public byte[] GetASCCRC16Gen(byte[] rawData, int iStart, int iLen)
         {
             byte[] b_result;
-            ushort i_value = m_pConvert.ComputeChecksum(rawData, iStart, iLen);
+            ushort i_value = m_pCRC16.ComputeChecksum(rawData, iStart, iLen);
 
             string st_value = String.Format("{0:X4}", i_value);
             b_result = Encoding.ASCII.GetBytes(st_value);
@@ -763,8 +763,8 @@ namespace CalnoRix
             // 오류 검출 코드 삽입
             if (b_check_remainder_ASC != null)
             {
-                // 0 is ERRORCODELOCATION.HEADER; any other value puts the code after the data.
-                if (m_error_check_location == 0)
+                // Any value other than HEADER puts the code after the data.
+                if (m_error_check_location == ERRORCODELOCATION.HEADER)
                 {
                     // Header
                     for (int i = b_check_remainder_ASC.Length - 1; i >= 0; i--)
@@ -975,23 +975,23 @@ namespace CalnoRix
         public byte[] RAWReadBytes(ref Boolean bAvailable)
         {
             Int64 i = 0;
-            byte[] sonbyte;
+            byte[] readbyte;
             // Under InfiniteTimeout (-1) a read would never time out to end the chunk, so null is
             // returned without reading. A finite ReadTimeout must be in place, for example set
             // through RawSerialPort.
-            if (m_spUART.ReadTimeout != -1)
+            if (m_spUART.ReadTimeout != SerialPort.InfiniteTimeout)
             {
                 bAvailable = false;
-                sonbyte = new byte[m_uMAXFrameSize];
+                readbyte = new byte[m_uMAXFrameSize];
                 try
                 {
                     i = 0;
                     // Reads until FrameBufferSize bytes arrive or a read times out. With 64 and 10
                     // bytes followed by silence, a 10-byte array comes back with bAvailable true.
                     // A full buffer is returned without waiting for a timeout.
-                    while (i < (Int64)m_uMAXFrameSize)
+                    while (i < m_uMAXFrameSize)
                     {
-                        sonbyte[i] = (byte)m_spUART.ReadByte();
+                        readbyte[i] = (byte)m_spUART.ReadByte();
 
                         i++;
                     }
@@ -1002,7 +1002,7 @@ namespace CalnoRix
                     if (i != 0)
                     {
                         byte[] retbyte = new byte[i];
-                        System.Array.Copy(sonbyte, retbyte, i);
+                        System.Array.Copy(readbyte, retbyte, i);
                         bAvailable = true;
 
                         return retbyte;
@@ -1023,7 +1023,7 @@ namespace CalnoRix
             if (i > 0)
             {
                 byte[] retbyte = new byte[i];
-                System.Array.Copy(sonbyte, retbyte, i);
+                System.Array.Copy(readbyte, retbyte, i);
                 bAvailable = true;
                 return retbyte;
             }
@@ -1085,7 +1085,7 @@ namespace CalnoRix
                     // the third argument being an exclusive end. Example: "3C" followed by data
                     // bytes summing to 0x3C gives VALIDDATA.
                     b_checkSum_asc = new byte[2];
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         // Make Frame - Only IF Header Check Contents Check!
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
@@ -1146,7 +1146,7 @@ namespace CalnoRix
                     // 16-bit sums travel as 4 ASCII hex chars, so the code occupies 4 bytes at the
                     // head or tail.
                     b_checkSum_asc = new byte[4];
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1201,7 +1201,7 @@ namespace CalnoRix
                     // CRC32 codes travel as 8 ASCII hex chars.
                     byte[] x_check_remainder_ASC = new byte[8];
 
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1256,7 +1256,7 @@ namespace CalnoRix
                     // CRC16 codes travel as 4 ASCII hex chars.
                     b_check_remainder_ASC = new byte[4];
 
-                    if (m_error_check_location == 0)
+                    if (m_error_check_location == ERRORCODELOCATION.HEADER)
                     {
                         if (m_iErrorHeadCodeOffset == 0 && m_iErrorTailCodeOffset == 0)
                         {
@@ -1389,15 +1389,16 @@ namespace CalnoRix
             if (m_spUART.IsOpen == true)
             {
                 m_spUART.Close();
-                threadARTHandle.Join(1000);
+                threadUARTHandle.Join(1000);
             }
 
             try
             {
-                // are is set by a reader thread leaving on the stop flag: through its timeout path,
-                // a read failing on the closed port, or the flag check after a byte. True therefore
-                // means that thread signalled within the 5 s; any other ending returns false.
-                if (are.WaitOne(5000, true))
+                // m_areReadStopped is set by a reader thread leaving on the stop flag: through its
+                // timeout path, a read failing on the closed port, or the flag check after a byte.
+                // True therefore means that thread signalled within the 5 s; any other ending
+                // returns false.
+                if (m_areReadStopped.WaitOne(5000, true))
                 {
                     return true;
                 }
@@ -1442,7 +1443,7 @@ namespace CalnoRix
             m_bIsStopFlag = false;
 
             // 시리얼 포트 구성
-            m_spUART.ReadTimeout = -1;
+            m_spUART.ReadTimeout = SerialPort.InfiniteTimeout;
 
             // A call made while reading is already running only clears the stop flag and resets
             // the timeout. No second thread is started and the port settings stay as they are.
@@ -1480,8 +1481,8 @@ namespace CalnoRix
 
                 // The handle is overwritten on each start, so StopRead joins the thread started
                 // last.
-                threadARTHandle = new Thread(new ThreadStart(FrameDataReadThread));
-                threadARTHandle.Start();
+                threadUARTHandle = new Thread(new ThreadStart(FrameDataReadThread));
+                threadUARTHandle.Start();
             }
         }
 
@@ -1557,8 +1558,8 @@ namespace CalnoRix
                 // Unlike StartRead, this leaves ReadTimeout as it is. NoneFrameDataReadThread
                 // delivers a chunk only when a read times out, so the timeout must be finite (not
                 // -1) before this is called.
-                threadARTHandle = new Thread(new ThreadStart(NoneFrameDataReadThread));
-                threadARTHandle.Start();
+                threadUARTHandle = new Thread(new ThreadStart(NoneFrameDataReadThread));
+                threadUARTHandle.Start();
             }
         }
 
@@ -1574,12 +1575,12 @@ namespace CalnoRix
             // timeout, two bursts 200 ms apart become two queue entries. The stop flag is looked
             // at only on a timeout or a failed read, so the thread leaves after the first quiet
             // period following StopRead, or when StopRead closes the port under it.
-            List<byte> m_list_b = new List<byte>();
+            List<byte> chunkBytes = new List<byte>();
 
             EventInvokeDelegate threadEventF = new EventInvokeDelegate(this._EvtReceiveFrameCompletion);
 
             // 첫 합수 진입시 리스트 변수 초기화
-            m_list_b.Clear();
+            chunkBytes.Clear();
 
             // Frame Data 읽기
             while (true)
@@ -1588,21 +1589,21 @@ namespace CalnoRix
                 {
                     byte byRead;
                     byRead = System.Convert.ToByte(m_spUART.ReadByte());
-                    m_list_b.Add(byRead);
+                    chunkBytes.Add(byRead);
                 }
                 catch (Exception e) when (e is TimeoutException || m_bIsStopFlag == true)
                 {
                     // 수신 대기 시간 동안 수신 값이 없는 경우, 또는 StopRead가 닫은 포트에서 읽기가 실패한 경우
-                    if (m_list_b.Count > 0)
+                    if (chunkBytes.Count > 0)
                     {
                         // Both queues get the same bytes here because there are no delimiters to
                         // restore. ToArray is called twice so each queue holds its own array.
                         lock (m_reciveBuffers)
                         {
-                            m_reciveBuffers.Enqueue(m_list_b.ToArray());
-                            m_reciveBuffers_full.Enqueue(m_list_b.ToArray());
+                            m_reciveBuffers.Enqueue(chunkBytes.ToArray());
+                            m_reciveBuffers_full.Enqueue(chunkBytes.ToArray());
                         }
-                        m_list_b.Clear();
+                        chunkBytes.Clear();
 
                         // 수신 데이터 완료에 대한 이벤트 발생
                         if (EvtReceiveFrameCompletion != null)
@@ -1615,7 +1616,7 @@ namespace CalnoRix
                     }
                     if (m_bIsStopFlag == true)
                     {
-                        are.Set();
+                        m_areReadStopped.Set();
                         return;
                     }
                 }
@@ -1659,8 +1660,8 @@ namespace CalnoRix
                                 // ETX Multi 바이트 Frame 처리
                                 if (m_byEXT_ETXCodes != null)
                                 {
-                                    List<byte> m_list_m_b = new List<byte>();
-                                    m_list_m_b.Add(byRead);
+                                    List<byte> frameBytes = new List<byte>();
+                                    frameBytes.Add(byRead);
 
                                     // Once ETXCodes is set, the thread stays in this loop. The
                                     // break below leaves only the for scan, and the loop ends only
@@ -1669,35 +1670,35 @@ namespace CalnoRix
                                     while (true)
                                     {
                                         byRead = System.Convert.ToByte(ReadFrameByte());
-                                        m_list_m_b.Add(byRead);
+                                        frameBytes.Add(byRead);
 
-                                        for (int chkCount = 0; chkCount < m_list_m_b.Count - 1; chkCount++)
+                                        for (int chkCount = 0; chkCount < frameBytes.Count - 1; chkCount++)
                                         {
-                                            if (m_list_m_b[chkCount] == m_byEXT_ETXCodes[0] && m_list_m_b[chkCount + 1] == m_byEXT_ETXCodes[1])
+                                            if (frameBytes[chkCount] == m_byEXT_ETXCodes[0] && frameBytes[chkCount + 1] == m_byEXT_ETXCodes[1])
                                             {
                                                 // Remove ETX
-                                                m_list_m_b.RemoveAt(m_list_m_b.Count - 1);
-                                                m_list_m_b.RemoveAt(m_list_m_b.Count - 1);
+                                                frameBytes.RemoveAt(frameBytes.Count - 1);
+                                                frameBytes.RemoveAt(frameBytes.Count - 1);
 
                                                 // Frame Data
-                                                readsFrame = m_list_m_b.ToArray();
+                                                readsFrame = frameBytes.ToArray();
 
-                                                m_list_m_b.Clear();
+                                                frameBytes.Clear();
 
                                                 i = readsFrame.Length;
 
-                                                byte[] readsCRC = new byte[i];
-                                                byte[] readsCRCCheck = new byte[i];
+                                                byte[] readsData = new byte[i];
+                                                byte[] readsDataFull = new byte[i];
 
-                                                System.Array.Copy(readsFrame, readsCRC, i);
-                                                System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                                System.Array.Copy(readsFrame, readsData, i);
+                                                System.Array.Copy(readsFrame, readsDataFull, i);
 
-                                                readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                                readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                                 lock (m_reciveBuffers)
                                                 {
-                                                    m_reciveBuffers.Enqueue(readsCRC);
-                                                    m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                                    m_reciveBuffers.Enqueue(readsData);
+                                                    m_reciveBuffers_full.Enqueue(readsDataFull);
                                                 }
                                                 // About of Receive Frame Data
                                                 if (EvtReceiveFrameCompletion != null)
@@ -1712,7 +1713,7 @@ namespace CalnoRix
 
                                         if (m_bIsStopFlag == true)
                                         {
-                                            are.Set();
+                                            m_areReadStopped.Set();
                                             return;
                                         }
                                     }
@@ -1732,18 +1733,18 @@ namespace CalnoRix
                                     }
                                     i = iFrameLength;
 
-                                    byte[] readsCRC = new byte[i];
-                                    byte[] readsCRCCheck = new byte[i];
+                                    byte[] readsData = new byte[i];
+                                    byte[] readsDataFull = new byte[i];
 
-                                    System.Array.Copy(readsFrame, readsCRC, i);
-                                    System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                    System.Array.Copy(readsFrame, readsData, i);
+                                    System.Array.Copy(readsFrame, readsDataFull, i);
 
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                     lock (m_reciveBuffers)
                                     {
-                                        m_reciveBuffers.Enqueue(readsCRC);
-                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                        m_reciveBuffers.Enqueue(readsData);
+                                        m_reciveBuffers_full.Enqueue(readsDataFull);
                                     }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
@@ -1763,7 +1764,7 @@ namespace CalnoRix
 
                             if (m_bIsStopFlag == true)
                             {
-                                are.Set();
+                                m_areReadStopped.Set();
                                 break;
                             }
                         }
@@ -1773,7 +1774,7 @@ namespace CalnoRix
                         et.ToString();
                         if (m_bIsStopFlag == true)
                         {
-                            are.Set();
+                            m_areReadStopped.Set();
                         }
                     }
                     break;
@@ -1816,21 +1817,21 @@ namespace CalnoRix
                                     }
                                     i = iFrameLength;
 
-                                    byte[] readsCRC = new byte[i];
-                                    byte[] readsCRCCheck = new byte[i];
+                                    byte[] readsData = new byte[i];
+                                    byte[] readsDataFull = new byte[i];
 
-                                    System.Array.Copy(readsFrame, readsCRC, i);
-                                    System.Array.Copy(readsFrame, readsCRCCheck, i);
+                                    System.Array.Copy(readsFrame, readsData, i);
+                                    System.Array.Copy(readsFrame, readsDataFull, i);
 
                                     // The full copy gets STX and ETX put back around the data. The
                                     // copy without them is what FrameReadBytes checks.
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, 0, m_byEXT_STXCode);
-                                    readsCRCCheck = ArrayInsertByte(readsCRCCheck, GetArrayLength(readsCRCCheck), m_byEXT_ETXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, 0, m_byEXT_STXCode);
+                                    readsDataFull = ArrayInsertByte(readsDataFull, GetArrayLength(readsDataFull), m_byEXT_ETXCode);
 
                                     lock (m_reciveBuffers)
                                     {
-                                        m_reciveBuffers.Enqueue(readsCRC);
-                                        m_reciveBuffers_full.Enqueue(readsCRCCheck);
+                                        m_reciveBuffers.Enqueue(readsData);
+                                        m_reciveBuffers_full.Enqueue(readsDataFull);
                                     }
                                     // About of Receive Frame Data
                                     if (EvtReceiveFrameCompletion != null)
@@ -1854,14 +1855,14 @@ namespace CalnoRix
                             }
                         }
                         while (m_bIsStopFlag == false);
-                        are.Set();
+                        m_areReadStopped.Set();
                     }
                     catch (Exception et) when (et is TimeoutException || m_bIsStopFlag == true)
                     {
                         et.ToString();
                         if (m_bIsStopFlag == true)
                         {
-                            are.Set();
+                            m_areReadStopped.Set();
                         }
                     }
                     break;
@@ -1874,7 +1875,7 @@ namespace CalnoRix
         /// </summary>
         private int ReadFrameByte()
         {
-            while (m_spUART.ReadTimeout == -1 && m_spUART.BytesToRead == 0)
+            while (m_spUART.ReadTimeout == SerialPort.InfiniteTimeout && m_spUART.BytesToRead == 0)
             {
                 if (m_bIsStopFlag == true)
                 {
@@ -2132,10 +2133,6 @@ namespace CalnoRix
         /// </summary>
         public enum ERRORCODELOCATION : byte
         {
-            /// <summary>
-            /// FrameWriteBytes and FrameReadBytes test the location against the literal 0, so
-            /// HEADER must stay 0.
-            /// </summary>
             HEADER = 0,
             TAIL = 1,
         }
