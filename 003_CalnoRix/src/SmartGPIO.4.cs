@@ -18,17 +18,17 @@ namespace CalnoRix
 				// The field is stored before the byte is rebuilt, because the packed expression
 				// reads this field. Swapping the two steps would pack the previous direction for
 				// this pin.
-				tUDXeOtkmG = value;
+				portBDir2 = value;
 				// Only when P5cDlZ9rde is nonzero is the packed port B direction byte rebuilt from
 				// all eight pin fields. Each pin gives 1 for any value other than INPUT and 0 for
 				// INPUT, with pin 7 in the high bit. For example, pins 7 and 2 not INPUT and the
 				// rest INPUT gives 0x80 | 0x04 = 0x84 (132).
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				// The per-pin call still runs when P5cDlZ9rde is zero, so the single pin direction
 				// is passed on even when the packed byte is not rebuilt. Convert.ToInt32 on the
 				// enum gives its underlying numeric value.
-				P9ALpVrAI(2, Convert.ToInt32(tUDXeOtkmG));
+				P9ALpVrAI(2, Convert.ToInt32(portBDir2));
 			}
 			catch (Exception ex)
 			{
@@ -40,7 +40,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return tUDXeOtkmG;
+			return portBDir2;
 		}
 	 }
 	/// <summary>
@@ -52,12 +52,12 @@ namespace CalnoRix
 		{
 			try
 			{
-				ztNXlcxlL3 = value;
+				portBDir3 = value;
 				// Pin 3 sits at bit 3 (value 8) of the rebuilt port B byte. The other pins keep
 				// their stored directions.
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(3, Convert.ToInt32(ztNXlcxlL3));
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				P9ALpVrAI(3, Convert.ToInt32(portBDir3));
 			}
 			catch (Exception ex)
 			{
@@ -66,7 +66,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return ztNXlcxlL3;
+			return portBDir3;
 		}
 	 }
 	/// <summary>
@@ -78,11 +78,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				LTsXZGftDU = value;
+				portBDir4 = value;
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(4, Convert.ToInt32(LTsXZGftDU));
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				P9ALpVrAI(4, Convert.ToInt32(portBDir4));
 			}
 			catch (Exception ex)
 			{
@@ -91,7 +91,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return LTsXZGftDU;
+			return portBDir4;
 		}
 	 }
 	/// <summary>
@@ -103,11 +103,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				odxXKegdQp = value;
+				portBDir5 = value;
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(5, Convert.ToInt32(odxXKegdQp));
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				P9ALpVrAI(5, Convert.ToInt32(portBDir5));
 			}
 			catch (Exception ex)
 			{
@@ -116,7 +116,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return odxXKegdQp;
+			return portBDir5;
 		}
 	 }
 	/// <summary>
@@ -128,11 +128,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				ivSXYd2xre = value;
+				portBDir6 = value;
 				// Pin 6 sits at bit 6 (value 64) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(6, Convert.ToInt32(ivSXYd2xre));
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				P9ALpVrAI(6, Convert.ToInt32(portBDir6));
 			}
 			catch (Exception ex)
 			{
@@ -141,7 +141,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return ivSXYd2xre;
+			return portBDir6;
 		}
 	 }
 	/// <summary>
@@ -153,12 +153,12 @@ namespace CalnoRix
 		{
 			try
 			{
-				vDLX1dB9xC = value;
+				portBDir7 = value;
 				// Pin 7 is the high bit (value 128), so a port with every pin not INPUT packs to
 				// 0xFF (255).
 				if (P5cDlZ9rde != 0)
-					PORTBDIRS = (((vDLX1dB9xC == PORTDIRS.INPUT) ? 0:1) << 7)|(((ivSXYd2xre == PORTDIRS.INPUT) ? 0:1) << 6)|(((odxXKegdQp == PORTDIRS.INPUT) ? 0:1) << 5)|(((LTsXZGftDU == PORTDIRS.INPUT) ? 0:1) << 4)|(((ztNXlcxlL3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((tUDXeOtkmG == PORTDIRS.INPUT) ? 0:1) << 2)|(((T3cX9PeIBu == PORTDIRS.INPUT) ? 0:1) << 1)|(((s8xXFSHydo == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(7, Convert.ToInt32(vDLX1dB9xC));
+					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				P9ALpVrAI(7, Convert.ToInt32(portBDir7));
 			}
 			catch (Exception ex)
 			{
@@ -167,7 +167,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return vDLX1dB9xC;
+			return portBDir7;
 		}
 	 }
 	/// <summary>
@@ -457,7 +457,7 @@ namespace CalnoRix
 			{
 				// The cached value is updated before the driver call. If the call throws, the
 				// getter still reports the new value.
-				PP2Xz18Suq = value;
+				portCdirs = value;
 				qr5KOg9TO(value);
 			}
 			catch (Exception ex)
@@ -468,7 +468,7 @@ namespace CalnoRix
 		get
 		{
 			// This returns the last value set, not a fresh read from hardware.
-			return PP2Xz18Suq;
+			return portCdirs;
 		}
 	 }
 		
@@ -481,15 +481,15 @@ namespace CalnoRix
 		{
 			try
 			{
-				n5BpEgH9Su = value;
+				portCdir0 = value;
 				// Port C is packed the same way as port B, with pin 0 in bit 0 and pin 7 in bit 7.
 				// Assigning through the PORTCDIRS property also stores the byte and passes it to
 				// qR5KOg9TO, so the whole-port call comes before the per-pin call.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				// The pin index passed here must match the bit position used in the packed byte
 				// above.
-				oR0ZTSiEd(0, System.Convert.ToInt32(n5BpEgH9Su));
+				oR0ZTSiEd(0, System.Convert.ToInt32(portCdir0));
 			}
 			catch (Exception ex)
 			{
@@ -498,7 +498,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return n5BpEgH9Su;
+			return portCdir0;
 		}
 	 }
 	/// <summary>
@@ -510,11 +510,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				mK9pD6Y0cQ = value;
+				portCdir1 = value;
 				// Pin 1 sits at bit 1 (value 2) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(1, System.Convert.ToInt32(mK9pD6Y0cQ));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(1, System.Convert.ToInt32(portCdir1));
 			}
 			catch (Exception ex)
 			{
@@ -523,7 +523,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return mK9pD6Y0cQ;
+			return portCdir1;
 		}
 	 }
 	/// <summary>
@@ -535,11 +535,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				J3apXORmyw = value;
+				portCdir2 = value;
 				// Pin 2 sits at bit 2 (value 4) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(2, System.Convert.ToInt32(J3apXORmyw));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(2, System.Convert.ToInt32(portCdir2));
 			}
 			catch (Exception ex)
 			{
@@ -548,7 +548,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return J3apXORmyw;
+			return portCdir2;
 		}
 	 }
 	/// <summary>
@@ -560,11 +560,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				dtMppjESgq = value;
+				portCdir3 = value;
 				// Pin 3 sits at bit 3 (value 8) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(3, System.Convert.ToInt32(dtMppjESgq));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(3, System.Convert.ToInt32(portCdir3));
 			}
 			catch (Exception ex)
 			{
@@ -573,7 +573,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return dtMppjESgq;
+			return portCdir3;
 		}
 	 }
 	/// <summary>
@@ -585,11 +585,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				qYWp7vwUeo = value;
+				portCdir4 = value;
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(4, System.Convert.ToInt32(qYWp7vwUeo));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(4, System.Convert.ToInt32(portCdir4));
 			}
 			catch (Exception ex)
 			{
@@ -598,7 +598,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return qYWp7vwUeo;
+			return portCdir4;
 		}
 	 }
 	/// <summary>
@@ -610,11 +610,11 @@ namespace CalnoRix
 		{
 			try
 			{
-				Sl1ph2rrmX = value;
+				portCdir5 = value;
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(5, System.Convert.ToInt32(Sl1ph2rrmX));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(5, System.Convert.ToInt32(portCdir5));
 			}
 			catch (Exception ex)
 			{
@@ -623,7 +623,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return Sl1ph2rrmX;
+			return portCdir5;
 		}
 	 }
 	/// <summary>
@@ -635,12 +635,12 @@ namespace CalnoRix
 		{
 			try
 			{
-				N6NpBv70Rr = value;
+				portCdir6 = value;
 				// Pin 6 sits at bit 6 (value 64) of the rebuilt port C byte. For example, only pin
 				// 6 not INPUT packs to 0x40 (64).
 				if (P5cDlZ9rde != 0)
-					PORTCDIRS = (((TKHpI2yoxD == PORTDIRS.INPUT) ? 0:1) << 7)|(((N6NpBv70Rr == PORTDIRS.INPUT) ? 0:1) << 6)|(((Sl1ph2rrmX == PORTDIRS.INPUT) ? 0:1) << 5)|(((qYWp7vwUeo == PORTDIRS.INPUT) ? 0:1) << 4)|(((dtMppjESgq == PORTDIRS.INPUT) ? 0:1) << 3)|(((J3apXORmyw == PORTDIRS.INPUT) ? 0:1) << 2)|(((mK9pD6Y0cQ == PORTDIRS.INPUT) ? 0:1) << 1)|(((n5BpEgH9Su == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(6, System.Convert.ToInt32(N6NpBv70Rr));
+					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
+				oR0ZTSiEd(6, System.Convert.ToInt32(portCdir6));
 			}
 			catch (Exception ex)
 			{
@@ -649,7 +649,7 @@ namespace CalnoRix
 		}
 		get
 		{
-			return N6NpBv70Rr;
+			return portCdir6;
 		}
 	 }
 	}

@@ -17,7 +17,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         // even if the native call failed.
         get
         {
-            return Ubapqd4FyW;
+            return portEdir1;
         }
         set
         {
@@ -29,25 +29,25 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 {
                     // The field must be updated before packing, because the byte is rebuilt from
                     // the cached fields, not from value.
-                    Ubapqd4FyW = value;
-                    // Bit n holds pin n: pin 7 goes to bit 7 and pin 0 (wWapPfEibX) to bit 0. Each
+                    portEdir1 = value;
+                    // Bit n holds pin n: pin 7 goes to bit 7 and pin 0 (portEdir0) to bit 0. Each
                     // pin contributes 1 when its field is non-zero and 0 otherwise, so the result
                     // stays within 0..255.
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    Ubapqd4FyW = value;
+                    portEdir1 = value;
                     // The pin number is the first argument (1 for this pin), and the enum code 0
                     // or 1 is the second.
-                    DllDI8wXM5(1, Convert.ToInt32(Ubapqd4FyW));
+                    DllDI8wXM5(1, Convert.ToInt32(portEdir1));
                 }
             }
             catch(Exception ex)
@@ -66,7 +66,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return rQ9p3XcKs7;
+            return portEdir2;
         }
         set
         {
@@ -74,20 +74,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    rQ9p3XcKs7 = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir2 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    rQ9p3XcKs7 = value;
-                    DllDI8wXM5(2, Convert.ToInt32(rQ9p3XcKs7));
+                    portEdir2 = value;
+                    DllDI8wXM5(2, Convert.ToInt32(portEdir2));
                 }
             }
             catch(Exception ex)
@@ -105,7 +105,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return t1apgy3Z9Q;
+            return portEdir3;
         }
         set
         {
@@ -113,20 +113,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    t1apgy3Z9Q = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir3 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    t1apgy3Z9Q = value;
-                    DllDI8wXM5(3, Convert.ToInt32(t1apgy3Z9Q));
+                    portEdir3 = value;
+                    DllDI8wXM5(3, Convert.ToInt32(portEdir3));
                 }
             }
             catch(Exception ex)
@@ -144,7 +144,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return MEHpwuSFde;
+            return portEdir4;
         }
         set
         {
@@ -152,20 +152,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    MEHpwuSFde = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir4 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    MEHpwuSFde = value;
-                    DllDI8wXM5(4, Convert.ToInt32(MEHpwuSFde));
+                    portEdir4 = value;
+                    DllDI8wXM5(4, Convert.ToInt32(portEdir4));
                 }
             }
             catch(Exception ex)
@@ -183,7 +183,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return KPcpa3x7Jq;
+            return portEdir5;
         }
         set
         {
@@ -191,20 +191,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    KPcpa3x7Jq = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir5 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    KPcpa3x7Jq = value;
-                    DllDI8wXM5(5, Convert.ToInt32(KPcpa3x7Jq));
+                    portEdir5 = value;
+                    DllDI8wXM5(5, Convert.ToInt32(portEdir5));
                 }
             }
             catch(Exception ex)
@@ -222,7 +222,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return qKnpAxHgFP;
+            return portEdir6;
         }
         set
         {
@@ -230,20 +230,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    qKnpAxHgFP = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir6 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    qKnpAxHgFP = value;
-                    DllDI8wXM5(6, Convert.ToInt32(qKnpAxHgFP));
+                    portEdir6 = value;
+                    DllDI8wXM5(6, Convert.ToInt32(portEdir6));
                 }
             }
             catch(Exception ex)
@@ -260,7 +260,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get
         {
-            return wMRpQa545S;
+            return portEdir7;
         }
         set
         {
@@ -268,20 +268,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
                 {
-                    wMRpQa545S = value;
-                    PORTEDIRS = ((wMRpQa545S != 0 ? 1 : 0) << 7)
-                              | ((qKnpAxHgFP != 0 ? 1 : 0) << 6)
-                              | ((KPcpa3x7Jq != 0 ? 1 : 0) << 5)
-                              | ((MEHpwuSFde != 0 ? 1 : 0) << 4)
-                              | ((t1apgy3Z9Q != 0 ? 1 : 0) << 3)
-                              | ((rQ9p3XcKs7 != 0 ? 1 : 0) << 2)
-                              | ((Ubapqd4FyW != 0 ? 1 : 0) << 1)
-                              | (wWapPfEibX != 0 ? 1 : 0);
+                    portEdir7 = value;
+                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
+                              | ((portEdir6 != 0 ? 1 : 0) << 6)
+                              | ((portEdir5 != 0 ? 1 : 0) << 5)
+                              | ((portEdir4 != 0 ? 1 : 0) << 4)
+                              | ((portEdir3 != 0 ? 1 : 0) << 3)
+                              | ((portEdir2 != 0 ? 1 : 0) << 2)
+                              | ((portEdir1 != 0 ? 1 : 0) << 1)
+                              | (portEdir0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    wMRpQa545S = value;
-                    DllDI8wXM5(7, Convert.ToInt32(wMRpQa545S));
+                    portEdir7 = value;
+                    DllDI8wXM5(7, Convert.ToInt32(portEdir7));
                 }
             }
             catch(Exception ex)
@@ -594,14 +594,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
     public int PORTFDIRS 
     { 
         // Returns the last byte assigned, whether or not the hardware accepted it.
-        get {return aQupmrLPd8;}        
+        get {return m_PORTFDIRS;}        
         set
         {
             try 
             {
                 // The cache is written before the native call, so it holds the new mask even if
                 // NNTDHHHbW2 throws.
-                aQupmrLPd8 = value;
+                m_PORTFDIRS = value;
                 NNTDHHHbW2(value);
             }
             catch(Exception ex)
@@ -620,7 +620,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get 
         {
-            return c41pvPiNVG;
+            return m_PORTFDIR0;
         }
 
         set 
@@ -631,24 +631,24 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 // native call otherwise.
                 if (P5cDlZ9rde != 0)
                 {
-                    c41pvPiNVG = value;
-                    // Pin 0 (c41pvPiNVG) is bit 0 and J4qpbb1dEL is bit 7. Assigning PORTFDIRS
+                    m_PORTFDIR0 = value;
+                    // Pin 0 (m_PORTFDIR0) is bit 0 and m_PORTFDIR7 is bit 7. Assigning PORTFDIRS
                     // both caches and sends the byte.
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    c41pvPiNVG = value;
+                    m_PORTFDIR0 = value;
                     // The first argument is the port F pin index (0 here), and the second is the
                     // enum code 0 or 1.
-                    eSUDMUnhQh(0, Convert.ToInt32(c41pvPiNVG));
+                    eSUDMUnhQh(0, Convert.ToInt32(m_PORTFDIR0));
                 }
             }
             catch(Exception ex)
@@ -666,7 +666,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get 
         {
-            return PU2piNyJkq;
+            return m_PORTFDIR1;
         }
 
          set 
@@ -675,20 +675,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
 	            {
-                    PU2piNyJkq=value;
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    m_PORTFDIR1=value;
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                {
-                   PU2piNyJkq = value;
-                    eSUDMUnhQh(1, Convert.ToInt32(PU2piNyJkq));
+                   m_PORTFDIR1 = value;
+                    eSUDMUnhQh(1, Convert.ToInt32(m_PORTFDIR1));
                 }
 
             }
@@ -706,7 +706,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get 
         {
-            return rugpj2bhxg;
+            return m_PORTFDIR2;
         }
 
          set 
@@ -715,20 +715,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
 	            {
-                    rugpj2bhxg=value;
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    m_PORTFDIR2=value;
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                 {
-                    rugpj2bhxg = value;
-                    eSUDMUnhQh(2, Convert.ToInt32(rugpj2bhxg));
+                    m_PORTFDIR2 = value;
+                    eSUDMUnhQh(2, Convert.ToInt32(m_PORTFDIR2));
                 }
             }
             catch(Exception ex)
@@ -745,7 +745,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get 
         {
-            return RP2pOfhAvM;
+            return m_PORTFDIR3;
         }
 
          set 
@@ -754,20 +754,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
 	            {
-                    RP2pOfhAvM=value;
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    m_PORTFDIR3=value;
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                {
-                   RP2pOfhAvM = value;
-                    eSUDMUnhQh(3, Convert.ToInt32(RP2pOfhAvM));
+                   m_PORTFDIR3 = value;
+                    eSUDMUnhQh(3, Convert.ToInt32(m_PORTFDIR3));
                 }
             }
             catch(Exception ex)
@@ -784,7 +784,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
     {
         get 
         {
-            return qxwpR0FImk;
+            return m_PORTFDIR4;
         }
 
          set 
@@ -793,20 +793,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
 	            {
-                    qxwpR0FImk=value;
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    m_PORTFDIR4=value;
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                {
-                   qxwpR0FImk = value;
-                    eSUDMUnhQh(4, Convert.ToInt32(qxwpR0FImk));
+                   m_PORTFDIR4 = value;
+                    eSUDMUnhQh(4, Convert.ToInt32(m_PORTFDIR4));
                 }
             }
             catch(Exception ex)
@@ -817,14 +817,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
     }
 
     /// <summary>
-    /// Pin 5 sits at bit 5 of the port F byte. Bits 6 and 7 come from zbRp848kQM and J4qpbb1dEL as
+    /// Pin 5 sits at bit 5 of the port F byte. Bits 6 and 7 come from m_PORTFDIR6 and m_PORTFDIR7 as
     /// they currently stand.
     /// </summary>
     public  PORTDIRS PORTFDIR5
     {
         get 
         {
-            return UgNprUTUdx;
+            return m_PORTFDIR5;
         }
 
          set 
@@ -833,20 +833,20 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 if (P5cDlZ9rde != 0)
 	            {
-                    UgNprUTUdx=value;
-                    PORTFDIRS = ((J4qpbb1dEL != 0 ? 1 : 0) << 7)
-                              | ((zbRp848kQM != 0 ? 1 : 0) << 6)
-                              | ((UgNprUTUdx != 0 ? 1 : 0) << 5)
-                              | ((qxwpR0FImk != 0 ? 1 : 0) << 4)
-                              | ((RP2pOfhAvM != 0 ? 1 : 0) << 3)
-                              | ((rugpj2bhxg != 0 ? 1 : 0) << 2)
-                              | ((PU2piNyJkq != 0 ? 1 : 0) << 1)
-                              | (c41pvPiNVG != 0 ? 1 : 0);
+                    m_PORTFDIR5=value;
+                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != 0 ? 1 : 0);
                 }
                 else
                {
-                   UgNprUTUdx = value;
-                    eSUDMUnhQh(5, Convert.ToInt32(UgNprUTUdx));
+                   m_PORTFDIR5 = value;
+                    eSUDMUnhQh(5, Convert.ToInt32(m_PORTFDIR5));
                 }
             }
             catch(Exception ex)

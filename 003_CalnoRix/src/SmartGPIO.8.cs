@@ -27,7 +27,7 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.JErp5AM6d1;
+				return this.m_PORTHDIR0;
 			}
 			set
 			{
@@ -35,7 +35,7 @@ namespace CalnoRix
 				{
 					// The field is stored before the driver call, so the getter reports the new
 					// direction even if the call throws.
-					this.JErp5AM6d1 = value;
+					this.m_PORTHDIR0 = value;
 					// The combined mask is only refreshed while this field is nonzero; the
 					// per-line call below runs either way.
 					if ((byte)this.P5cDlZ9rde != 0)
@@ -43,10 +43,10 @@ namespace CalnoRix
 						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
 						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
 						// DIR2 OUTPUT, others INPUT gives 0b0101 = 5.
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(0, Convert.ToInt32(this.JErp5AM6d1));
+					TeiDQJyP7H(0, Convert.ToInt32(this.m_PORTHDIR0));
 				}
 				catch (Exception e)
 				{
@@ -61,19 +61,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.y5apkYtFGf;
+				return this.m_PORTHDIR1;
 			}
 			set
 			{
 				try
 				{
-					this.y5apkYtFGf = value;
+					this.m_PORTHDIR1 = value;
 					if ((byte)this.P5cDlZ9rde != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(1, Convert.ToInt32(this.y5apkYtFGf));
+					TeiDQJyP7H(1, Convert.ToInt32(this.m_PORTHDIR1));
 				}
 				catch (Exception e)
 				{
@@ -86,19 +86,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.Pp1ptZRuH8;
+				return this.m_PORTHDIR2;
 			}
 			set
 			{
 				try
 				{
-					this.Pp1ptZRuH8 = value;
+					this.m_PORTHDIR2 = value;
 					if ((byte)this.P5cDlZ9rde != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(2, Convert.ToInt32(this.Pp1ptZRuH8));
+					TeiDQJyP7H(2, Convert.ToInt32(this.m_PORTHDIR2));
 				}
 				catch (Exception e)
 				{
@@ -111,19 +111,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.eN3pV6J3IF;
+				return this.m_PORTHDIR3;
 			}
 			set
 			{
 				try
 				{
-					this.eN3pV6J3IF = value;
+					this.m_PORTHDIR3 = value;
 					if ((byte)this.P5cDlZ9rde != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(3, Convert.ToInt32(this.eN3pV6J3IF));
+					TeiDQJyP7H(3, Convert.ToInt32(this.m_PORTHDIR3));
 
 				}
 				catch (Exception e)

@@ -213,32 +213,37 @@ namespace CalnoRix
 		/// <summary>
 		/// Zero-initialised direction fields start at whatever PORTDIRS member has the value 0.
 		/// </summary>
-		private int iPortADirID = 0;
-		private SmartGPIO.PORTDIRS iPortABit0Dir = 0, iPortABit1Dir = 0, iPortABit2Dir = 0, iPortABit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortABit4Dir = 0, iPortABit5Dir = 0, iPortABit6Dir = 0, iPortABit7Dir = 0;
+		private int portADirs = 0;
+		private SmartGPIO.PORTDIRS portADir0 = 0, portADir1 = 0, portADir2 = 0, portADir3 = 0;
+		private SmartGPIO.PORTDIRS portADir4 = 0, portADir5 = 0, portADir6 = 0, portADir7 = 0;
 		
-		private int iPortBDirID = 0;
-		private SmartGPIO.PORTDIRS iPortBBit0Dir = 0, iPortBBit1Dir = 0, iPortBBit2Dir = 0, iPortBBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortBBit4Dir = 0, iPortBBit5Dir = 0, iPortBBit6Dir = 0, iPortBBit7Dir = 0;
+		private int portBDirs = 0;
+		private SmartGPIO.PORTDIRS portBDir0 = 0, portBDir1 = 0, portBDir2 = 0, portBDir3 = 0;
+		private SmartGPIO.PORTDIRS portBDir4 = 0, portBDir5 = 0, portBDir6 = 0, portBDir7 = 0;
 		
-		private int iPortCDirID = 0;
-		private SmartGPIO.PORTDIRS iPortCBit0Dir = 0, iPortCBit1Dir = 0, iPortCBit2Dir = 0, iPortCBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortCBit4Dir = 0, iPortCBit5Dir = 0, iPortCBit6Dir = 0, iPortCBit7Dir = 0;
+		private int portCdirs = 0;
+		private SmartGPIO.PORTDIRS portCdir0 = 0, portCdir1 = 0, portCdir2 = 0, portCdir3 = 0;
+		private SmartGPIO.PORTDIRS portCdir4 = 0, portCdir5 = 0, portCdir6 = 0, portCdir7 = 0;
 
-		private int iPortDDirID = 0;
-		private SmartGPIO.PORTDIRS iPortDBit0Dir = 0, iPortDBit1Dir = 0, iPortDBit2Dir = 0, iPortDBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortDBit4Dir = 0, iPortDBit5Dir = 0, iPortDBit6Dir = 0, iPortDBit7Dir = 0;
+		private int portDdirs = 0;
+		private SmartGPIO.PORTDIRS portDdir0 = 0, portDdir1 = 0, portDdir2 = 0, portDdir3 = 0;
+		private SmartGPIO.PORTDIRS portDdir4 = 0, portDdir5 = 0, portDdir6 = 0, portDdir7 = 0;
 
-		private int iPortEDirID = 0;
-		private SmartGPIO.PORTDIRS iPortEBit0Dir = 0, iPortEBit1Dir = 0, iPortEBit2Dir = 0, iPortEBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortEBit4Dir = 0, iPortEBit5Dir = 0, iPortEBit6Dir = 0, iPortEBit7Dir = 0;
+		private int portEdirs = 0;
+		private SmartGPIO.PORTDIRS portEdir0 = 0, portEdir1 = 0, portEdir2 = 0, portEdir3 = 0;
+		private SmartGPIO.PORTDIRS portEdir4 = 0, portEdir5 = 0, portEdir6 = 0, portEdir7 = 0;
 
-		private int iPortFDirID = 0;
-		private SmartGPIO.PORTDIRS iPortFBit0Dir = 0, iPortFBit1Dir = 0, iPortFBit2Dir = 0, iPortFBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortFBit4Dir = 0, iPortFBit5Dir = 0, iPortFBit6Dir = 0, iPortFBit7Dir = 0;
+		private int m_PORTFDIRS = 0;
+		private SmartGPIO.PORTDIRS m_PORTFDIR0 = 0, m_PORTFDIR1 = 0, m_PORTFDIR2 = 0, m_PORTFDIR3 = 0;
+		private SmartGPIO.PORTDIRS m_PORTFDIR4 = 0, m_PORTFDIR5 = 0, m_PORTFDIR6 = 0, m_PORTFDIR7 = 0;
 
-		private int iPortGDirID = 0;
-		private SmartGPIO.PORTDIRS iPortGBit0Dir = 0, iPortGBit1Dir = 0, iPortGBit2Dir = 0, iPortGBit3Dir = 0;
+		private int m_PORTGDIRS = 0;
+		private SmartGPIO.PORTDIRS m_PORTGDIR0 = 0, m_PORTGDIR1 = 0, m_PORTGDIR2 = 0, m_PORTGDIR3 = 0;
+		private SmartGPIO.PORTDIRS m_PORTGDIR4 = 0, m_PORTGDIR5 = 0, m_PORTGDIR6 = 0, m_PORTGDIR7 = 0;
+
+		// Port H has four lines.
+		private int m_PORTHDIRS = 0;
+		private SmartGPIO.PORTDIRS m_PORTHDIR0 = 0, m_PORTHDIR1 = 0, m_PORTHDIR2 = 0, m_PORTHDIR3 = 0;
 
 
 		#endregion " GPIO Port Direction ID "
