@@ -28,7 +28,7 @@ namespace CalnoRix
 				// The per-pin call still runs when P5cDlZ9rde is zero, so the single pin direction
 				// is passed on even when the packed byte is not rebuilt. Convert.ToInt32 on the
 				// enum gives its underlying numeric value.
-				P9ALpVrAI(2, Convert.ToInt32(portBDir2));
+				SetPortBBitCfg(2, Convert.ToInt32(portBDir2));
 			}
 			catch (Exception ex)
 			{
@@ -57,7 +57,7 @@ namespace CalnoRix
 				// their stored directions.
 				if (P5cDlZ9rde != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(3, Convert.ToInt32(portBDir3));
+				SetPortBBitCfg(3, Convert.ToInt32(portBDir3));
 			}
 			catch (Exception ex)
 			{
@@ -82,7 +82,7 @@ namespace CalnoRix
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(4, Convert.ToInt32(portBDir4));
+				SetPortBBitCfg(4, Convert.ToInt32(portBDir4));
 			}
 			catch (Exception ex)
 			{
@@ -107,7 +107,7 @@ namespace CalnoRix
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(5, Convert.ToInt32(portBDir5));
+				SetPortBBitCfg(5, Convert.ToInt32(portBDir5));
 			}
 			catch (Exception ex)
 			{
@@ -132,7 +132,7 @@ namespace CalnoRix
 				// Pin 6 sits at bit 6 (value 64) of the rebuilt port B byte.
 				if (P5cDlZ9rde != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(6, Convert.ToInt32(portBDir6));
+				SetPortBBitCfg(6, Convert.ToInt32(portBDir6));
 			}
 			catch (Exception ex)
 			{
@@ -158,7 +158,7 @@ namespace CalnoRix
 				// 0xFF (255).
 				if (P5cDlZ9rde != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				P9ALpVrAI(7, Convert.ToInt32(portBDir7));
+				SetPortBBitCfg(7, Convert.ToInt32(portBDir7));
 			}
 			catch (Exception ex)
 			{
@@ -180,7 +180,7 @@ namespace CalnoRix
 			try
 			{
 				// The whole int is handed on unchanged, with no masking to eight bits here.
-				Ysl97n83t(value);
+				SetPortBData(value);
 			}
 			catch (Exception ex)
 			{
@@ -194,7 +194,7 @@ namespace CalnoRix
 			{
 				// If the read throws, the getter returns 0. A driver failure then cannot be told
 				// apart from a port with every bit clear.
-				TestFunction = uNblZDPLb();
+				TestFunction = GetPortBData();
 			}
 			catch (Exception ex)
 			{
@@ -213,7 +213,7 @@ namespace CalnoRix
 			try
 			{
 				// A bool converts to 1 for true and 0 for false before being sent for pin 0.
-				x0mFIEPPm(0, System.Convert.ToInt32(value));
+				SetPortBBit(0, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -227,7 +227,7 @@ namespace CalnoRix
 			{
 				// Any nonzero value read back for the pin counts as true. Because of the default
 				// above, a failed read gives false.
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(0));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(0));
 			}
 			catch (Exception ex)
 			{
@@ -245,7 +245,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(1, System.Convert.ToInt32(value));
+				SetPortBBit(1, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -257,7 +257,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(1));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(1));
 			}
 			catch (Exception ex)
 			{
@@ -275,7 +275,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(2, System.Convert.ToInt32(value));
+				SetPortBBit(2, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -287,7 +287,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(2));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(2));
 			}
 			catch (Exception ex)
 			{
@@ -305,7 +305,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(3, System.Convert.ToInt32(value));
+				SetPortBBit(3, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -317,7 +317,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(3));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(3));
 			}
 			catch (Exception ex)
 			{
@@ -335,7 +335,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(4, System.Convert.ToInt32(value));
+				SetPortBBit(4, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -347,7 +347,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(4));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(4));
 			}
 			catch (Exception ex)
 			{
@@ -365,7 +365,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(5, System.Convert.ToInt32(value));
+				SetPortBBit(5, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -377,7 +377,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(5));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(5));
 			}
 			catch (Exception ex)
 			{
@@ -395,7 +395,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(6, System.Convert.ToInt32(value));
+				SetPortBBit(6, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -407,7 +407,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(6));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(6));
 			}
 			catch (Exception ex)
 			{
@@ -425,7 +425,7 @@ namespace CalnoRix
 		{
 			try
 			{
-				x0mFIEPPm(7, System.Convert.ToInt32(value));
+				SetPortBBit(7, System.Convert.ToInt32(value));
 			}
 			catch (Exception ex)
 			{
@@ -437,7 +437,7 @@ namespace CalnoRix
 			bool TestFunction = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(PEgeATdjs(7));
+				TestFunction = System.Convert.ToBoolean(GetPortBBit(7));
 			}
 			catch (Exception ex)
 			{
@@ -458,7 +458,7 @@ namespace CalnoRix
 				// The cached value is updated before the driver call. If the call throws, the
 				// getter still reports the new value.
 				portCdirs = value;
-				qr5KOg9TO(value);
+				SetPortCCfg(value);
 			}
 			catch (Exception ex)
 			{
@@ -484,12 +484,12 @@ namespace CalnoRix
 				portCdir0 = value;
 				// Port C is packed the same way as port B, with pin 0 in bit 0 and pin 7 in bit 7.
 				// Assigning through the PORTCDIRS property also stores the byte and passes it to
-				// qR5KOg9TO, so the whole-port call comes before the per-pin call.
+				// SetPortCCfg, so the whole-port call comes before the per-pin call.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				// The pin index passed here must match the bit position used in the packed byte
 				// above.
-				oR0ZTSiEd(0, System.Convert.ToInt32(portCdir0));
+				SetPortCBitCfg(0, System.Convert.ToInt32(portCdir0));
 			}
 			catch (Exception ex)
 			{
@@ -514,7 +514,7 @@ namespace CalnoRix
 				// Pin 1 sits at bit 1 (value 2) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(1, System.Convert.ToInt32(portCdir1));
+				SetPortCBitCfg(1, System.Convert.ToInt32(portCdir1));
 			}
 			catch (Exception ex)
 			{
@@ -539,7 +539,7 @@ namespace CalnoRix
 				// Pin 2 sits at bit 2 (value 4) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(2, System.Convert.ToInt32(portCdir2));
+				SetPortCBitCfg(2, System.Convert.ToInt32(portCdir2));
 			}
 			catch (Exception ex)
 			{
@@ -564,7 +564,7 @@ namespace CalnoRix
 				// Pin 3 sits at bit 3 (value 8) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(3, System.Convert.ToInt32(portCdir3));
+				SetPortCBitCfg(3, System.Convert.ToInt32(portCdir3));
 			}
 			catch (Exception ex)
 			{
@@ -589,7 +589,7 @@ namespace CalnoRix
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(4, System.Convert.ToInt32(portCdir4));
+				SetPortCBitCfg(4, System.Convert.ToInt32(portCdir4));
 			}
 			catch (Exception ex)
 			{
@@ -614,7 +614,7 @@ namespace CalnoRix
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port C byte.
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(5, System.Convert.ToInt32(portCdir5));
+				SetPortCBitCfg(5, System.Convert.ToInt32(portCdir5));
 			}
 			catch (Exception ex)
 			{
@@ -640,7 +640,7 @@ namespace CalnoRix
 				// 6 not INPUT packs to 0x40 (64).
 				if (P5cDlZ9rde != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				oR0ZTSiEd(6, System.Convert.ToInt32(portCdir6));
+				SetPortCBitCfg(6, System.Convert.ToInt32(portCdir6));
 			}
 			catch (Exception ex)
 			{

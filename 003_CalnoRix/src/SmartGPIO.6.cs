@@ -24,7 +24,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             try 
             {
                 // When P5cDlZ9rde is set, all eight port E pin fields are packed into one byte and
-                // sent through PORTEDIRS. Otherwise only this pin is sent, through DllDI8wXM5.
+                // sent through PORTEDIRS. Otherwise only this pin is sent, through SetPortEBitCfg.
                 if (P5cDlZ9rde != 0)
                 {
                     // The field must be updated before packing, because the byte is rebuilt from
@@ -47,7 +47,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                     portEdir1 = value;
                     // The pin number is the first argument (1 for this pin), and the enum code 0
                     // or 1 is the second.
-                    DllDI8wXM5(1, Convert.ToInt32(portEdir1));
+                    SetPortEBitCfg(1, Convert.ToInt32(portEdir1));
                 }
             }
             catch(Exception ex)
@@ -87,7 +87,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir2 = value;
-                    DllDI8wXM5(2, Convert.ToInt32(portEdir2));
+                    SetPortEBitCfg(2, Convert.ToInt32(portEdir2));
                 }
             }
             catch(Exception ex)
@@ -126,7 +126,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir3 = value;
-                    DllDI8wXM5(3, Convert.ToInt32(portEdir3));
+                    SetPortEBitCfg(3, Convert.ToInt32(portEdir3));
                 }
             }
             catch(Exception ex)
@@ -165,7 +165,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir4 = value;
-                    DllDI8wXM5(4, Convert.ToInt32(portEdir4));
+                    SetPortEBitCfg(4, Convert.ToInt32(portEdir4));
                 }
             }
             catch(Exception ex)
@@ -204,7 +204,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir5 = value;
-                    DllDI8wXM5(5, Convert.ToInt32(portEdir5));
+                    SetPortEBitCfg(5, Convert.ToInt32(portEdir5));
                 }
             }
             catch(Exception ex)
@@ -243,7 +243,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir6 = value;
-                    DllDI8wXM5(6, Convert.ToInt32(portEdir6));
+                    SetPortEBitCfg(6, Convert.ToInt32(portEdir6));
                 }
             }
             catch(Exception ex)
@@ -281,7 +281,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     portEdir7 = value;
-                    DllDI8wXM5(7, Convert.ToInt32(portEdir7));
+                    SetPortEBitCfg(7, Convert.ToInt32(portEdir7));
                 }
             }
             catch(Exception ex)
@@ -304,7 +304,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 // If the native read throws, the getter returns 0. That looks the same as all pins
                 // being low.
-                byValue = xlhDJLHGU7();
+                byValue = GetPortEData();
             }
             catch(Exception ex)
             {
@@ -318,7 +318,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             try 
             {
                 // The value is passed through unchanged. No masking to 0..255 is done here.
-                ny9DGuaJSS(value);
+                SetPortEData(value);
             }
             catch(Exception ex)
             {
@@ -339,7 +339,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             {
                 // A non-zero native result reads as true. Any exception reads as false, which
                 // cannot be told apart from a low pin.
-                bValue =  Convert.ToBoolean(kKyDuVnOdg(0));
+                bValue =  Convert.ToBoolean(GetPortEBit(0));
             }
             catch(Exception ex)
             {
@@ -353,7 +353,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             try 
             {
                 // true is sent as 1 and false as 0.
-                hrMDdJ0pIk(0, Convert.ToInt32(value));
+                SetPortEBit(0, Convert.ToInt32(value));
             }
             catch(Exception ex)
             {
@@ -372,7 +372,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue=false;
             try 
             {
-                bValue =  Convert.ToBoolean(kKyDuVnOdg(1));
+                bValue =  Convert.ToBoolean(GetPortEBit(1));
             }
             catch(Exception ex)
             {
@@ -385,7 +385,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
 		{
             try 
             {
-                hrMDdJ0pIk(1, Convert.ToInt32(value));
+                SetPortEBit(1, Convert.ToInt32(value));
             }
             catch(Exception ex)
             {
@@ -404,7 +404,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue=false;
             try 
             {
-                bValue =  Convert.ToBoolean(kKyDuVnOdg(2));
+                bValue =  Convert.ToBoolean(GetPortEBit(2));
             }
             catch(Exception ex)
             {
@@ -417,7 +417,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
 		{
             try 
             {
-                hrMDdJ0pIk(2, Convert.ToInt32(value));
+                SetPortEBit(2, Convert.ToInt32(value));
             }
             catch(Exception ex)
             {
@@ -436,7 +436,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue=false;
             try 
             {
-                bValue =  Convert.ToBoolean(kKyDuVnOdg(3));
+                bValue =  Convert.ToBoolean(GetPortEBit(3));
             }
             catch(Exception ex)
             {
@@ -449,7 +449,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
 		{
             try 
             {
-                hrMDdJ0pIk(3, Convert.ToInt32(value));
+                SetPortEBit(3, Convert.ToInt32(value));
             }
             catch(Exception ex)
             {
@@ -468,7 +468,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue = false;
             try
             {
-                bValue = Convert.ToBoolean(kKyDuVnOdg(4));
+                bValue = Convert.ToBoolean(GetPortEBit(4));
             }
             catch (Exception ex)
             {
@@ -481,7 +481,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try
             {
-                hrMDdJ0pIk(4, Convert.ToInt32(value));
+                SetPortEBit(4, Convert.ToInt32(value));
             }
             catch (Exception ex)
             {
@@ -500,7 +500,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue = false;
             try
             {
-                bValue = Convert.ToBoolean(kKyDuVnOdg(5));
+                bValue = Convert.ToBoolean(GetPortEBit(5));
             }
             catch (Exception ex)
             {
@@ -513,7 +513,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try
             {
-                hrMDdJ0pIk(5, Convert.ToInt32(value));
+                SetPortEBit(5, Convert.ToInt32(value));
             }
             catch (Exception ex)
             {
@@ -532,7 +532,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue = false;
             try
             {
-                bValue = Convert.ToBoolean(kKyDuVnOdg(6));
+                bValue = Convert.ToBoolean(GetPortEBit(6));
             }
             catch (Exception ex)
             {
@@ -545,7 +545,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try
             {
-                hrMDdJ0pIk(6, Convert.ToInt32(value));
+                SetPortEBit(6, Convert.ToInt32(value));
             }
             catch (Exception ex)
             {
@@ -564,7 +564,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
             bool bValue = false;
             try
             {
-                bValue = Convert.ToBoolean(kKyDuVnOdg(7));
+                bValue = Convert.ToBoolean(GetPortEBit(7));
             }
             catch (Exception ex)
             {
@@ -577,7 +577,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try
             {
-                hrMDdJ0pIk(7, Convert.ToInt32(value));
+                SetPortEBit(7, Convert.ToInt32(value));
             }
             catch (Exception ex)
             {
@@ -600,9 +600,9 @@ public partial class SmartGPIO : System.ComponentModel.Component
             try 
             {
                 // The cache is written before the native call, so it holds the new mask even if
-                // NNTDHHHbW2 throws.
+                // SetPortFCfg throws.
                 m_PORTFDIRS = value;
-                NNTDHHHbW2(value);
+                SetPortFCfg(value);
             }
             catch(Exception ex)
             {
@@ -648,7 +648,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                     m_PORTFDIR0 = value;
                     // The first argument is the port F pin index (0 here), and the second is the
                     // enum code 0 or 1.
-                    eSUDMUnhQh(0, Convert.ToInt32(m_PORTFDIR0));
+                    SetPortFBitCfg(0, Convert.ToInt32(m_PORTFDIR0));
                 }
             }
             catch(Exception ex)
@@ -688,7 +688,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                {
                    m_PORTFDIR1 = value;
-                    eSUDMUnhQh(1, Convert.ToInt32(m_PORTFDIR1));
+                    SetPortFBitCfg(1, Convert.ToInt32(m_PORTFDIR1));
                 }
 
             }
@@ -728,7 +728,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                 {
                     m_PORTFDIR2 = value;
-                    eSUDMUnhQh(2, Convert.ToInt32(m_PORTFDIR2));
+                    SetPortFBitCfg(2, Convert.ToInt32(m_PORTFDIR2));
                 }
             }
             catch(Exception ex)
@@ -767,7 +767,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                {
                    m_PORTFDIR3 = value;
-                    eSUDMUnhQh(3, Convert.ToInt32(m_PORTFDIR3));
+                    SetPortFBitCfg(3, Convert.ToInt32(m_PORTFDIR3));
                 }
             }
             catch(Exception ex)
@@ -806,7 +806,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                {
                    m_PORTFDIR4 = value;
-                    eSUDMUnhQh(4, Convert.ToInt32(m_PORTFDIR4));
+                    SetPortFBitCfg(4, Convert.ToInt32(m_PORTFDIR4));
                 }
             }
             catch(Exception ex)
@@ -846,7 +846,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 else
                {
                    m_PORTFDIR5 = value;
-                    eSUDMUnhQh(5, Convert.ToInt32(m_PORTFDIR5));
+                    SetPortFBitCfg(5, Convert.ToInt32(m_PORTFDIR5));
                 }
             }
             catch(Exception ex)

@@ -46,7 +46,7 @@ namespace CalnoRix
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(0, Convert.ToInt32(this.m_PORTHDIR0));
+					SetPortHBitCfg(0, Convert.ToInt32(this.m_PORTHDIR0));
 				}
 				catch (Exception e)
 				{
@@ -73,7 +73,7 @@ namespace CalnoRix
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(1, Convert.ToInt32(this.m_PORTHDIR1));
+					SetPortHBitCfg(1, Convert.ToInt32(this.m_PORTHDIR1));
 				}
 				catch (Exception e)
 				{
@@ -98,7 +98,7 @@ namespace CalnoRix
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(2, Convert.ToInt32(this.m_PORTHDIR2));
+					SetPortHBitCfg(2, Convert.ToInt32(this.m_PORTHDIR2));
 				}
 				catch (Exception e)
 				{
@@ -123,7 +123,7 @@ namespace CalnoRix
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(3, Convert.ToInt32(this.m_PORTHDIR3));
+					SetPortHBitCfg(3, Convert.ToInt32(this.m_PORTHDIR3));
 
 				}
 				catch (Exception e)
@@ -143,7 +143,7 @@ namespace CalnoRix
 				int iRet = 0;
 				try
 				{
-					iRet = SmartGPIO.U0mDOpSsdE();
+					iRet = SmartGPIO.GetPortHData();
 				}
 				catch (Exception e)
 				{
@@ -156,7 +156,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.rtHDiLinhL(value);
+					SmartGPIO.SetPortHData(value);
 				}
 				catch (Exception e)
 				{
@@ -176,7 +176,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(0));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(0));
 				}
 				catch (Exception e)
 				{
@@ -189,7 +189,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(0, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(0, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -208,7 +208,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(1));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(1));
 				}
 				catch (Exception e)
 				{
@@ -220,7 +220,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(1, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(1, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -239,7 +239,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(2));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(2));
 				}
 				catch (Exception e)
 				{
@@ -252,7 +252,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(2, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(2, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -271,7 +271,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(3));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(3));
 				}
 				catch (Exception e)
 				{
@@ -284,7 +284,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(3, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(3, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{

@@ -51,11 +51,6 @@ namespace CalnoRix
 		// Port B
 		private bool SetPortBDirections(int portcfg) { return SetPortBCfg(portcfg); }
 		private void SetPortBDirection(int port, int bitdir) { SetPortBBitCfg(port, bitdir); }
-		private void P9ALpVrAI(int port, int bitdir) { SetPortBBitCfg(port, bitdir); }
-		private bool Ysl97n83t(int datas) { return SetPortBData(datas); }
-		private byte uNblZDPLb() { return GetPortBData(); }
-		private bool x0mFIEPPm(int port, int bitValue) { return SetPortBBit(port, bitValue); }
-		private byte PEgeATdjs(int port) { return GetPortBBit(port); }
 		private Thread portBThread { get { return PortBRevThr; } set { PortBRevThr = value; } }
 		private Thread AcYXJQ2IYb { get { return PortBRevThr; } }
 		private AutoResetEvent portBStopped { get { return pPortBRevt; } }
@@ -68,8 +63,6 @@ namespace CalnoRix
 		private void PortBRevThreadSimulator() { WatchPortB(); }
 
 		// Port C
-		private bool qr5KOg9TO(int portcfg) { return SetPortCCfg(portcfg); }
-		private void oR0ZTSiEd(int port, int bitdir) { SetPortCBitCfg(port, bitdir); }
 		private void SetBit(int port, int bitdir) { SetPortCBitCfg(port, bitdir); }
 		private bool SETPORTCDATAS(int datas) { return SetPortCData(datas); }
 		private byte GETPORTCDATAS() { return GetPortCData(); }
@@ -103,11 +96,6 @@ namespace CalnoRix
 		// Port E
 		private bool SETPORTEDIRS(int portcfg) { return SetPortECfg(portcfg); }
 		private void BITSETDIR(int port, int bitdir) { SetPortEBitCfg(port, bitdir); }
-		private void DllDI8wXM5(int port, int bitdir) { SetPortEBitCfg(port, bitdir); }
-		private bool ny9DGuaJSS(int datas) { return SetPortEData(datas); }
-		private byte xlhDJLHGU7() { return GetPortEData(); }
-		private bool hrMDdJ0pIk(int port, int bitValue) { return SetPortEBit(port, bitValue); }
-		private byte kKyDuVnOdg(int port) { return GetPortEBit(port); }
 		private Thread portEThread { get { return PortERevThr; } set { PortERevThr = value; } }
 		private Thread Jo9XxMiyPO { get { return PortERevThr; } }
 		private AutoResetEvent portEStopped { get { return pPortERevt; } }
@@ -118,8 +106,6 @@ namespace CalnoRix
 		private int InputE() { return GetPortEData(); }
 
 		// Port F
-		private bool NNTDHHHbW2(int portcfg) { return SetPortFCfg(portcfg); }
-		private void eSUDMUnhQh(int port, int bitdir) { SetPortFBitCfg(port, bitdir); }
 		private void SETPORTFBIT(int port, int bitdir) { SetPortFBitCfg(port, bitdir); }
 		private bool PUTPORTFDATA(int datas) { return SetPortFData(datas); }
 		private byte GET2W() { return GetPortFData(); }
@@ -152,11 +138,6 @@ namespace CalnoRix
 
 		// Port H
 		private static bool InitPortHDir(int portcfg) { return SetPortHCfg(portcfg); }
-		private static void TeiDQJyP7H(int port, int bitdir) { SetPortHBitCfg(port, bitdir); }
-		private static bool rtHDiLinhL(int datas) { return SetPortHData(datas); }
-		private static byte U0mDOpSsdE() { return GetPortHData(); }
-		private static bool Kr9Dv1Jie2(int port, int bitValue) { return SetPortHBit(port, bitValue); }
-		private static byte bFNDjnO58U(int port) { return GetPortHBit(port); }
 		private Thread portHThread { get { return PortHRevThr; } set { PortHRevThr = value; } }
 		private Thread LwmXPwapBd { get { return PortHRevThr; } }
 		private AutoResetEvent portHStopped { get { return pPortHRevt; } }
