@@ -24,7 +24,7 @@ namespace CalnoRix
                     portCThread = new Thread(new ThreadStart(WatchPortC));
                     // The baseline is read before the thread starts. The first notification then
                     // reports only a change after this call, not the value already present.
-                    lastPortC = InputC();
+                    lastPortC = GetPortCData();
                     // The thread is a foreground thread by default, so it can keep the process
                     // alive until PortCWatchStop ends it.
                     portCThread.Start();
@@ -38,7 +38,7 @@ namespace CalnoRix
                 {
                     portDThread = new Thread(new ThreadStart(WatchPortD));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortD = InputD();
+                    lastPortD = GetPortDData();
                     portDThread.Start();
                 }
             }
@@ -50,7 +50,7 @@ namespace CalnoRix
                 {
                     portEThread = new Thread(new ThreadStart(WatchPortE));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortE = InputE();
+                    lastPortE = GetPortEData();
                     portEThread.Start();
                 }
             }
@@ -62,7 +62,7 @@ namespace CalnoRix
                 {
                     portFThread = new Thread(new ThreadStart(WatchPortF));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortF = InputF();
+                    lastPortF = GetPortFData();
                     portFThread.Start();
                 }
             }
@@ -74,7 +74,7 @@ namespace CalnoRix
                 {
                     portGThread = new Thread(new ThreadStart(WatchPortG));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortG = InputG();
+                    lastPortG = GetPortGData();
                     portGThread.Start();
                 }
             }
@@ -86,7 +86,7 @@ namespace CalnoRix
                 {
                     portHThread = new Thread(new ThreadStart(WatchPortH));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortH = InputH();
+                    lastPortH = GetPortHData();
                     portHThread.Start();
                 }
             }
@@ -376,7 +376,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputA();
+                        esm = GetPortAData();
 
                         if (lastPortA != esm)
                         {
@@ -436,7 +436,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputB();
+                        esm = GetPortBData();
 
                         if (lastPortB != esm)
                         {
@@ -485,7 +485,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputC();
+                        esm = GetPortCData();
 
                         if (lastPortC != esm)
                         {
@@ -534,7 +534,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputD();
+                        esm = GetPortDData();
 
                         if (lastPortD != esm)
                         {
@@ -583,7 +583,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputE();
+                        esm = GetPortEData();
 
                         if (lastPortE != esm)
                         {
@@ -636,7 +636,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputF();
+                        esm = GetPortFData();
                         if (lastPortF != esm)
                         {
                             this.portFControl.Invoke(u_InvokerCallF, esm);
@@ -686,7 +686,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputG();
+                        esm = GetPortGData();
                         if (lastPortG != esm)
                         {
                             this.portGControl.Invoke(u_InvokerCallG, esm);
@@ -734,7 +734,7 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = InputH();
+                        esm = GetPortHData();
                         if (lastPortH != esm)
                         {
 

@@ -25,7 +25,7 @@ namespace CalnoRix
 					// The field is assigned before the hardware call. If that call throws, the
 					// getter still returns the new value.
 					this.portADirs = value;
-					this.SetPortADirections(this.portADirs);
+					SetPortACfg(this.portADirs);
 				}
 				catch (Exception value2)
 				{
@@ -64,7 +64,7 @@ namespace CalnoRix
 					}
 					// The pin call receives the enum's underlying numeric value as it stands, not
 					// the 0/1 used in the packed byte.
-					this.SetPortADirection(0, Convert.ToInt32(this.portADir0));
+					SetPortABitCfg(0, Convert.ToInt32(this.portADir0));
 				}
 				catch (Exception value2)
 				{
@@ -92,7 +92,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(1, Convert.ToInt32(this.portADir1));
+					SetPortABitCfg(1, Convert.ToInt32(this.portADir1));
 				}
 				catch (Exception value2)
 				{
@@ -118,7 +118,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(2, Convert.ToInt32(this.portADir2));
+					SetPortABitCfg(2, Convert.ToInt32(this.portADir2));
 				}
 				catch (Exception value2)
 				{
@@ -144,7 +144,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(3, Convert.ToInt32(this.portADir3));
+					SetPortABitCfg(3, Convert.ToInt32(this.portADir3));
 				}
 				catch (Exception value2)
 				{
@@ -170,7 +170,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(4, Convert.ToInt32(this.portADir4));
+					SetPortABitCfg(4, Convert.ToInt32(this.portADir4));
 				}
 				catch (Exception value2)
 				{
@@ -196,7 +196,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(5, Convert.ToInt32(this.portADir5));
+					SetPortABitCfg(5, Convert.ToInt32(this.portADir5));
 				}
 				catch (Exception value2)
 				{
@@ -222,7 +222,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(6, Convert.ToInt32(this.portADir6));
+					SetPortABitCfg(6, Convert.ToInt32(this.portADir6));
 				}
 				catch (Exception value2)
 				{
@@ -248,7 +248,7 @@ namespace CalnoRix
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
-					this.SetPortADirection(7, Convert.ToInt32(this.portADir7));
+					SetPortABitCfg(7, Convert.ToInt32(this.portADir7));
 				}
 				catch (Exception value2)
 				{
@@ -271,7 +271,7 @@ namespace CalnoRix
 				int result = 0;
 				try
 				{
-					result = this.ReadPortA();
+					result = GetPortAData();
 				}
 				catch (Exception value)
 				{
@@ -284,7 +284,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortA(value);
+					SetPortAData(value);
 				}
 				catch (Exception value2)
 				{
@@ -306,7 +306,7 @@ namespace CalnoRix
 				try
 				{
 					// Any nonzero value returned for the bit reads as true.
-					result = Convert.ToBoolean(this.ReadPortABit(0));
+					result = Convert.ToBoolean(GetPortABit(0));
 				}
 				catch (Exception value)
 				{
@@ -320,7 +320,7 @@ namespace CalnoRix
 				try
 				{
 					// The bool is sent as 1 for true and 0 for false.
-					this.WritePortABit(0, Convert.ToInt32(value));
+					SetPortABit(0, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -337,7 +337,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(1));
+					result = Convert.ToBoolean(GetPortABit(1));
 				}
 				catch (Exception value)
 				{
@@ -350,7 +350,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(1, Convert.ToInt32(value));
+					SetPortABit(1, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -367,7 +367,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(2));
+					result = Convert.ToBoolean(GetPortABit(2));
 				}
 				catch (Exception value)
 				{
@@ -380,7 +380,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(2, Convert.ToInt32(value));
+					SetPortABit(2, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -397,7 +397,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(3));
+					result = Convert.ToBoolean(GetPortABit(3));
 				}
 				catch (Exception value)
 				{
@@ -410,7 +410,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(3, Convert.ToInt32(value));
+					SetPortABit(3, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -427,7 +427,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(4));
+					result = Convert.ToBoolean(GetPortABit(4));
 				}
 				catch (Exception value)
 				{
@@ -440,7 +440,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(4, Convert.ToInt32(value));
+					SetPortABit(4, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -457,7 +457,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(5));
+					result = Convert.ToBoolean(GetPortABit(5));
 				}
 				catch (Exception value)
 				{
@@ -470,7 +470,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(5, Convert.ToInt32(value));
+					SetPortABit(5, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -487,7 +487,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(6));
+					result = Convert.ToBoolean(GetPortABit(6));
 				}
 				catch (Exception value)
 				{
@@ -500,7 +500,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(6, Convert.ToInt32(value));
+					SetPortABit(6, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -517,7 +517,7 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(7));
+					result = Convert.ToBoolean(GetPortABit(7));
 				}
 				catch (Exception value)
 				{
@@ -530,7 +530,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(7, Convert.ToInt32(value));
+					SetPortABit(7, Convert.ToInt32(value));
 				}
 				catch (Exception value2)
 				{
@@ -557,7 +557,7 @@ namespace CalnoRix
 					this.portBDirs = value;
 					// This passes the incoming value rather than the field. It is the same number,
 					// since the field was just set to it.
-					this.SetPortBDirections(value);
+					SetPortBCfg(value);
 				}
 				catch (Exception value2)
 				{
@@ -587,7 +587,7 @@ namespace CalnoRix
 					{
 						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
 					}
-					this.SetPortBDirection(0, Convert.ToInt32(this.portBDir0));
+					SetPortBBitCfg(0, Convert.ToInt32(this.portBDir0));
 				}
 				catch (Exception value2)
 				{
@@ -613,7 +613,7 @@ namespace CalnoRix
 					{
 						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
 					}
-					this.SetPortBDirection(1, Convert.ToInt32(this.portBDir1));
+					SetPortBBitCfg(1, Convert.ToInt32(this.portBDir1));
 				}
 				catch (Exception value2)
 				{

@@ -41,7 +41,7 @@ namespace CalnoRix
                     // once inside the full byte and once on its own. The enum goes through
                     // Convert.ToInt32, so the call receives the enum's underlying number, not a
                     // 0/1 value.
-                    this.SetBit(7, Convert.ToInt32(this.portCdir7));
+                    SetPortCBitCfg(7, Convert.ToInt32(this.portCdir7));
                 }
                 catch (Exception ex)
                 {
@@ -66,7 +66,7 @@ namespace CalnoRix
                 try
                 {
                     // Any exception from the read is dropped below, leaving num at 0.
-                    num = this.GETPORTCDATAS();
+                    num = GetPortCData();
                 }
                 catch (Exception ex)
                 {
@@ -79,7 +79,7 @@ namespace CalnoRix
                 try
                 {
                     // The whole int is passed on unchanged; no range check is made here.
-                    this.SETPORTCDATAS(value);
+                    SetPortCData(value);
                 }
                 catch (Exception ex)
                 {
@@ -98,9 +98,9 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    // Convert.ToBoolean gives true for any nonzero value GetBit returns, not only
+                    // Convert.ToBoolean gives true for any nonzero value GetPortCBit returns, not only
                     // 1.
-                    result = Convert.ToBoolean(this.GetBit(0));
+                    result = Convert.ToBoolean(GetPortCBit(0));
                 }
                 catch (Exception ex)
                 {
@@ -112,9 +112,9 @@ namespace CalnoRix
             {
                 try
                 {
-                    // Convert.ToInt32 turns true into 1 and false into 0, so BITCLEARSET only ever
+                    // Convert.ToInt32 turns true into 1 and false into 0, so SetPortCBit only ever
                     // receives 0 or 1 from here.
-                    this.BITCLEARSET(0, Convert.ToInt32(value));
+                    SetPortCBit(0, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -129,7 +129,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(1));
+                    result = Convert.ToBoolean(GetPortCBit(1));
                 }
                 catch (Exception ex)
                 {
@@ -141,7 +141,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(1, Convert.ToInt32(value));
+                    SetPortCBit(1, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -156,7 +156,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(2));
+                    result = Convert.ToBoolean(GetPortCBit(2));
                 }
                 catch (Exception ex)
                 {
@@ -168,7 +168,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(2, Convert.ToInt32(value));
+                    SetPortCBit(2, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -183,7 +183,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(3));
+                    result = Convert.ToBoolean(GetPortCBit(3));
                 }
                 catch (Exception ex)
                 {
@@ -195,7 +195,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(3, Convert.ToInt32(value));
+                    SetPortCBit(3, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -210,7 +210,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(4));
+                    result = Convert.ToBoolean(GetPortCBit(4));
                 }
                 catch (Exception ex)
                 {
@@ -222,7 +222,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(4, Convert.ToInt32(value));
+                    SetPortCBit(4, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -237,7 +237,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(5));
+                    result = Convert.ToBoolean(GetPortCBit(5));
                 }
                 catch (Exception ex)
                 {
@@ -249,7 +249,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(5, Convert.ToInt32(value));
+                    SetPortCBit(5, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -264,7 +264,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(6));
+                    result = Convert.ToBoolean(GetPortCBit(6));
                 }
                 catch (Exception ex)
                 {
@@ -276,7 +276,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(6, Convert.ToInt32(value));
+                    SetPortCBit(6, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -291,7 +291,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBit(7));
+                    result = Convert.ToBoolean(GetPortCBit(7));
                 }
                 catch (Exception ex)
                 {
@@ -303,7 +303,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSET(7, Convert.ToInt32(value));
+                    SetPortCBit(7, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -327,10 +327,10 @@ namespace CalnoRix
             {
                 try
                 {
-                    // The cached value is stored before the device call. If SETPORTDDIRS throws,
+                    // The cached value is stored before the device call. If SetPortDCfg throws,
                     // the exception is dropped below and PORTDDIRS still returns the new value.
                     portDdirs = value;
-                    this.SETPORTDDIRS(value);
+                    SetPortDCfg(value);
                 }
                 catch (Exception ex)
                 {
@@ -364,7 +364,7 @@ namespace CalnoRix
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
                     // Runs whether or not ioMode is nonzero, after any full-port write above.
-                    this.Setbitd(0, Convert.ToInt32(this.portDdir0));
+                    SetPortDBitCfg(0, Convert.ToInt32(this.portDdir0));
                 }
                 catch (Exception ex)
                 {
@@ -387,7 +387,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(1, Convert.ToInt32(this.portDdir1));
+                    SetPortDBitCfg(1, Convert.ToInt32(this.portDdir1));
                 }
                 catch (Exception ex)
                 {
@@ -410,7 +410,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(2, Convert.ToInt32(this.portDdir2));
+                    SetPortDBitCfg(2, Convert.ToInt32(this.portDdir2));
                 }
                 catch (Exception ex)
                 {
@@ -433,7 +433,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(3, Convert.ToInt32(this.portDdir3));
+                    SetPortDBitCfg(3, Convert.ToInt32(this.portDdir3));
                 }
                 catch (Exception ex)
                 {
@@ -456,7 +456,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(4, Convert.ToInt32(this.portDdir4));
+                    SetPortDBitCfg(4, Convert.ToInt32(this.portDdir4));
                 }
                 catch (Exception ex)
                 {
@@ -479,7 +479,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(5, Convert.ToInt32(this.portDdir5));
+                    SetPortDBitCfg(5, Convert.ToInt32(this.portDdir5));
                 }
                 catch (Exception ex)
                 {
@@ -502,7 +502,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(6, Convert.ToInt32(this.portDdir6));
+                    SetPortDBitCfg(6, Convert.ToInt32(this.portDdir6));
                 }
                 catch (Exception ex)
                 {
@@ -525,7 +525,7 @@ namespace CalnoRix
                     {
                         this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
                     }
-                    this.Setbitd(7, Convert.ToInt32(this.portDdir7));
+                    SetPortDBitCfg(7, Convert.ToInt32(this.portDdir7));
                 }
                 catch (Exception ex)
                 {
@@ -544,7 +544,7 @@ namespace CalnoRix
                 try
                 {
                     // A failed port D read returns 0, the same as all pins low.
-                    num = this.GETPORTDDATAS();
+                    num = GetPortDData();
                 }
                 catch (Exception ex)
                 {
@@ -558,7 +558,7 @@ namespace CalnoRix
                 {
                     // The value is passed on unchanged, and exceptions are dropped so the caller
                     // gets no signal of failure.
-                    this.SETPORTDDATAS(value);
+                    SetPortDData(value);
                 }
                 catch (Exception ex)
                 {
@@ -576,9 +576,9 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    // Port D reads go through GetBitd. Any nonzero result reads as true, and a
+                    // Port D reads go through GetPortDBit. Any nonzero result reads as true, and a
                     // failure reads as false.
-                    result = Convert.ToBoolean(this.GetBitd(0));
+                    result = Convert.ToBoolean(GetPortDBit(0));
                 }
                 catch (Exception ex)
                 {
@@ -590,8 +590,8 @@ namespace CalnoRix
             {
                 try
                 {
-                    // Port D writes go through BITCLEARSETD with 1 for true and 0 for false.
-                    this.BITCLEARSETD(0, Convert.ToInt32(value));
+                    // Port D writes go through SetPortDBit with 1 for true and 0 for false.
+                    SetPortDBit(0, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -606,7 +606,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(1));
+                    result = Convert.ToBoolean(GetPortDBit(1));
                 }
                 catch (Exception ex)
                 {
@@ -618,7 +618,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(1, Convert.ToInt32(value));
+                    SetPortDBit(1, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -633,7 +633,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(2));
+                    result = Convert.ToBoolean(GetPortDBit(2));
                 }
                 catch (Exception ex)
                 {
@@ -645,7 +645,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(2, Convert.ToInt32(value));
+                    SetPortDBit(2, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -660,7 +660,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(3));
+                    result = Convert.ToBoolean(GetPortDBit(3));
                 }
                 catch (Exception ex)
                 {
@@ -672,7 +672,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(3, Convert.ToInt32(value));
+                    SetPortDBit(3, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -687,7 +687,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(4));
+                    result = Convert.ToBoolean(GetPortDBit(4));
                 }
                 catch (Exception ex)
                 {
@@ -699,7 +699,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(4, Convert.ToInt32(value));
+                    SetPortDBit(4, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -714,7 +714,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(5));
+                    result = Convert.ToBoolean(GetPortDBit(5));
                 }
                 catch (Exception ex)
                 {
@@ -726,7 +726,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(5, Convert.ToInt32(value));
+                    SetPortDBit(5, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -741,7 +741,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(6));
+                    result = Convert.ToBoolean(GetPortDBit(6));
                 }
                 catch (Exception ex)
                 {
@@ -753,7 +753,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(6, Convert.ToInt32(value));
+                    SetPortDBit(6, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -768,7 +768,7 @@ namespace CalnoRix
                 bool result = false;
                 try
                 {
-                    result = Convert.ToBoolean(this.GetBitd(7));
+                    result = Convert.ToBoolean(GetPortDBit(7));
                 }
                 catch (Exception ex)
                 {
@@ -780,7 +780,7 @@ namespace CalnoRix
             {
                 try
                 {
-                    this.BITCLEARSETD(7, Convert.ToInt32(value));
+                    SetPortDBit(7, Convert.ToInt32(value));
                 }
                 catch (Exception ex)
                 {
@@ -802,10 +802,10 @@ namespace CalnoRix
             {
                 try
                 {
-                    // Cached before the device call, so a failed SETPORTEDIRS still leaves the new
+                    // Cached before the device call, so a failed SetPortECfg still leaves the new
                     // value visible through the getter.
                     portEdirs = value;
-                    this.SETPORTEDIRS(value);
+                    SetPortECfg(value);
                 }
                 catch (Exception ex)
                 {
@@ -815,7 +815,7 @@ namespace CalnoRix
         }
         /// <summary>
         /// Direction of port E pin 0. It stores the field, rebuilds the port E byte when ioMode is
-        /// nonzero, then writes the single bit through BITSETDIR.
+        /// nonzero, then writes the single bit through SetPortEBitCfg.
         /// </summary>
         public SmartGPIO.PORTDIRS PORTEDIR0
         {
@@ -835,9 +835,9 @@ namespace CalnoRix
                         // the PORTEDIRS setter.
                         this.PORTEDIRS = (((byte)this.portEdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portEdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portEdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portEdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portEdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portEdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portEdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portEdir0 == 0 ? 0 : 1));
                     }
-                    // Port E's single-pin direction goes through BITSETDIR, not a Setbit-style
-                    // call like ports C and D. It runs in both modes, after any full-port write.
-                    this.BITSETDIR(0, Convert.ToInt32(this.portEdir0));
+                    // The single pin goes through SetPortEBitCfg in both modes, after any full-port
+                    // write.
+                    SetPortEBitCfg(0, Convert.ToInt32(this.portEdir0));
                 }
                 catch (Exception ex)
                 {
