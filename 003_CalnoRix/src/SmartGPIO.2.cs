@@ -17,7 +17,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortCWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     // A new thread is created on every call. The previous portCThread reference is
                     // replaced without being stopped.
@@ -34,7 +34,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortDWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portDThread = new Thread(new ThreadStart(WatchPortD));
                     // Same ordering as port C: take the baseline first, then start polling.
@@ -46,7 +46,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortEWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portEThread = new Thread(new ThreadStart(WatchPortE));
                     // Same ordering as port C: take the baseline first, then start polling.
@@ -58,7 +58,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortFWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portFThread = new Thread(new ThreadStart(WatchPortF));
                     // Same ordering as port C: take the baseline first, then start polling.
@@ -70,7 +70,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortGWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portGThread = new Thread(new ThreadStart(WatchPortG));
                     // Same ordering as port C: take the baseline first, then start polling.
@@ -82,7 +82,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortHWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portHThread = new Thread(new ThreadStart(WatchPortH));
                     // Same ordering as port C: take the baseline first, then start polling.
@@ -99,7 +99,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortAWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portAThread != null)
@@ -145,7 +145,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortBWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portBThread != null)
@@ -177,7 +177,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortCWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portCThread != null)
@@ -209,7 +209,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortDWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portDThread != null)
@@ -241,7 +241,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortEWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portEThread != null)
@@ -273,7 +273,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortFWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portFThread != null)
@@ -305,7 +305,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortGWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portGThread != null)
@@ -337,7 +337,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortHWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portHThread != null)
@@ -365,13 +365,13 @@ namespace CalnoRix
 
             /// <summary>
             /// Poll loop for port A, run on portAThread. It compares every read with lastPortA and
-            /// passes only changed values to OnPortAChanged on the thread that owns portAControl.
+            /// passes only changed values to EvtPortA_OnEvent on the thread that owns portAControl.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortA()
             {
                 Int32 esm;
-                PortADataCallback u_InvokerCallA = new PortADataCallback(OnPortAChanged);
+                PortADataCallback u_InvokerCallA = new PortADataCallback(EvtPortA_OnEvent);
                 try
                 {
                     do
@@ -431,7 +431,7 @@ namespace CalnoRix
             private void WatchPortB()
             {
                 Int32 esm;
-                PortBDataCallback u_InvokerCallB = new PortBDataCallback(OnPortBChanged);
+                PortBDataCallback u_InvokerCallB = new PortBDataCallback(EvtPortB_OnEvent);
                 try
                 {
                     do
@@ -480,7 +480,7 @@ namespace CalnoRix
             private void WatchPortC()
             {
                 Int32 esm;
-                PortCDataCallback u_InvokerCallC = new PortCDataCallback(OnPortCChanged);
+                PortCDataCallback u_InvokerCallC = new PortCDataCallback(EvtPortC_OnEvent);
                 try
                 {
                     do
@@ -529,7 +529,7 @@ namespace CalnoRix
             private void WatchPortD()
             {
                 Int32 esm;
-                PortDDataCallback u_InvokerCallD = new PortDDataCallback(OnPortDChanged);
+                PortDDataCallback u_InvokerCallD = new PortDDataCallback(EvtPortD_OnEvent);
                 try
                 {
                     do
@@ -577,7 +577,7 @@ namespace CalnoRix
             private void WatchPortE()
             {
                 Int32 esm;
-                PortEDataCallback u_InvokerCallE = new PortEDataCallback(OnPortEChanged);
+                PortEDataCallback u_InvokerCallE = new PortEDataCallback(EvtPortE_OnEvent);
 
                 try
                 {
@@ -630,7 +630,7 @@ namespace CalnoRix
             {
                 Int32 esm;
 
-                PortFDataCallback u_InvokerCallF = new PortFDataCallback(OnPortFChanged);
+                PortFDataCallback u_InvokerCallF = new PortFDataCallback(EvtPortF_OnEvent);
 
                 try
                 {
@@ -680,7 +680,7 @@ namespace CalnoRix
             private void WatchPortG()
             {
                 Int32 esm;
-                PortGDataCallback u_InvokerCallG = new PortGDataCallback(OnPortGChanged);
+                PortGDataCallback u_InvokerCallG = new PortGDataCallback(EvtPortG_OnEvent);
 
                 try
                 {
@@ -728,7 +728,7 @@ namespace CalnoRix
             private void WatchPortH()
             {
                 Int32 esm;
-                PortHDataCallback u_InvokerCallH = new PortHDataCallback(OnPortHChanged);
+                PortHDataCallback u_InvokerCallH = new PortHDataCallback(EvtPortH_OnEvent);
 
                 try
                 {

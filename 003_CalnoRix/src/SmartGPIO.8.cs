@@ -299,51 +299,51 @@ namespace CalnoRix
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			if (this.i29XuWZsip != null)
+			if (this.portAThread != null)
 			{
 				PortAWatchStop();
 			}
 
-			if (this.AcYXJQ2IYb != null)
+			if (this.portBThread != null)
 			{
 				PortBWatchStop();
 			}
 
-			if (this.Tf7XMKGOW5 != null)
+			if (this.portCThread != null)
 			{
 				PortCWatchStop();
 			}
 
-			if (this.jb0XH8gJRn != null)
+			if (this.portDThread != null)
 			{
 				PortDWatchStop();
 			}
 
-			if (this.Jo9XxMiyPO != null)
+			if (this.portEThread != null)
 			{
 				PortEWatchStop();
 			}
 
-			if (this.FXGXSQSP6R != null)
+			if (this.portFThread != null)
 			{
 				PortFWatchStop();
 			}
 
-			if (this.MqXXylaEGI != null)
+			if (this.portGThread != null)
 			{
 				PortGWatchStop();
 			}
 
-			if (this.LwmXPwapBd != null)
+			if (this.portHThread != null)
 			{
 				PortHWatchStop();
 			}
 
 			// Only the managed container is tied to disposing; the port watch shutdowns above run
 			// on both paths.
-			if (disposing && (this.GBppWV9EHk != null))
+			if (disposing && (this.components != null))
 			{
-				this.GBppWV9EHk.Dispose();
+				this.components.Dispose();
 			}
 
 			base.Dispose(disposing);
@@ -358,22 +358,22 @@ namespace CalnoRix
 		public SmartGPIO()
 		{
 			InitializeComponent();
-			PortARevDest = NewRevDest();
-			PortBRevDest = NewRevDest();
-			PortCRevDest = NewRevDest();
-			PortDRevDest = NewRevDest();
-			PortERevDest = NewRevDest();
-			PortFRevDest = NewRevDest();
-			PortGRevDest = NewRevDest();
-			PortHRevDest = NewRevDest();
-			WENDZJQRDS = new AutoResetEvent(false);
-			H05DKteKQ7 = new AutoResetEvent(false);
-			SSaDYYssrw = new AutoResetEvent(false);
-			pQOD1nMkel = new AutoResetEvent(false);
-			dLhDzOjadc = new AutoResetEvent(false);
-			d6PXEgK6lq = new AutoResetEvent(false);
-			IvZXDQ4UKL = new AutoResetEvent(false);
-			FcwXXQy7tX = new AutoResetEvent(false);
+			portAControl = NewPortControl();
+			portBControl = NewPortControl();
+			portCControl = NewPortControl();
+			portDControl = NewPortControl();
+			portEControl = NewPortControl();
+			portFControl = NewPortControl();
+			portGControl = NewPortControl();
+			portHControl = NewPortControl();
+			portAStopped = new AutoResetEvent(false);
+			portBStopped = new AutoResetEvent(false);
+			portCStopped = new AutoResetEvent(false);
+			portDStopped = new AutoResetEvent(false);
+			portEStopped = new AutoResetEvent(false);
+			portFStopped = new AutoResetEvent(false);
+			portGStopped = new AutoResetEvent(false);
+			portHStopped = new AutoResetEvent(false);
 		}
 	}
 }

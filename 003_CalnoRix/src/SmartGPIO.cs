@@ -170,30 +170,30 @@ namespace CalnoRix
 		#endregion " Smart declares function "
 		
 		
-		private AutoResetEvent pPortARevt, pPortBRevt, pPortCRevt, pPortDRevt, pPortERevt, pPortFRevt, pPortGRevt, pPortHRevt;
+		private AutoResetEvent portAStopped, portBStopped, portCStopped, portDStopped, portEStopped, portFStopped, portGStopped, portHStopped;
 		/// <summary>
 		/// This holds the last port A value seen, which is the baseline for spotting a change; it
 		/// fits in 0 to 255 because it comes from GetPortAData.
 		/// </summary>
-		private int iCurrPortADatas;
-		private int iCurrPortBDatas;
-		private int iCurrPortCDatas;
-		private int iCurrPortDDatas;
-		private int iCurrPortEDatas;
-		private int iCurrPortFDatas;
-		private int iCurrPortGDatas;
-		private int iCurrPortHDatas;
+		private int lastPortA;
+		private int lastPortB;
+		private int lastPortC;
+		private int lastPortD;
+		private int lastPortE;
+		private int lastPortF;
+		private int lastPortG;
+		private int lastPortH;
 		/// <summary>
 		/// One watch thread per port; the field is replaced each time a watch is started.
 		/// </summary>
-		private System.Threading.Thread PortARevThr;
-		private System.Threading.Thread PortBRevThr;
-		private System.Threading.Thread PortCRevThr;
-		private System.Threading.Thread PortDRevThr;
-		private System.Threading.Thread PortERevThr;
-		private System.Threading.Thread PortFRevThr;
-		private System.Threading.Thread PortGRevThr;
-		private System.Threading.Thread PortHRevThr;
+		private System.Threading.Thread portAThread;
+		private System.Threading.Thread portBThread;
+		private System.Threading.Thread portCThread;
+		private System.Threading.Thread portDThread;
+		private System.Threading.Thread portEThread;
+		private System.Threading.Thread portFThread;
+		private System.Threading.Thread portGThread;
+		private System.Threading.Thread portHThread;
 		/// <summary>
 		/// These private delegates back the public events below; the add and remove accessors only
 		/// combine into and remove from them.
@@ -253,8 +253,8 @@ namespace CalnoRix
 		/// One target control per port, kept apart from the events so each port can be aimed at its
 		/// own control.
 		/// </summary>
-		private Control PortARevDest, PortBRevDest, PortCRevDest, PortDRevDest;
-		private Control PortERevDest, PortFRevDest, PortGRevDest, PortHRevDest;
+		private Control portAControl, portBControl, portCControl, portDControl;
+		private Control portEControl, portFControl, portGControl, portHControl;
 
 		
 		private System.ComponentModel.IContainer components = null;
@@ -446,12 +446,12 @@ namespace CalnoRix
 			// duplicate thread for the same port.
 			if (!PortARevThrEnable)
 			{
-				PortARevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortARevThreadSimulator));
+				portAThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortA));
 				// The baseline is read from the hardware before the thread starts, so the watch
 				// begins from the port's current value rather than from a stale or zero value.
 				// Reading it after Start would let the thread run against the old snapshot.
-				iCurrPortADatas = GetPortAData();
-				PortARevThr.Start();
+				lastPortA = GetPortAData();
+				portAThread.Start();
 			}
 
 		}
@@ -464,11 +464,11 @@ namespace CalnoRix
 			// Same guard as port A: a watch already running for port B is left as it is.
 			if (!PortBRevThrEnable)
 			{
-				PortBRevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortBRevThreadSimulator));
+				portBThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortB));
 				// Port B's baseline is seeded before its thread starts, for the same reason as
 				// port A.
-				iCurrPortBDatas = GetPortBData();
-				PortBRevThr.Start();
+				lastPortB = GetPortBData();
+				portBThread.Start();
 
 			}
 		}
