@@ -55,9 +55,9 @@ namespace CalnoRix
 					// This must come before the packing below, since the packed byte reads this
 					// field.
 					this.portADir0 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						// With syncPortDirs on, the hardware gets two writes for one pin change.
+						// With ioMode nonzero, the hardware gets two writes for one pin change.
 						// First the whole byte goes out through PORTADIRS, then the single pin
 						// goes out below. The packed byte turns any nonzero direction into 1.
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
@@ -88,7 +88,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir1 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -114,7 +114,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir2 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -140,7 +140,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir3 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -166,7 +166,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir4 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -192,7 +192,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir5 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -218,7 +218,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir6 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -244,7 +244,7 @@ namespace CalnoRix
 				try
 				{
 					this.portADir7 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
 					}
@@ -583,7 +583,7 @@ namespace CalnoRix
 				try
 				{
 					this.portBDir0 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
 					}
@@ -609,7 +609,7 @@ namespace CalnoRix
 				try
 				{
 					this.portBDir1 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
 						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
 					}

@@ -19,13 +19,13 @@ namespace CalnoRix
 				// reads this field. Swapping the two steps would pack the previous direction for
 				// this pin.
 				portBDir2 = value;
-				// Only when P5cDlZ9rde is nonzero is the packed port B direction byte rebuilt from
+				// Only when ioMode is nonzero is the packed port B direction byte rebuilt from
 				// all eight pin fields. Each pin gives 1 for any value other than INPUT and 0 for
 				// INPUT, with pin 7 in the high bit. For example, pins 7 and 2 not INPUT and the
 				// rest INPUT gives 0x80 | 0x04 = 0x84 (132).
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
-				// The per-pin call still runs when P5cDlZ9rde is zero, so the single pin direction
+				// The per-pin call still runs when ioMode is zero, so the single pin direction
 				// is passed on even when the packed byte is not rebuilt. Convert.ToInt32 on the
 				// enum gives its underlying numeric value.
 				SetPortBBitCfg(2, Convert.ToInt32(portBDir2));
@@ -55,7 +55,7 @@ namespace CalnoRix
 				portBDir3 = value;
 				// Pin 3 sits at bit 3 (value 8) of the rebuilt port B byte. The other pins keep
 				// their stored directions.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortBBitCfg(3, Convert.ToInt32(portBDir3));
 			}
@@ -80,7 +80,7 @@ namespace CalnoRix
 			{
 				portBDir4 = value;
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port B byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortBBitCfg(4, Convert.ToInt32(portBDir4));
 			}
@@ -105,7 +105,7 @@ namespace CalnoRix
 			{
 				portBDir5 = value;
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port B byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortBBitCfg(5, Convert.ToInt32(portBDir5));
 			}
@@ -130,7 +130,7 @@ namespace CalnoRix
 			{
 				portBDir6 = value;
 				// Pin 6 sits at bit 6 (value 64) of the rebuilt port B byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortBBitCfg(6, Convert.ToInt32(portBDir6));
 			}
@@ -156,7 +156,7 @@ namespace CalnoRix
 				portBDir7 = value;
 				// Pin 7 is the high bit (value 128), so a port with every pin not INPUT packs to
 				// 0xFF (255).
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTBDIRS = (((portBDir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portBDir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portBDir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portBDir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portBDir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portBDir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portBDir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portBDir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortBBitCfg(7, Convert.ToInt32(portBDir7));
 			}
@@ -485,7 +485,7 @@ namespace CalnoRix
 				// Port C is packed the same way as port B, with pin 0 in bit 0 and pin 7 in bit 7.
 				// Assigning through the PORTCDIRS property also stores the byte and passes it to
 				// SetPortCCfg, so the whole-port call comes before the per-pin call.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				// The pin index passed here must match the bit position used in the packed byte
 				// above.
@@ -512,7 +512,7 @@ namespace CalnoRix
 			{
 				portCdir1 = value;
 				// Pin 1 sits at bit 1 (value 2) of the rebuilt port C byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(1, System.Convert.ToInt32(portCdir1));
 			}
@@ -537,7 +537,7 @@ namespace CalnoRix
 			{
 				portCdir2 = value;
 				// Pin 2 sits at bit 2 (value 4) of the rebuilt port C byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(2, System.Convert.ToInt32(portCdir2));
 			}
@@ -562,7 +562,7 @@ namespace CalnoRix
 			{
 				portCdir3 = value;
 				// Pin 3 sits at bit 3 (value 8) of the rebuilt port C byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(3, System.Convert.ToInt32(portCdir3));
 			}
@@ -587,7 +587,7 @@ namespace CalnoRix
 			{
 				portCdir4 = value;
 				// Pin 4 sits at bit 4 (value 16) of the rebuilt port C byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(4, System.Convert.ToInt32(portCdir4));
 			}
@@ -612,7 +612,7 @@ namespace CalnoRix
 			{
 				portCdir5 = value;
 				// Pin 5 sits at bit 5 (value 32) of the rebuilt port C byte.
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(5, System.Convert.ToInt32(portCdir5));
 			}
@@ -638,7 +638,7 @@ namespace CalnoRix
 				portCdir6 = value;
 				// Pin 6 sits at bit 6 (value 64) of the rebuilt port C byte. For example, only pin
 				// 6 not INPUT packs to 0x40 (64).
-				if (P5cDlZ9rde != 0)
+				if (ioMode != 0)
 					PORTCDIRS = (((portCdir7 == PORTDIRS.INPUT) ? 0:1) << 7)|(((portCdir6 == PORTDIRS.INPUT) ? 0:1) << 6)|(((portCdir5 == PORTDIRS.INPUT) ? 0:1) << 5)|(((portCdir4 == PORTDIRS.INPUT) ? 0:1) << 4)|(((portCdir3 == PORTDIRS.INPUT) ? 0:1) << 3)|(((portCdir2 == PORTDIRS.INPUT) ? 0:1) << 2)|(((portCdir1 == PORTDIRS.INPUT) ? 0:1) << 1)|(((portCdir0 == PORTDIRS.INPUT) ? 0:1) << 0);
 				SetPortCBitCfg(6, System.Convert.ToInt32(portCdir6));
 			}

@@ -23,9 +23,9 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                // When P5cDlZ9rde is set, all eight port E pin fields are packed into one byte and
+                // When ioMode is set, all eight port E pin fields are packed into one byte and
                 // sent through PORTEDIRS. Otherwise only this pin is sent, through SetPortEBitCfg.
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     // The field must be updated before packing, because the byte is rebuilt from
                     // the cached fields, not from value.
@@ -72,7 +72,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir2 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -111,7 +111,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir3 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -150,7 +150,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir4 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -189,7 +189,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir5 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -228,7 +228,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir6 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -266,7 +266,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     portEdir7 = value;
                     PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
@@ -627,9 +627,9 @@ public partial class SmartGPIO : System.ComponentModel.Component
         {
             try 
             {
-                // As for port E: the packed-byte path when P5cDlZ9rde is set, and the per-pin
+                // As for port E: the packed-byte path when ioMode is set, and the per-pin
                 // native call otherwise.
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
                 {
                     m_PORTFDIR0 = value;
                     // Pin 0 (m_PORTFDIR0) is bit 0 and m_PORTFDIR7 is bit 7. Assigning PORTFDIRS
@@ -673,7 +673,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
 	            {
                     m_PORTFDIR1=value;
                     PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
@@ -713,7 +713,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
 	            {
                     m_PORTFDIR2=value;
                     PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
@@ -752,7 +752,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
 	            {
                     m_PORTFDIR3=value;
                     PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
@@ -791,7 +791,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
 	            {
                     m_PORTFDIR4=value;
                     PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
@@ -831,7 +831,7 @@ public partial class SmartGPIO : System.ComponentModel.Component
          {
             try 
             {
-                if (P5cDlZ9rde != 0)
+                if (ioMode != 0)
 	            {
                     m_PORTFDIR5=value;
                     PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)

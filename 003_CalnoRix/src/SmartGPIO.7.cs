@@ -9,7 +9,7 @@ namespace CalnoRix
 		#region Declarations	
 		#region "Properties"
         /// <summary>
-        /// Direction of port F pin 6. Before initialisation only the field and SetPortFBitCfg see the
+        /// Direction of port F pin 6. With ioMode zero only the field and SetPortFBitCfg see the
         /// change, and PORTFDIRS keeps its earlier value.
         /// </summary>
         public PORTDIRS PORTFDIR6
@@ -24,11 +24,11 @@ namespace CalnoRix
                     // The combined byte is rebuilt from all eight stored fields, not patched, so
                     // it always matches them. Bit n is 1 when pin n's PORTDIRS value is nonzero.
                     // For example, pins 7 and 0 nonzero and the rest zero give 128 + 1 = 129.
-                    if (m_isinitialised)
+                    if (ioMode != 0)
                         PORTFDIRS = (m_PORTFDIR7 == 0 ? 0 : 1) << 7 | (m_PORTFDIR6 == 0 ? 0 : 1) << 6 | (m_PORTFDIR5 == 0 ? 0 : 1) << 5 | (m_PORTFDIR4 == 0 ? 0 : 1) << 4 | (m_PORTFDIR3 == 0 ? 0 : 1) << 3 | (m_PORTFDIR2 == 0 ? 0 : 1) << 2 | (m_PORTFDIR1 == 0 ? 0 : 1) << 1 | (m_PORTFDIR0 == 0 ? 0 : 1);
                     // The if above guards only the PORTFDIRS assignment, so this per-pin call runs
-                    // whether or not the board is initialised. Moving it inside the if would stop
-                    // pin directions from being applied before initialisation.
+                    // whatever ioMode is. Moving it inside the if would stop pin directions from
+                    // being applied while ioMode is zero.
                     SetPortFBitCfg(6, Convert.ToInt32(m_PORTFDIR6));
                 }
                 catch (Exception exception)
@@ -46,8 +46,8 @@ namespace CalnoRix
         }
 
         /// <summary>
-        /// Same pattern as PORTFDIR6 for pin 7. The combined value is rebuilt only when
-        /// initialised, and SetPortFBitCfg(7, …) always runs.
+        /// Same pattern as PORTFDIR6 for pin 7. The combined value is rebuilt only when ioMode is
+        /// nonzero, and SetPortFBitCfg(7, …) always runs.
         /// </summary>
         public PORTDIRS PORTFDIR7
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTFDIR7;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
@@ -55,7 +55,7 @@ namespace CalnoRix
 			// The value passed to SetPortFBitCfg is the enum's integer value, not the 0/1 bit used in
 			// the combined byte, so nonzero values other than 1 reach it unchanged.
 			try { m_PORTFDIR7 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTFDIRS=(m_PORTFDIR7==0?0:1)<<7|(m_PORTFDIR6==0?0:1)<<6|(m_PORTFDIR5==0?0:1)<<5|(m_PORTFDIR4==0?0:1)<<4|(m_PORTFDIR3==0?0:1)<<3|
                         (m_PORTFDIR2==0?0:1)<<2|(m_PORTFDIR1==0?0:1)<<1|(m_PORTFDIR0==0?0:1);
                     SetPortFBitCfg(7,Convert.ToInt32(m_PORTFDIR7));}catch(Exception efault) { efault.ToString(); }}}
@@ -105,7 +105,7 @@ namespace CalnoRix
             // Assigning PORTGDIRS runs its setter, which stores the byte and calls SetPortGCfg.
             // A change to one pin therefore re-sends the whole port direction, then SetPortGBitCfg
             // below sends the single pin as well.
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     // The value passed to SetPortGBitCfg is the enum's integer value, while the
@@ -116,13 +116,13 @@ namespace CalnoRix
             /// only the PORTGDIRS assignment, not SetPortGBitCfg.
             /// </summary>
             public PORTDIRS PORTGDIR1
-        { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get { return m_PORTGDIR1; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { try { m_PORTGDIR1 = value; if (m_isinitialised) PORTGDIRS = (m_PORTGDIR7 == 0 ? 0 : 1) << 7 | (m_PORTGDIR6 == 0 ? 0 : 1) << 6 | (m_PORTGDIR5 == 0 ? 0 : 1) << 5 | (m_PORTGDIR4 == 0 ? 0 : 1) << 4 | (m_PORTGDIR3 == 0 ? 0 : 1) << 3 | (m_PORTGDIR2 == 0 ? 0 : 1) << 2 | (m_PORTGDIR1 == 0 ? 0 : 1) << 1 | (m_PORTGDIR0 == 0 ? 0 : 1); SetPortGBitCfg(1, Convert.ToInt32(m_PORTGDIR1)); } catch (Exception efault) { efault.ToString(); } } }
+        { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get { return m_PORTGDIR1; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { try { m_PORTGDIR1 = value; if (ioMode != 0) PORTGDIRS = (m_PORTGDIR7 == 0 ? 0 : 1) << 7 | (m_PORTGDIR6 == 0 ? 0 : 1) << 6 | (m_PORTGDIR5 == 0 ? 0 : 1) << 5 | (m_PORTGDIR4 == 0 ? 0 : 1) << 4 | (m_PORTGDIR3 == 0 ? 0 : 1) << 3 | (m_PORTGDIR2 == 0 ? 0 : 1) << 2 | (m_PORTGDIR1 == 0 ? 0 : 1) << 1 | (m_PORTGDIR0 == 0 ? 0 : 1); SetPortGBitCfg(1, Convert.ToInt32(m_PORTGDIR1)); } catch (Exception efault) { efault.ToString(); } } }
 
         public PORTDIRS PORTGDIR2
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR2;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR2 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(2,Convert.ToInt32(m_PORTGDIR2));}catch(Exception efault) { efault.ToString(); }}}
@@ -130,7 +130,7 @@ namespace CalnoRix
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR3;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR3 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(3,Convert.ToInt32(m_PORTGDIR3));}catch(Exception efault) { efault.ToString(); }}}
@@ -138,7 +138,7 @@ namespace CalnoRix
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR4;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR4 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(4,Convert.ToInt32(m_PORTGDIR4));}catch(Exception efault) { efault.ToString(); }}}
@@ -146,7 +146,7 @@ namespace CalnoRix
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR5;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR5 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(5,Convert.ToInt32(m_PORTGDIR5));}catch(Exception efault) { efault.ToString(); }}}
@@ -154,7 +154,7 @@ namespace CalnoRix
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR6;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR6 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(6,Convert.ToInt32(m_PORTGDIR6));}catch(Exception efault) { efault.ToString(); }}}
@@ -162,7 +162,7 @@ namespace CalnoRix
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR7;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR7 = value;
-            if (m_isinitialised)
+            if (ioMode != 0)
                     PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
                         (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
                     SetPortGBitCfg(7,Convert.ToInt32(m_PORTGDIR7));}catch(Exception efault) { efault.ToString(); }}}

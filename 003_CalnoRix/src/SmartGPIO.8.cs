@@ -38,7 +38,7 @@ namespace CalnoRix
 					this.m_PORTHDIR0 = value;
 					// The combined mask is only refreshed while this field is nonzero; the
 					// per-line call below runs either way.
-					if ((byte)this.P5cDlZ9rde != 0)
+					if ((byte)this.ioMode != 0)
 					{
 						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
 						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
@@ -68,7 +68,7 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR1 = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					if ((byte)this.ioMode != 0)
 					{
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
@@ -93,7 +93,7 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR2 = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					if ((byte)this.ioMode != 0)
 					{
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}
@@ -118,7 +118,7 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR3 = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					if ((byte)this.ioMode != 0)
 					{
 						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
 					}

@@ -22,9 +22,9 @@ namespace CalnoRix
 			return dest;
 		}
 
-		// Mode flags the pieces read under different names; nothing in this build sets them.
-		private bool syncPortDirs, m_isinitialised;
-		private byte ioMode, P5cDlZ9rde;
+		// While nonzero, setting one pin's direction rebuilds and sends the whole port's byte;
+		// nothing in this build sets it.
+		private byte ioMode;
 		// Watch stop flags, one per port.
 		private bool portAStop, portBStop, portCStop, portDStop, portEStop, portFStop, portGStop, portHStop;
 
