@@ -194,6 +194,8 @@ namespace CalnoRix
 		private System.Threading.Thread portFThread;
 		private System.Threading.Thread portGThread;
 		private System.Threading.Thread portHThread;
+		// Watch stop flags, one per port.
+		private bool portAStop, portBStop, portCStop, portDStop, portEStop, portFStop, portGStop, portHStop;
 		/// <summary>
 		/// These private delegates back the public events below; the add and remove accessors only
 		/// combine into and remove from them.
@@ -245,6 +247,10 @@ namespace CalnoRix
 		private int m_PORTHDIRS = 0;
 		private SmartGPIO.PORTDIRS m_PORTHDIR0 = 0, m_PORTHDIR1 = 0, m_PORTHDIR2 = 0, m_PORTHDIR3 = 0;
 
+		// While nonzero, setting one pin's direction rebuilds and sends the whole port's byte;
+		// nothing in this build sets it.
+		private byte ioMode;
+
 
 		#endregion " GPIO Port Direction ID "
 
@@ -255,6 +261,17 @@ namespace CalnoRix
 		/// </summary>
 		private Control portAControl, portBControl, portCControl, portDControl;
 		private Control portEControl, portFControl, portGControl, portHControl;
+
+		/// <summary>
+		/// The watch threads Invoke onto these controls, which needs a window handle made on the
+		/// thread that makes the component.
+		/// </summary>
+		private static Control NewPortControl()
+		{
+			Control dest = new Control();
+			dest.CreateControl();
+			return dest;
+		}
 
 		
 		private System.ComponentModel.IContainer components = null;
@@ -436,6 +453,9 @@ namespace CalnoRix
 
 
 		#region "GPIO Port logic"
+
+		private bool PortARevThrEnable { get { return portAThread != null && portAThread.IsAlive; } }
+		private bool PortBRevThrEnable { get { return portBThread != null && portBThread.IsAlive; } }
 
 		// -----------------------------------------------------------------------
 		// The Port-A Service routine
