@@ -36,14 +36,14 @@ namespace CalnoRix
 					// The field is stored before the driver call, so the getter reports the new
 					// direction even if the call throws.
 					this.m_PORTHDIR0 = value;
-					// The combined mask is only refreshed while this field is nonzero; the
+					// The combined mask is only refreshed while ioMode is nonzero; the
 					// per-line call below runs either way.
-					if ((byte)this.ioMode != 0)
+					if (this.ioMode != 0)
 					{
 						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
 						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
 						// DIR2 OUTPUT, others INPUT gives 0b0101 = 5.
-						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
 					SetPortHBitCfg(0, Convert.ToInt32(this.m_PORTHDIR0));
@@ -68,9 +68,9 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR1 = value;
-					if ((byte)this.ioMode != 0)
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
 					SetPortHBitCfg(1, Convert.ToInt32(this.m_PORTHDIR1));
@@ -93,9 +93,9 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR2 = value;
-					if ((byte)this.ioMode != 0)
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
 					SetPortHBitCfg(2, Convert.ToInt32(this.m_PORTHDIR2));
@@ -118,9 +118,9 @@ namespace CalnoRix
 				try
 				{
 					this.m_PORTHDIR3 = value;
-					if ((byte)this.ioMode != 0)
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.m_PORTHDIR3) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.m_PORTHDIR2) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.m_PORTHDIR1) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.m_PORTHDIR0) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
 					SetPortHBitCfg(3, Convert.ToInt32(this.m_PORTHDIR3));

@@ -26,16 +26,16 @@ namespace CalnoRix
                     // this pin's new value. If this line moved below the rebuild, the port would
                     // be written with the previous direction for this pin.
                     portCdir7 = value;
-                    // The full register is rewritten only when ioMode is nonzero after the byte
-                    // cast. With ioMode zero, only the single-bit call below reaches the device.
-                    if ((byte)this.ioMode != 0)
+                    // The full register is rewritten only when ioMode is nonzero. With ioMode
+                    // zero, only the single-bit call below reaches the device.
+                    if (this.ioMode != 0)
                     {
                         // Rebuilds the whole direction byte from the eight stored pin fields. Bit
-                        // n is 1 when portCdirn is nonzero after the byte cast. So any nonzero
+                        // n is 1 when portCdirn is nonzero. So any nonzero
                         // enum value counts as 1, not its own number. For example, with only pins
                         // 7 and 0 nonzero the result is 1<<7 | 1 = 129. The assignment goes
                         // through the PORTCDIRS setter, which writes the whole port.
-                        this.PORTCDIRS = (((byte)this.portCdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portCdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portCdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portCdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portCdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portCdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portCdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portCdir0 == 0 ? 0 : 1));
+                        this.PORTCDIRS = ((this.portCdir7 == 0 ? 0 : 1) << 7 | (this.portCdir6 == 0 ? 0 : 1) << 6 | (this.portCdir5 == 0 ? 0 : 1) << 5 | (this.portCdir4 == 0 ? 0 : 1) << 4 | (this.portCdir3 == 0 ? 0 : 1) << 3 | (this.portCdir2 == 0 ? 0 : 1) << 2 | (this.portCdir1 == 0 ? 0 : 1) << 1 | (this.portCdir0 == 0 ? 0 : 1));
                     }
                     // This runs in both modes, so when ioMode is nonzero the pin is written twice:
                     // once inside the full byte and once on its own. The enum goes through
@@ -355,13 +355,13 @@ namespace CalnoRix
                     // Must be stored before the rebuild so the mask picks up this pin's new
                     // direction.
                     portDdir0 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
                         // Same rebuild as for port C, but for port D. Each portDdirn that is
-                        // nonzero after the byte cast becomes bit n. For example, pins 3 and 1
+                        // nonzero becomes bit n. For example, pins 3 and 1
                         // nonzero gives 8 | 2 = 10. The result goes through the PORTDDIRS setter,
                         // which updates portDdirs and writes the port.
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     // Runs whether or not ioMode is nonzero, after any full-port write above.
                     SetPortDBitCfg(0, Convert.ToInt32(this.portDdir0));
@@ -383,9 +383,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir1 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(1, Convert.ToInt32(this.portDdir1));
                 }
@@ -406,9 +406,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir2 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(2, Convert.ToInt32(this.portDdir2));
                 }
@@ -429,9 +429,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir3 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(3, Convert.ToInt32(this.portDdir3));
                 }
@@ -452,9 +452,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir4 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(4, Convert.ToInt32(this.portDdir4));
                 }
@@ -475,9 +475,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir5 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(5, Convert.ToInt32(this.portDdir5));
                 }
@@ -498,9 +498,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir6 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(6, Convert.ToInt32(this.portDdir6));
                 }
@@ -521,9 +521,9 @@ namespace CalnoRix
                 try
                 {
                     portDdir7 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = (((byte)this.portDdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portDdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portDdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portDdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portDdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portDdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portDdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
                     }
                     SetPortDBitCfg(7, Convert.ToInt32(this.portDdir7));
                 }
@@ -828,12 +828,12 @@ namespace CalnoRix
                 try
                 {
                     portEdir0 = value;
-                    if ((byte)this.ioMode != 0)
+                    if (this.ioMode != 0)
                     {
-                        // Port E rebuild. Bit n is 1 when portEdirn is nonzero after the byte
-                        // cast. For example, only pin 0 nonzero gives 1. The result goes through
+                        // Port E rebuild. Bit n is 1 when portEdirn is nonzero.
+                        // For example, only pin 0 nonzero gives 1. The result goes through
                         // the PORTEDIRS setter.
-                        this.PORTEDIRS = (((byte)this.portEdir7 == 0 ? 0 : 1) << 7 | ((byte)this.portEdir6 == 0 ? 0 : 1) << 6 | ((byte)this.portEdir5 == 0 ? 0 : 1) << 5 | ((byte)this.portEdir4 == 0 ? 0 : 1) << 4 | ((byte)this.portEdir3 == 0 ? 0 : 1) << 3 | ((byte)this.portEdir2 == 0 ? 0 : 1) << 2 | ((byte)this.portEdir1 == 0 ? 0 : 1) << 1 | ((byte)this.portEdir0 == 0 ? 0 : 1));
+                        this.PORTEDIRS = ((this.portEdir7 == 0 ? 0 : 1) << 7 | (this.portEdir6 == 0 ? 0 : 1) << 6 | (this.portEdir5 == 0 ? 0 : 1) << 5 | (this.portEdir4 == 0 ? 0 : 1) << 4 | (this.portEdir3 == 0 ? 0 : 1) << 3 | (this.portEdir2 == 0 ? 0 : 1) << 2 | (this.portEdir1 == 0 ? 0 : 1) << 1 | (this.portEdir0 == 0 ? 0 : 1));
                     }
                     // The single pin goes through SetPortEBitCfg in both modes, after any full-port
                     // write.
