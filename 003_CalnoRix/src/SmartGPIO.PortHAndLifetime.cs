@@ -43,7 +43,7 @@ namespace CalnoRix
 						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
 						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
 						// DIR2 OUTPUT, others INPUT gives 0b0101 = 5.
-						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
 					SetPortHBitCfg(0, Convert.ToInt32(this.m_PORTHDIR0));
@@ -70,7 +70,7 @@ namespace CalnoRix
 					this.m_PORTHDIR1 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
 					SetPortHBitCfg(1, Convert.ToInt32(this.m_PORTHDIR1));
@@ -95,7 +95,7 @@ namespace CalnoRix
 					this.m_PORTHDIR2 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
 					SetPortHBitCfg(2, Convert.ToInt32(this.m_PORTHDIR2));
@@ -120,7 +120,7 @@ namespace CalnoRix
 					this.m_PORTHDIR3 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (this.m_PORTHDIR3 == 0 ? 0 : 1) << 3 | (this.m_PORTHDIR2 == 0 ? 0 : 1) << 2 | (this.m_PORTHDIR1 == 0 ? 0 : 1) << 1 | (this.m_PORTHDIR0 == 0 ? 0 : 1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
 					SetPortHBitCfg(3, Convert.ToInt32(this.m_PORTHDIR3));

@@ -60,7 +60,7 @@ namespace CalnoRix
 						// With ioMode nonzero, the hardware gets two writes for one pin change.
 						// First the whole byte goes out through PORTADIRS, then the single pin
 						// goes out below. The packed byte turns any nonzero direction into 1.
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					// The pin call receives the enum's underlying numeric value as it stands, not
 					// the 0/1 used in the packed byte.
@@ -90,7 +90,7 @@ namespace CalnoRix
 					this.portADir1 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(1, Convert.ToInt32(this.portADir1));
 				}
@@ -116,7 +116,7 @@ namespace CalnoRix
 					this.portADir2 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(2, Convert.ToInt32(this.portADir2));
 				}
@@ -142,7 +142,7 @@ namespace CalnoRix
 					this.portADir3 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(3, Convert.ToInt32(this.portADir3));
 				}
@@ -168,7 +168,7 @@ namespace CalnoRix
 					this.portADir4 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(4, Convert.ToInt32(this.portADir4));
 				}
@@ -194,7 +194,7 @@ namespace CalnoRix
 					this.portADir5 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(5, Convert.ToInt32(this.portADir5));
 				}
@@ -220,7 +220,7 @@ namespace CalnoRix
 					this.portADir6 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(6, Convert.ToInt32(this.portADir6));
 				}
@@ -246,7 +246,7 @@ namespace CalnoRix
 					this.portADir7 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortABitCfg(7, Convert.ToInt32(this.portADir7));
 				}
@@ -585,7 +585,7 @@ namespace CalnoRix
 					this.portBDir0 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+						this.PORTBDIRS = ((this.portBDir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portBDir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portBDir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portBDir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portBDir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portBDir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portBDir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portBDir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortBBitCfg(0, Convert.ToInt32(this.portBDir0));
 				}
@@ -611,7 +611,7 @@ namespace CalnoRix
 					this.portBDir1 = value;
 					if (this.ioMode != 0)
 					{
-						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+						this.PORTBDIRS = ((this.portBDir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portBDir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portBDir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portBDir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portBDir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portBDir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portBDir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portBDir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					SetPortBBitCfg(1, Convert.ToInt32(this.portBDir1));
 				}

@@ -35,7 +35,7 @@ namespace CalnoRix
                         // enum value counts as 1, not its own number. For example, with only pins
                         // 7 and 0 nonzero the result is 1<<7 | 1 = 129. The assignment goes
                         // through the PORTCDIRS setter, which writes the whole port.
-                        this.PORTCDIRS = ((this.portCdir7 == 0 ? 0 : 1) << 7 | (this.portCdir6 == 0 ? 0 : 1) << 6 | (this.portCdir5 == 0 ? 0 : 1) << 5 | (this.portCdir4 == 0 ? 0 : 1) << 4 | (this.portCdir3 == 0 ? 0 : 1) << 3 | (this.portCdir2 == 0 ? 0 : 1) << 2 | (this.portCdir1 == 0 ? 0 : 1) << 1 | (this.portCdir0 == 0 ? 0 : 1));
+                        this.PORTCDIRS = ((this.portCdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portCdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portCdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portCdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portCdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portCdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portCdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portCdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     // This runs in both modes, so when ioMode is nonzero the pin is written twice:
                     // once inside the full byte and once on its own. The enum goes through
@@ -361,7 +361,7 @@ namespace CalnoRix
                         // nonzero becomes bit n. For example, pins 3 and 1
                         // nonzero gives 8 | 2 = 10. The result goes through the PORTDDIRS setter,
                         // which updates portDdirs and writes the port.
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     // Runs whether or not ioMode is nonzero, after any full-port write above.
                     SetPortDBitCfg(0, Convert.ToInt32(this.portDdir0));
@@ -385,7 +385,7 @@ namespace CalnoRix
                     portDdir1 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(1, Convert.ToInt32(this.portDdir1));
                 }
@@ -408,7 +408,7 @@ namespace CalnoRix
                     portDdir2 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(2, Convert.ToInt32(this.portDdir2));
                 }
@@ -431,7 +431,7 @@ namespace CalnoRix
                     portDdir3 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(3, Convert.ToInt32(this.portDdir3));
                 }
@@ -454,7 +454,7 @@ namespace CalnoRix
                     portDdir4 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(4, Convert.ToInt32(this.portDdir4));
                 }
@@ -477,7 +477,7 @@ namespace CalnoRix
                     portDdir5 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(5, Convert.ToInt32(this.portDdir5));
                 }
@@ -500,7 +500,7 @@ namespace CalnoRix
                     portDdir6 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(6, Convert.ToInt32(this.portDdir6));
                 }
@@ -523,7 +523,7 @@ namespace CalnoRix
                     portDdir7 = value;
                     if (this.ioMode != 0)
                     {
-                        this.PORTDDIRS = ((this.portDdir7 == 0 ? 0 : 1) << 7 | (this.portDdir6 == 0 ? 0 : 1) << 6 | (this.portDdir5 == 0 ? 0 : 1) << 5 | (this.portDdir4 == 0 ? 0 : 1) << 4 | (this.portDdir3 == 0 ? 0 : 1) << 3 | (this.portDdir2 == 0 ? 0 : 1) << 2 | (this.portDdir1 == 0 ? 0 : 1) << 1 | (this.portDdir0 == 0 ? 0 : 1));
+                        this.PORTDDIRS = ((this.portDdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portDdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portDdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portDdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portDdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portDdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portDdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portDdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     SetPortDBitCfg(7, Convert.ToInt32(this.portDdir7));
                 }
@@ -833,7 +833,7 @@ namespace CalnoRix
                         // Port E rebuild. Bit n is 1 when portEdirn is nonzero.
                         // For example, only pin 0 nonzero gives 1. The result goes through
                         // the PORTEDIRS setter.
-                        this.PORTEDIRS = ((this.portEdir7 == 0 ? 0 : 1) << 7 | (this.portEdir6 == 0 ? 0 : 1) << 6 | (this.portEdir5 == 0 ? 0 : 1) << 5 | (this.portEdir4 == 0 ? 0 : 1) << 4 | (this.portEdir3 == 0 ? 0 : 1) << 3 | (this.portEdir2 == 0 ? 0 : 1) << 2 | (this.portEdir1 == 0 ? 0 : 1) << 1 | (this.portEdir0 == 0 ? 0 : 1));
+                        this.PORTEDIRS = ((this.portEdir7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (this.portEdir6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (this.portEdir5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (this.portEdir4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (this.portEdir3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.portEdir2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.portEdir1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.portEdir0 == PORTDIRS.INPUT ? 0 : 1));
                     }
                     // The single pin goes through SetPortEBitCfg in both modes, after any full-port
                     // write.

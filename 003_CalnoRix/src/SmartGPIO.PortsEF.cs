@@ -33,14 +33,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                     // Bit n holds pin n: pin 7 goes to bit 7 and pin 0 (portEdir0) to bit 0. Each
                     // pin contributes 1 when its field is non-zero and 0 otherwise, so the result
                     // stays within 0..255.
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -75,14 +75,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir2 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -114,14 +114,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir3 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -153,14 +153,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir4 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -192,14 +192,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir5 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -231,14 +231,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir6 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -269,14 +269,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
                 {
                     portEdir7 = value;
-                    PORTEDIRS = ((portEdir7 != 0 ? 1 : 0) << 7)
-                              | ((portEdir6 != 0 ? 1 : 0) << 6)
-                              | ((portEdir5 != 0 ? 1 : 0) << 5)
-                              | ((portEdir4 != 0 ? 1 : 0) << 4)
-                              | ((portEdir3 != 0 ? 1 : 0) << 3)
-                              | ((portEdir2 != 0 ? 1 : 0) << 2)
-                              | ((portEdir1 != 0 ? 1 : 0) << 1)
-                              | (portEdir0 != 0 ? 1 : 0);
+                    PORTEDIRS = ((portEdir7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((portEdir6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((portEdir5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((portEdir4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((portEdir3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((portEdir2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((portEdir1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (portEdir0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -634,14 +634,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                     m_PORTFDIR0 = value;
                     // Pin 0 (m_PORTFDIR0) is bit 0 and m_PORTFDIR7 is bit 7. Assigning PORTFDIRS
                     // both caches and sends the byte.
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -676,14 +676,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
 	            {
                     m_PORTFDIR1=value;
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                {
@@ -716,14 +716,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
 	            {
                     m_PORTFDIR2=value;
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                 {
@@ -755,14 +755,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
 	            {
                     m_PORTFDIR3=value;
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                {
@@ -794,14 +794,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
 	            {
                     m_PORTFDIR4=value;
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                {
@@ -834,14 +834,14 @@ public partial class SmartGPIO : System.ComponentModel.Component
                 if (ioMode != 0)
 	            {
                     m_PORTFDIR5=value;
-                    PORTFDIRS = ((m_PORTFDIR7 != 0 ? 1 : 0) << 7)
-                              | ((m_PORTFDIR6 != 0 ? 1 : 0) << 6)
-                              | ((m_PORTFDIR5 != 0 ? 1 : 0) << 5)
-                              | ((m_PORTFDIR4 != 0 ? 1 : 0) << 4)
-                              | ((m_PORTFDIR3 != 0 ? 1 : 0) << 3)
-                              | ((m_PORTFDIR2 != 0 ? 1 : 0) << 2)
-                              | ((m_PORTFDIR1 != 0 ? 1 : 0) << 1)
-                              | (m_PORTFDIR0 != 0 ? 1 : 0);
+                    PORTFDIRS = ((m_PORTFDIR7 != PORTDIRS.INPUT ? 1 : 0) << 7)
+                              | ((m_PORTFDIR6 != PORTDIRS.INPUT ? 1 : 0) << 6)
+                              | ((m_PORTFDIR5 != PORTDIRS.INPUT ? 1 : 0) << 5)
+                              | ((m_PORTFDIR4 != PORTDIRS.INPUT ? 1 : 0) << 4)
+                              | ((m_PORTFDIR3 != PORTDIRS.INPUT ? 1 : 0) << 3)
+                              | ((m_PORTFDIR2 != PORTDIRS.INPUT ? 1 : 0) << 2)
+                              | ((m_PORTFDIR1 != PORTDIRS.INPUT ? 1 : 0) << 1)
+                              | (m_PORTFDIR0 != PORTDIRS.INPUT ? 1 : 0);
                 }
                 else
                {

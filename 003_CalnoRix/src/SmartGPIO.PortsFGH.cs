@@ -25,7 +25,7 @@ namespace CalnoRix
                     // it always matches them. Bit n is 1 when pin n's PORTDIRS value is nonzero.
                     // For example, pins 7 and 0 nonzero and the rest zero give 128 + 1 = 129.
                     if (ioMode != 0)
-                        PORTFDIRS = (m_PORTFDIR7 == 0 ? 0 : 1) << 7 | (m_PORTFDIR6 == 0 ? 0 : 1) << 6 | (m_PORTFDIR5 == 0 ? 0 : 1) << 5 | (m_PORTFDIR4 == 0 ? 0 : 1) << 4 | (m_PORTFDIR3 == 0 ? 0 : 1) << 3 | (m_PORTFDIR2 == 0 ? 0 : 1) << 2 | (m_PORTFDIR1 == 0 ? 0 : 1) << 1 | (m_PORTFDIR0 == 0 ? 0 : 1);
+                        PORTFDIRS = (m_PORTFDIR7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (m_PORTFDIR6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (m_PORTFDIR5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (m_PORTFDIR4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (m_PORTFDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (m_PORTFDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (m_PORTFDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (m_PORTFDIR0 == PORTDIRS.INPUT ? 0 : 1);
                     // The if above guards only the PORTFDIRS assignment, so this per-pin call runs
                     // whatever ioMode is. Moving it inside the if would stop pin directions from
                     // being applied while ioMode is zero.
@@ -56,8 +56,8 @@ namespace CalnoRix
 			// the combined byte, so nonzero values other than 1 reach it unchanged.
 			try { m_PORTFDIR7 = value;
             if (ioMode != 0)
-                    PORTFDIRS=(m_PORTFDIR7==0?0:1)<<7|(m_PORTFDIR6==0?0:1)<<6|(m_PORTFDIR5==0?0:1)<<5|(m_PORTFDIR4==0?0:1)<<4|(m_PORTFDIR3==0?0:1)<<3|
-                        (m_PORTFDIR2==0?0:1)<<2|(m_PORTFDIR1==0?0:1)<<1|(m_PORTFDIR0==0?0:1);
+                    PORTFDIRS=(m_PORTFDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTFDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTFDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTFDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTFDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTFDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTFDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTFDIR0==PORTDIRS.INPUT?0:1);
                     SetPortFBitCfg(7,Convert.ToInt32(m_PORTFDIR7));}catch(Exception efault) { efault.ToString(); }}}
         /// <summary>
         /// Whole-port data for F, read through GetPortFData and written through SetPortFData. On any
@@ -106,8 +106,8 @@ namespace CalnoRix
             // A change to one pin therefore re-sends the whole port direction, then SetPortGBitCfg
             // below sends the single pin as well.
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     // The value passed to SetPortGBitCfg is the enum's integer value, while the
                     // combined byte above reduces it to 0 or 1.
                     SetPortGBitCfg(0,Convert.ToInt32(m_PORTGDIR0));}catch(Exception efault) { efault.ToString(); }}}
@@ -116,55 +116,55 @@ namespace CalnoRix
             /// only the PORTGDIRS assignment, not SetPortGBitCfg.
             /// </summary>
             public PORTDIRS PORTGDIR1
-        { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get { return m_PORTGDIR1; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { try { m_PORTGDIR1 = value; if (ioMode != 0) PORTGDIRS = (m_PORTGDIR7 == 0 ? 0 : 1) << 7 | (m_PORTGDIR6 == 0 ? 0 : 1) << 6 | (m_PORTGDIR5 == 0 ? 0 : 1) << 5 | (m_PORTGDIR4 == 0 ? 0 : 1) << 4 | (m_PORTGDIR3 == 0 ? 0 : 1) << 3 | (m_PORTGDIR2 == 0 ? 0 : 1) << 2 | (m_PORTGDIR1 == 0 ? 0 : 1) << 1 | (m_PORTGDIR0 == 0 ? 0 : 1); SetPortGBitCfg(1, Convert.ToInt32(m_PORTGDIR1)); } catch (Exception efault) { efault.ToString(); } } }
+        { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get { return m_PORTGDIR1; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set { try { m_PORTGDIR1 = value; if (ioMode != 0) PORTGDIRS = (m_PORTGDIR7 == PORTDIRS.INPUT ? 0 : 1) << 7 | (m_PORTGDIR6 == PORTDIRS.INPUT ? 0 : 1) << 6 | (m_PORTGDIR5 == PORTDIRS.INPUT ? 0 : 1) << 5 | (m_PORTGDIR4 == PORTDIRS.INPUT ? 0 : 1) << 4 | (m_PORTGDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (m_PORTGDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (m_PORTGDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (m_PORTGDIR0 == PORTDIRS.INPUT ? 0 : 1); SetPortGBitCfg(1, Convert.ToInt32(m_PORTGDIR1)); } catch (Exception efault) { efault.ToString(); } } }
 
         public PORTDIRS PORTGDIR2
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR2;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR2 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(2,Convert.ToInt32(m_PORTGDIR2));}catch(Exception efault) { efault.ToString(); }}}
         public PORTDIRS PORTGDIR3
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR3;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR3 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(3,Convert.ToInt32(m_PORTGDIR3));}catch(Exception efault) { efault.ToString(); }}}
         public PORTDIRS PORTGDIR4
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR4;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR4 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(4,Convert.ToInt32(m_PORTGDIR4));}catch(Exception efault) { efault.ToString(); }}}
         public PORTDIRS PORTGDIR5
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR5;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR5 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(5,Convert.ToInt32(m_PORTGDIR5));}catch(Exception efault) { efault.ToString(); }}}
         public PORTDIRS PORTGDIR6
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR6;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR6 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(6,Convert.ToInt32(m_PORTGDIR6));}catch(Exception efault) { efault.ToString(); }}}
         public PORTDIRS PORTGDIR7
 		{ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]get{return m_PORTGDIR7;} [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]set
 			{ 
 			try { m_PORTGDIR7 = value;
             if (ioMode != 0)
-                    PORTGDIRS=(m_PORTGDIR7==0?0:1)<<7|(m_PORTGDIR6==0?0:1)<<6|(m_PORTGDIR5==0?0:1)<<5|(m_PORTGDIR4==0?0:1)<<4|(m_PORTGDIR3==0?0:1)<<3|
-                        (m_PORTGDIR2==0?0:1)<<2|(m_PORTGDIR1==0?0:1)<<1|(m_PORTGDIR0==0?0:1);
+                    PORTGDIRS=(m_PORTGDIR7==PORTDIRS.INPUT?0:1)<<7|(m_PORTGDIR6==PORTDIRS.INPUT?0:1)<<6|(m_PORTGDIR5==PORTDIRS.INPUT?0:1)<<5|(m_PORTGDIR4==PORTDIRS.INPUT?0:1)<<4|(m_PORTGDIR3==PORTDIRS.INPUT?0:1)<<3|
+                        (m_PORTGDIR2==PORTDIRS.INPUT?0:1)<<2|(m_PORTGDIR1==PORTDIRS.INPUT?0:1)<<1|(m_PORTGDIR0==PORTDIRS.INPUT?0:1);
                     SetPortGBitCfg(7,Convert.ToInt32(m_PORTGDIR7));}catch(Exception efault) { efault.ToString(); }}}
         /// <summary>
         /// Whole-port data for G. As with port F, a failed read returns 0 and a failed write is

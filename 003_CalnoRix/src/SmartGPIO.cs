@@ -213,39 +213,39 @@ namespace CalnoRix
 		#region " GPIO Port Direction ID"
 		
 		/// <summary>
-		/// Zero-initialised direction fields start at whatever PORTDIRS member has the value 0.
+		/// The direction fields start at 0, which is PORTDIRS.INPUT.
 		/// </summary>
-		private int portADirs = 0;
-		private SmartGPIO.PORTDIRS portADir0 = 0, portADir1 = 0, portADir2 = 0, portADir3 = 0;
-		private SmartGPIO.PORTDIRS portADir4 = 0, portADir5 = 0, portADir6 = 0, portADir7 = 0;
+		private int portADirs;
+		private SmartGPIO.PORTDIRS portADir0, portADir1, portADir2, portADir3;
+		private SmartGPIO.PORTDIRS portADir4, portADir5, portADir6, portADir7;
 		
-		private int portBDirs = 0;
-		private SmartGPIO.PORTDIRS portBDir0 = 0, portBDir1 = 0, portBDir2 = 0, portBDir3 = 0;
-		private SmartGPIO.PORTDIRS portBDir4 = 0, portBDir5 = 0, portBDir6 = 0, portBDir7 = 0;
+		private int portBDirs;
+		private SmartGPIO.PORTDIRS portBDir0, portBDir1, portBDir2, portBDir3;
+		private SmartGPIO.PORTDIRS portBDir4, portBDir5, portBDir6, portBDir7;
 		
-		private int portCdirs = 0;
-		private SmartGPIO.PORTDIRS portCdir0 = 0, portCdir1 = 0, portCdir2 = 0, portCdir3 = 0;
-		private SmartGPIO.PORTDIRS portCdir4 = 0, portCdir5 = 0, portCdir6 = 0, portCdir7 = 0;
+		private int portCdirs;
+		private SmartGPIO.PORTDIRS portCdir0, portCdir1, portCdir2, portCdir3;
+		private SmartGPIO.PORTDIRS portCdir4, portCdir5, portCdir6, portCdir7;
 
-		private int portDdirs = 0;
-		private SmartGPIO.PORTDIRS portDdir0 = 0, portDdir1 = 0, portDdir2 = 0, portDdir3 = 0;
-		private SmartGPIO.PORTDIRS portDdir4 = 0, portDdir5 = 0, portDdir6 = 0, portDdir7 = 0;
+		private int portDdirs;
+		private SmartGPIO.PORTDIRS portDdir0, portDdir1, portDdir2, portDdir3;
+		private SmartGPIO.PORTDIRS portDdir4, portDdir5, portDdir6, portDdir7;
 
-		private int portEdirs = 0;
-		private SmartGPIO.PORTDIRS portEdir0 = 0, portEdir1 = 0, portEdir2 = 0, portEdir3 = 0;
-		private SmartGPIO.PORTDIRS portEdir4 = 0, portEdir5 = 0, portEdir6 = 0, portEdir7 = 0;
+		private int portEdirs;
+		private SmartGPIO.PORTDIRS portEdir0, portEdir1, portEdir2, portEdir3;
+		private SmartGPIO.PORTDIRS portEdir4, portEdir5, portEdir6, portEdir7;
 
-		private int m_PORTFDIRS = 0;
-		private SmartGPIO.PORTDIRS m_PORTFDIR0 = 0, m_PORTFDIR1 = 0, m_PORTFDIR2 = 0, m_PORTFDIR3 = 0;
-		private SmartGPIO.PORTDIRS m_PORTFDIR4 = 0, m_PORTFDIR5 = 0, m_PORTFDIR6 = 0, m_PORTFDIR7 = 0;
+		private int m_PORTFDIRS;
+		private SmartGPIO.PORTDIRS m_PORTFDIR0, m_PORTFDIR1, m_PORTFDIR2, m_PORTFDIR3;
+		private SmartGPIO.PORTDIRS m_PORTFDIR4, m_PORTFDIR5, m_PORTFDIR6, m_PORTFDIR7;
 
-		private int m_PORTGDIRS = 0;
-		private SmartGPIO.PORTDIRS m_PORTGDIR0 = 0, m_PORTGDIR1 = 0, m_PORTGDIR2 = 0, m_PORTGDIR3 = 0;
-		private SmartGPIO.PORTDIRS m_PORTGDIR4 = 0, m_PORTGDIR5 = 0, m_PORTGDIR6 = 0, m_PORTGDIR7 = 0;
+		private int m_PORTGDIRS;
+		private SmartGPIO.PORTDIRS m_PORTGDIR0, m_PORTGDIR1, m_PORTGDIR2, m_PORTGDIR3;
+		private SmartGPIO.PORTDIRS m_PORTGDIR4, m_PORTGDIR5, m_PORTGDIR6, m_PORTGDIR7;
 
 		// Port H has four lines.
-		private int m_PORTHDIRS = 0;
-		private SmartGPIO.PORTDIRS m_PORTHDIR0 = 0, m_PORTHDIR1 = 0, m_PORTHDIR2 = 0, m_PORTHDIR3 = 0;
+		private int m_PORTHDIRS;
+		private SmartGPIO.PORTDIRS m_PORTHDIR0, m_PORTHDIR1, m_PORTHDIR2, m_PORTHDIR3;
 
 		// While nonzero, setting one pin's direction rebuilds and sends the whole port's byte;
 		// nothing in this build sets it.
