@@ -189,18 +189,18 @@ namespace CalnoRix
 		}
 		get
 		{
-			int TestFunction = 0;
+			int result = 0;
 			try
 			{
 				// If the read throws, the getter returns 0. A driver failure then cannot be told
 				// apart from a port with every bit clear.
-				TestFunction = GetPortBData();
+				result = GetPortBData();
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -222,18 +222,18 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
 				// Any nonzero value read back for the pin counts as true. Because of the default
 				// above, a failed read gives false.
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(0));
+				result = System.Convert.ToBoolean(GetPortBBit(0));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -254,16 +254,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(1));
+				result = System.Convert.ToBoolean(GetPortBBit(1));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -284,16 +284,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(2));
+				result = System.Convert.ToBoolean(GetPortBBit(2));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -314,16 +314,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(3));
+				result = System.Convert.ToBoolean(GetPortBBit(3));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -344,16 +344,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(4));
+				result = System.Convert.ToBoolean(GetPortBBit(4));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -374,16 +374,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(5));
+				result = System.Convert.ToBoolean(GetPortBBit(5));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -404,16 +404,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(6));
+				result = System.Convert.ToBoolean(GetPortBBit(6));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>
@@ -434,16 +434,16 @@ namespace CalnoRix
 		}
 		get
 		{
-			bool TestFunction = false;
+			bool result = false;
 			try
 			{
-				TestFunction = System.Convert.ToBoolean(GetPortBBit(7));
+				result = System.Convert.ToBoolean(GetPortBBit(7));
 			}
 			catch (Exception ex)
 			{
 				ex.ToString();
 			}
-			return TestFunction;
+			return result;
 		}
 	 }
 	/// <summary>

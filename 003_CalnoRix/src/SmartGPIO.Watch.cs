@@ -370,20 +370,20 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortA()
             {
-                Int32 esm;
+                Int32 datas;
                 PortADataCallback u_InvokerCallA = new PortADataCallback(EvtPortA_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = GetPortAData();
+                        datas = GetPortAData();
 
-                        if (lastPortA != esm)
+                        if (lastPortA != datas)
                         {
                             // Control.Invoke blocks this poll thread until the handler has run on
                             // the UI thread. No further read happens until then, so each change is
                             // delivered in order.
-                            this.portAControl.Invoke(u_InvokerCallA, esm);
+                            this.portAControl.Invoke(u_InvokerCallA, datas);
                         }
 
                         else
@@ -395,7 +395,7 @@ namespace CalnoRix
 
                         // This is updated after the handler returns. The next pass compares
                         // against the value just delivered.
-                        lastPortA = esm;
+                        lastPortA = datas;
 
                     } while (portAStop == false);
                     portAStopped.Set();
@@ -430,17 +430,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortB()
             {
-                Int32 esm;
+                Int32 datas;
                 PortBDataCallback u_InvokerCallB = new PortBDataCallback(EvtPortB_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = GetPortBData();
+                        datas = GetPortBData();
 
-                        if (lastPortB != esm)
+                        if (lastPortB != datas)
                         {
-                            this.portBControl.Invoke(u_InvokerCallB, esm);
+                            this.portBControl.Invoke(u_InvokerCallB, datas);
                         }
 
                         else
@@ -448,7 +448,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortB = esm;
+                        lastPortB = datas;
 
                     } while (portBStop == false);
                     portBStopped.Set();
@@ -479,17 +479,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortC()
             {
-                Int32 esm;
+                Int32 datas;
                 PortCDataCallback u_InvokerCallC = new PortCDataCallback(EvtPortC_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = GetPortCData();
+                        datas = GetPortCData();
 
-                        if (lastPortC != esm)
+                        if (lastPortC != datas)
                         {
-                            this.portCControl.Invoke(u_InvokerCallC, esm);
+                            this.portCControl.Invoke(u_InvokerCallC, datas);
                         }
 
                         else
@@ -497,7 +497,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortC = esm;
+                        lastPortC = datas;
 
                     } while (portCStop == false);
                     portCStopped.Set();
@@ -528,17 +528,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortD()
             {
-                Int32 esm;
+                Int32 datas;
                 PortDDataCallback u_InvokerCallD = new PortDDataCallback(EvtPortD_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = GetPortDData();
+                        datas = GetPortDData();
 
-                        if (lastPortD != esm)
+                        if (lastPortD != datas)
                         {
-                            this.portDControl.Invoke(u_InvokerCallD, esm);
+                            this.portDControl.Invoke(u_InvokerCallD, datas);
                         }
 
                         else
@@ -546,7 +546,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortD = esm;
+                        lastPortD = datas;
 
                     } while (portDStop == false);
                     portDStopped.Set();
@@ -576,18 +576,18 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortE()
             {
-                Int32 esm;
+                Int32 datas;
                 PortEDataCallback u_InvokerCallE = new PortEDataCallback(EvtPortE_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = GetPortEData();
+                        datas = GetPortEData();
 
-                        if (lastPortE != esm)
+                        if (lastPortE != datas)
                         {
-                            this.portEControl.Invoke(u_InvokerCallE, esm);
+                            this.portEControl.Invoke(u_InvokerCallE, datas);
                         }
 
                         else
@@ -595,7 +595,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortE = esm;
+                        lastPortE = datas;
 
                     } while (portEStop == false);
                     portEStopped.Set();
@@ -628,7 +628,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortF()
             {
-                Int32 esm;
+                Int32 datas;
 
                 PortFDataCallback u_InvokerCallF = new PortFDataCallback(EvtPortF_OnEvent);
 
@@ -636,10 +636,10 @@ namespace CalnoRix
                 {
                     do
                     {
-                        esm = GetPortFData();
-                        if (lastPortF != esm)
+                        datas = GetPortFData();
+                        if (lastPortF != datas)
                         {
-                            this.portFControl.Invoke(u_InvokerCallF, esm);
+                            this.portFControl.Invoke(u_InvokerCallF, datas);
 
                         }
 
@@ -647,7 +647,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortF = esm;
+                        lastPortF = datas;
 
                     } while (portFStop == false);
                     portFStopped.Set();
@@ -679,17 +679,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortG()
             {
-                Int32 esm;
+                Int32 datas;
                 PortGDataCallback u_InvokerCallG = new PortGDataCallback(EvtPortG_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = GetPortGData();
-                        if (lastPortG != esm)
+                        datas = GetPortGData();
+                        if (lastPortG != datas)
                         {
-                            this.portGControl.Invoke(u_InvokerCallG, esm);
+                            this.portGControl.Invoke(u_InvokerCallG, datas);
 
                         }
 
@@ -697,7 +697,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortG = esm;
+                        lastPortG = datas;
 
                     } while (portGStop == false);
                     portGStopped.Set();
@@ -727,18 +727,18 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortH()
             {
-                Int32 esm;
+                Int32 datas;
                 PortHDataCallback u_InvokerCallH = new PortHDataCallback(EvtPortH_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = GetPortHData();
-                        if (lastPortH != esm)
+                        datas = GetPortHData();
+                        if (lastPortH != datas)
                         {
 
-                            this.portHControl.Invoke(u_InvokerCallH, esm);
+                            this.portHControl.Invoke(u_InvokerCallH, datas);
 
                         }
 
@@ -746,7 +746,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortH = esm;
+                        lastPortH = datas;
 
                     } while (portHStop == false);
                     portHStopped.Set();
