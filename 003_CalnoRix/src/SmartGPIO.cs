@@ -454,8 +454,8 @@ namespace CalnoRix
 
 		#region "GPIO Port logic"
 
-		private bool PortARevThrEnable { get { return portAThread != null && portAThread.IsAlive; } }
-		private bool PortBRevThrEnable { get { return portBThread != null && portBThread.IsAlive; } }
+		private bool PortAWatchRunning { get { return portAThread != null && portAThread.IsAlive; } }
+		private bool PortBWatchRunning { get { return portBThread != null && portBThread.IsAlive; } }
 
 		// -----------------------------------------------------------------------
 		// The Port-A Service routine
@@ -464,7 +464,7 @@ namespace CalnoRix
 		{
 			// Starting an already running watch does nothing, so a second call never creates a
 			// duplicate thread for the same port.
-			if (!PortARevThrEnable)
+			if (!PortAWatchRunning)
 			{
 				portAThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortA));
 				// The baseline is read from the hardware before the thread starts, so the watch
@@ -482,7 +482,7 @@ namespace CalnoRix
 		public void PortBWatchStart()
 		{
 			// Same guard as port A: a watch already running for port B is left as it is.
-			if (!PortBRevThrEnable)
+			if (!PortBWatchRunning)
 			{
 				portBThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortB));
 				// Port B's baseline is seeded before its thread starts, for the same reason as
