@@ -200,14 +200,14 @@ namespace CalnoRix
 		/// These private delegates back the public events below; the add and remove accessors only
 		/// combine into and remove from them.
 		/// </summary>
-		new private EventHandler EvtPortADatasChangeEvent;
-		new private EventHandler EvtPortBDatasChangeEvent;
-		new private EventHandler EvtPortCDatasChangeEvent;
-		new private EventHandler EvtPortDDatasChangeEvent;
-		new private EventHandler EvtPortEDatasChangeEvent;
-		new private EventHandler EvtPortFDatasChangeEvent;
-		new private EventHandler EvtPortGDatasChangeEvent;
-		new private EventHandler EvtPortHDatasChangeEvent;
+		private EventHandler EvtPortADatasChangeEvent;
+		private EventHandler EvtPortBDatasChangeEvent;
+		private EventHandler EvtPortCDatasChangeEvent;
+		private EventHandler EvtPortDDatasChangeEvent;
+		private EventHandler EvtPortEDatasChangeEvent;
+		private EventHandler EvtPortFDatasChangeEvent;
+		private EventHandler EvtPortGDatasChangeEvent;
+		private EventHandler EvtPortHDatasChangeEvent;
 
 		
 		#region " GPIO Port Direction ID"
