@@ -27,11 +27,11 @@ namespace CalnoRix
 					this.portADirs = value;
 					SetPortACfg(this.portADirs);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
 					// The exception text is built and discarded, so a failed hardware call is
 					// silent to the caller.
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -66,11 +66,11 @@ namespace CalnoRix
 					// the 0/1 used in the packed byte.
 					SetPortABitCfg(0, Convert.ToInt32(this.portADir0));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
 					// A throw from the PORTADIRS step skips this pin write. The stored field keeps
 					// the new value anyway.
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -94,9 +94,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(1, Convert.ToInt32(this.portADir1));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -120,9 +120,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(2, Convert.ToInt32(this.portADir2));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -146,9 +146,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(3, Convert.ToInt32(this.portADir3));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -172,9 +172,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(4, Convert.ToInt32(this.portADir4));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -198,9 +198,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(5, Convert.ToInt32(this.portADir5));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -224,9 +224,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(6, Convert.ToInt32(this.portADir6));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -250,9 +250,9 @@ namespace CalnoRix
 					}
 					SetPortABitCfg(7, Convert.ToInt32(this.portADir7));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -273,9 +273,9 @@ namespace CalnoRix
 				{
 					result = GetPortAData();
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -286,9 +286,9 @@ namespace CalnoRix
 				{
 					SetPortAData(value);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -308,9 +308,9 @@ namespace CalnoRix
 					// Any nonzero value returned for the bit reads as true.
 					result = Convert.ToBoolean(GetPortABit(0));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -322,9 +322,9 @@ namespace CalnoRix
 					// The bool is sent as 1 for true and 0 for false.
 					SetPortABit(0, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -339,9 +339,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(1));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -352,9 +352,9 @@ namespace CalnoRix
 				{
 					SetPortABit(1, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -369,9 +369,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(2));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -382,9 +382,9 @@ namespace CalnoRix
 				{
 					SetPortABit(2, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -399,9 +399,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(3));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -412,9 +412,9 @@ namespace CalnoRix
 				{
 					SetPortABit(3, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -429,9 +429,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(4));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -442,9 +442,9 @@ namespace CalnoRix
 				{
 					SetPortABit(4, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -459,9 +459,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(5));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -472,9 +472,9 @@ namespace CalnoRix
 				{
 					SetPortABit(5, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -489,9 +489,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(6));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -502,9 +502,9 @@ namespace CalnoRix
 				{
 					SetPortABit(6, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -519,9 +519,9 @@ namespace CalnoRix
 				{
 					result = Convert.ToBoolean(GetPortABit(7));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -532,9 +532,9 @@ namespace CalnoRix
 				{
 					SetPortABit(7, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -559,9 +559,9 @@ namespace CalnoRix
 					// since the field was just set to it.
 					SetPortBCfg(value);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -589,9 +589,9 @@ namespace CalnoRix
 					}
 					SetPortBBitCfg(0, Convert.ToInt32(this.portBDir0));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -615,9 +615,9 @@ namespace CalnoRix
 					}
 					SetPortBBitCfg(1, Convert.ToInt32(this.portBDir1));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
