@@ -417,8 +417,7 @@ namespace CalnoRix
 
 		/// <summary>
 		/// The finalizer stops all eight watches in case the component was never stopped
-		/// explicitly. It runs on the finalizer thread at an unpredictable time, and because the
-		/// port state is static it also affects any other instance still in use.
+		/// explicitly. It runs on the finalizer thread at an unpredictable time.
 		/// </summary>
 		~SmartGPIO()
 		{
@@ -438,7 +437,7 @@ namespace CalnoRix
 		#region " GPIO Port Update Event"
 
 		/// <summary>
-		/// Per-port update flags, static like the snapshots, so they are shared by every instance.
+		/// Per-port update flags; being static, they are shared by every instance.
 		/// </summary>
 		static bool bUpdatePortA;
 		static bool bUpdatePortB;
