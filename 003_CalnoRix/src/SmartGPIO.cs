@@ -170,75 +170,86 @@ namespace CalnoRix
 		#endregion " Smart declares function "
 		
 		
-		private AutoResetEvent pPortARevt, pPortBRevt, pPortCRevt, pPortDRevt, pPortERevt, pPortFRevt, pPortGRevt, pPortHRevt;
+		private AutoResetEvent portAStopped, portBStopped, portCStopped, portDStopped, portEStopped, portFStopped, portGStopped, portHStopped;
 		/// <summary>
 		/// This holds the last port A value seen, which is the baseline for spotting a change; it
 		/// fits in 0 to 255 because it comes from GetPortAData.
 		/// </summary>
-		private int iCurrPortADatas;
-		private int iCurrPortBDatas;
-		private int iCurrPortCDatas;
-		private int iCurrPortDDatas;
-		private int iCurrPortEDatas;
-		private int iCurrPortFDatas;
-		private int iCurrPortGDatas;
-		private int iCurrPortHDatas;
+		private int lastPortA;
+		private int lastPortB;
+		private int lastPortC;
+		private int lastPortD;
+		private int lastPortE;
+		private int lastPortF;
+		private int lastPortG;
+		private int lastPortH;
 		/// <summary>
 		/// One watch thread per port; the field is replaced each time a watch is started.
 		/// </summary>
-		private System.Threading.Thread PortARevThr;
-		private System.Threading.Thread PortBRevThr;
-		private System.Threading.Thread PortCRevThr;
-		private System.Threading.Thread PortDRevThr;
-		private System.Threading.Thread PortERevThr;
-		private System.Threading.Thread PortFRevThr;
-		private System.Threading.Thread PortGRevThr;
-		private System.Threading.Thread PortHRevThr;
+		private System.Threading.Thread portAThread;
+		private System.Threading.Thread portBThread;
+		private System.Threading.Thread portCThread;
+		private System.Threading.Thread portDThread;
+		private System.Threading.Thread portEThread;
+		private System.Threading.Thread portFThread;
+		private System.Threading.Thread portGThread;
+		private System.Threading.Thread portHThread;
+		// Watch stop flags, one per port.
+		private bool portAStop, portBStop, portCStop, portDStop, portEStop, portFStop, portGStop, portHStop;
 		/// <summary>
 		/// These private delegates back the public events below; the add and remove accessors only
 		/// combine into and remove from them.
 		/// </summary>
-		new private EventHandler EvtPortADatasChangeEvent;
-		new private EventHandler EvtPortBDatasChangeEvent;
-		new private EventHandler EvtPortCDatasChangeEvent;
-		new private EventHandler EvtPortDDatasChangeEvent;
-		new private EventHandler EvtPortEDatasChangeEvent;
-		new private EventHandler EvtPortFDatasChangeEvent;
-		new private EventHandler EvtPortGDatasChangeEvent;
-		new private EventHandler EvtPortHDatasChangeEvent;
+		private EventHandler EvtPortADatasChangeEvent;
+		private EventHandler EvtPortBDatasChangeEvent;
+		private EventHandler EvtPortCDatasChangeEvent;
+		private EventHandler EvtPortDDatasChangeEvent;
+		private EventHandler EvtPortEDatasChangeEvent;
+		private EventHandler EvtPortFDatasChangeEvent;
+		private EventHandler EvtPortGDatasChangeEvent;
+		private EventHandler EvtPortHDatasChangeEvent;
 
 		
 		#region " GPIO Port Direction ID"
 		
 		/// <summary>
-		/// Zero-initialised direction fields start at whatever PORTDIRS member has the value 0.
+		/// The direction fields start at 0, which is PORTDIRS.INPUT.
 		/// </summary>
-		private int iPortADirID = 0;
-		private SmartGPIO.PORTDIRS iPortABit0Dir = 0, iPortABit1Dir = 0, iPortABit2Dir = 0, iPortABit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortABit4Dir = 0, iPortABit5Dir = 0, iPortABit6Dir = 0, iPortABit7Dir = 0;
+		private int portADirs;
+		private SmartGPIO.PORTDIRS portADir0, portADir1, portADir2, portADir3;
+		private SmartGPIO.PORTDIRS portADir4, portADir5, portADir6, portADir7;
 		
-		private int iPortBDirID = 0;
-		private SmartGPIO.PORTDIRS iPortBBit0Dir = 0, iPortBBit1Dir = 0, iPortBBit2Dir = 0, iPortBBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortBBit4Dir = 0, iPortBBit5Dir = 0, iPortBBit6Dir = 0, iPortBBit7Dir = 0;
+		private int portBDirs;
+		private SmartGPIO.PORTDIRS portBDir0, portBDir1, portBDir2, portBDir3;
+		private SmartGPIO.PORTDIRS portBDir4, portBDir5, portBDir6, portBDir7;
 		
-		private int iPortCDirID = 0;
-		private SmartGPIO.PORTDIRS iPortCBit0Dir = 0, iPortCBit1Dir = 0, iPortCBit2Dir = 0, iPortCBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortCBit4Dir = 0, iPortCBit5Dir = 0, iPortCBit6Dir = 0, iPortCBit7Dir = 0;
+		private int portCdirs;
+		private SmartGPIO.PORTDIRS portCdir0, portCdir1, portCdir2, portCdir3;
+		private SmartGPIO.PORTDIRS portCdir4, portCdir5, portCdir6, portCdir7;
 
-		private int iPortDDirID = 0;
-		private SmartGPIO.PORTDIRS iPortDBit0Dir = 0, iPortDBit1Dir = 0, iPortDBit2Dir = 0, iPortDBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortDBit4Dir = 0, iPortDBit5Dir = 0, iPortDBit6Dir = 0, iPortDBit7Dir = 0;
+		private int portDdirs;
+		private SmartGPIO.PORTDIRS portDdir0, portDdir1, portDdir2, portDdir3;
+		private SmartGPIO.PORTDIRS portDdir4, portDdir5, portDdir6, portDdir7;
 
-		private int iPortEDirID = 0;
-		private SmartGPIO.PORTDIRS iPortEBit0Dir = 0, iPortEBit1Dir = 0, iPortEBit2Dir = 0, iPortEBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortEBit4Dir = 0, iPortEBit5Dir = 0, iPortEBit6Dir = 0, iPortEBit7Dir = 0;
+		private int portEdirs;
+		private SmartGPIO.PORTDIRS portEdir0, portEdir1, portEdir2, portEdir3;
+		private SmartGPIO.PORTDIRS portEdir4, portEdir5, portEdir6, portEdir7;
 
-		private int iPortFDirID = 0;
-		private SmartGPIO.PORTDIRS iPortFBit0Dir = 0, iPortFBit1Dir = 0, iPortFBit2Dir = 0, iPortFBit3Dir = 0;
-		private SmartGPIO.PORTDIRS iPortFBit4Dir = 0, iPortFBit5Dir = 0, iPortFBit6Dir = 0, iPortFBit7Dir = 0;
+		private int m_PORTFDIRS;
+		private SmartGPIO.PORTDIRS m_PORTFDIR0, m_PORTFDIR1, m_PORTFDIR2, m_PORTFDIR3;
+		private SmartGPIO.PORTDIRS m_PORTFDIR4, m_PORTFDIR5, m_PORTFDIR6, m_PORTFDIR7;
 
-		private int iPortGDirID = 0;
-		private SmartGPIO.PORTDIRS iPortGBit0Dir = 0, iPortGBit1Dir = 0, iPortGBit2Dir = 0, iPortGBit3Dir = 0;
+		private int m_PORTGDIRS;
+		private SmartGPIO.PORTDIRS m_PORTGDIR0, m_PORTGDIR1, m_PORTGDIR2, m_PORTGDIR3;
+		private SmartGPIO.PORTDIRS m_PORTGDIR4, m_PORTGDIR5, m_PORTGDIR6, m_PORTGDIR7;
+
+		// Port H has four lines.
+		private int m_PORTHDIRS;
+		private SmartGPIO.PORTDIRS m_PORTHDIR0, m_PORTHDIR1, m_PORTHDIR2, m_PORTHDIR3;
+
+		// While nonzero, setting one pin's direction rebuilds and sends the whole port's byte;
+		// nothing in this build sets it.
+		private byte ioMode;
 
 
 		#endregion " GPIO Port Direction ID "
@@ -248,8 +259,19 @@ namespace CalnoRix
 		/// One target control per port, kept apart from the events so each port can be aimed at its
 		/// own control.
 		/// </summary>
-		private Control PortARevDest, PortBRevDest, PortCRevDest, PortDRevDest;
-		private Control PortERevDest, PortFRevDest, PortGRevDest, PortHRevDest;
+		private Control portAControl, portBControl, portCControl, portDControl;
+		private Control portEControl, portFControl, portGControl, portHControl;
+
+		/// <summary>
+		/// The watch threads Invoke onto these controls, which needs a window handle made on the
+		/// thread that makes the component.
+		/// </summary>
+		private static Control NewPortControl()
+		{
+			Control dest = new Control();
+			dest.CreateControl();
+			return dest;
+		}
 
 		
 		private System.ComponentModel.IContainer components = null;
@@ -395,8 +417,7 @@ namespace CalnoRix
 
 		/// <summary>
 		/// The finalizer stops all eight watches in case the component was never stopped
-		/// explicitly. It runs on the finalizer thread at an unpredictable time, and because the
-		/// port state is static it also affects any other instance still in use.
+		/// explicitly. It runs on the finalizer thread at an unpredictable time.
 		/// </summary>
 		~SmartGPIO()
 		{
@@ -416,7 +437,7 @@ namespace CalnoRix
 		#region " GPIO Port Update Event"
 
 		/// <summary>
-		/// Per-port update flags, static like the snapshots, so they are shared by every instance.
+		/// Per-port update flags; being static, they are shared by every instance.
 		/// </summary>
 		static bool bUpdatePortA;
 		static bool bUpdatePortB;
@@ -432,6 +453,9 @@ namespace CalnoRix
 
 		#region "GPIO Port logic"
 
+		private bool PortAWatchRunning { get { return portAThread != null && portAThread.IsAlive; } }
+		private bool PortBWatchRunning { get { return portBThread != null && portBThread.IsAlive; } }
+
 		// -----------------------------------------------------------------------
 		// The Port-A Service routine
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -439,14 +463,14 @@ namespace CalnoRix
 		{
 			// Starting an already running watch does nothing, so a second call never creates a
 			// duplicate thread for the same port.
-			if (!PortARevThrEnable)
+			if (!PortAWatchRunning)
 			{
-				PortARevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortARevThreadSimulator));
+				portAThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortA));
 				// The baseline is read from the hardware before the thread starts, so the watch
 				// begins from the port's current value rather than from a stale or zero value.
 				// Reading it after Start would let the thread run against the old snapshot.
-				iCurrPortADatas = GetPortAData();
-				PortARevThr.Start();
+				lastPortA = GetPortAData();
+				portAThread.Start();
 			}
 
 		}
@@ -457,13 +481,13 @@ namespace CalnoRix
 		public void PortBWatchStart()
 		{
 			// Same guard as port A: a watch already running for port B is left as it is.
-			if (!PortBRevThrEnable)
+			if (!PortBWatchRunning)
 			{
-				PortBRevThr = new System.Threading.Thread(new System.Threading.ThreadStart(this.PortBRevThreadSimulator));
+				portBThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.WatchPortB));
 				// Port B's baseline is seeded before its thread starts, for the same reason as
 				// port A.
-				iCurrPortBDatas = GetPortBData();
-				PortBRevThr.Start();
+				lastPortB = GetPortBData();
+				portBThread.Start();
 
 			}
 		}

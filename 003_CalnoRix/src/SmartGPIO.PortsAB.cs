@@ -25,13 +25,13 @@ namespace CalnoRix
 					// The field is assigned before the hardware call. If that call throws, the
 					// getter still returns the new value.
 					this.portADirs = value;
-					this.SetPortADirections(this.portADirs);
+					SetPortACfg(this.portADirs);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
 					// The exception text is built and discarded, so a failed hardware call is
 					// silent to the caller.
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -55,22 +55,22 @@ namespace CalnoRix
 					// This must come before the packing below, since the packed byte reads this
 					// field.
 					this.portADir0 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						// With syncPortDirs on, the hardware gets two writes for one pin change.
+						// With ioMode nonzero, the hardware gets two writes for one pin change.
 						// First the whole byte goes out through PORTADIRS, then the single pin
 						// goes out below. The packed byte turns any nonzero direction into 1.
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
 					// The pin call receives the enum's underlying numeric value as it stands, not
 					// the 0/1 used in the packed byte.
-					this.SetPortADirection(0, Convert.ToInt32(this.portADir0));
+					SetPortABitCfg(0, Convert.ToInt32(this.portADir0));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
 					// A throw from the PORTADIRS step skips this pin write. The stored field keeps
 					// the new value anyway.
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -88,15 +88,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir1 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(1, Convert.ToInt32(this.portADir1));
+					SetPortABitCfg(1, Convert.ToInt32(this.portADir1));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -114,15 +114,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir2 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(2, Convert.ToInt32(this.portADir2));
+					SetPortABitCfg(2, Convert.ToInt32(this.portADir2));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -140,15 +140,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir3 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(3, Convert.ToInt32(this.portADir3));
+					SetPortABitCfg(3, Convert.ToInt32(this.portADir3));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -166,15 +166,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir4 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(4, Convert.ToInt32(this.portADir4));
+					SetPortABitCfg(4, Convert.ToInt32(this.portADir4));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -192,15 +192,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir5 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(5, Convert.ToInt32(this.portADir5));
+					SetPortABitCfg(5, Convert.ToInt32(this.portADir5));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -218,15 +218,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir6 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(6, Convert.ToInt32(this.portADir6));
+					SetPortABitCfg(6, Convert.ToInt32(this.portADir6));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -244,15 +244,15 @@ namespace CalnoRix
 				try
 				{
 					this.portADir7 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTADIRS = ((this.portADir7 != 0 ? 1 : 0) << 7 | (this.portADir6 != 0 ? 1 : 0) << 6 | (this.portADir5 != 0 ? 1 : 0) << 5 | (this.portADir4 != 0 ? 1 : 0) << 4 | (this.portADir3 != 0 ? 1 : 0) << 3 | (this.portADir2 != 0 ? 1 : 0) << 2 | (this.portADir1 != 0 ? 1 : 0) << 1 | (this.portADir0 != 0 ? 1 : 0));
+						this.PORTADIRS = ((this.portADir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portADir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portADir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portADir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portADir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portADir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portADir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portADir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortADirection(7, Convert.ToInt32(this.portADir7));
+					SetPortABitCfg(7, Convert.ToInt32(this.portADir7));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -271,11 +271,11 @@ namespace CalnoRix
 				int result = 0;
 				try
 				{
-					result = this.ReadPortA();
+					result = GetPortAData();
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -284,11 +284,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortA(value);
+					SetPortAData(value);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -306,11 +306,11 @@ namespace CalnoRix
 				try
 				{
 					// Any nonzero value returned for the bit reads as true.
-					result = Convert.ToBoolean(this.ReadPortABit(0));
+					result = Convert.ToBoolean(GetPortABit(0));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -320,11 +320,11 @@ namespace CalnoRix
 				try
 				{
 					// The bool is sent as 1 for true and 0 for false.
-					this.WritePortABit(0, Convert.ToInt32(value));
+					SetPortABit(0, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -337,11 +337,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(1));
+					result = Convert.ToBoolean(GetPortABit(1));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -350,11 +350,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(1, Convert.ToInt32(value));
+					SetPortABit(1, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -367,11 +367,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(2));
+					result = Convert.ToBoolean(GetPortABit(2));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -380,11 +380,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(2, Convert.ToInt32(value));
+					SetPortABit(2, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -397,11 +397,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(3));
+					result = Convert.ToBoolean(GetPortABit(3));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -410,11 +410,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(3, Convert.ToInt32(value));
+					SetPortABit(3, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -427,11 +427,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(4));
+					result = Convert.ToBoolean(GetPortABit(4));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -440,11 +440,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(4, Convert.ToInt32(value));
+					SetPortABit(4, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -457,11 +457,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(5));
+					result = Convert.ToBoolean(GetPortABit(5));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -470,11 +470,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(5, Convert.ToInt32(value));
+					SetPortABit(5, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -487,11 +487,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(6));
+					result = Convert.ToBoolean(GetPortABit(6));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -500,11 +500,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(6, Convert.ToInt32(value));
+					SetPortABit(6, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -517,11 +517,11 @@ namespace CalnoRix
 				bool result = false;
 				try
 				{
-					result = Convert.ToBoolean(this.ReadPortABit(7));
+					result = Convert.ToBoolean(GetPortABit(7));
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					value.ToString();
+					ex.ToString();
 				}
 				return result;
 			}
@@ -530,11 +530,11 @@ namespace CalnoRix
 			{
 				try
 				{
-					this.WritePortABit(7, Convert.ToInt32(value));
+					SetPortABit(7, Convert.ToInt32(value));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -557,11 +557,11 @@ namespace CalnoRix
 					this.portBDirs = value;
 					// This passes the incoming value rather than the field. It is the same number,
 					// since the field was just set to it.
-					this.SetPortBDirections(value);
+					SetPortBCfg(value);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -583,15 +583,15 @@ namespace CalnoRix
 				try
 				{
 					this.portBDir0 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+						this.PORTBDIRS = ((this.portBDir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portBDir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portBDir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portBDir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portBDir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portBDir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portBDir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portBDir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortBDirection(0, Convert.ToInt32(this.portBDir0));
+					SetPortBBitCfg(0, Convert.ToInt32(this.portBDir0));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}
@@ -609,15 +609,15 @@ namespace CalnoRix
 				try
 				{
 					this.portBDir1 = value;
-					if (this.syncPortDirs)
+					if (this.ioMode != 0)
 					{
-						this.PORTBDIRS = ((this.portBDir7 != 0 ? 1 : 0) << 7 | (this.portBDir6 != 0 ? 1 : 0) << 6 | (this.portBDir5 != 0 ? 1 : 0) << 5 | (this.portBDir4 != 0 ? 1 : 0) << 4 | (this.portBDir3 != 0 ? 1 : 0) << 3 | (this.portBDir2 != 0 ? 1 : 0) << 2 | (this.portBDir1 != 0 ? 1 : 0) << 1 | (this.portBDir0 != 0 ? 1 : 0));
+						this.PORTBDIRS = ((this.portBDir7 != PORTDIRS.INPUT ? 1 : 0) << 7 | (this.portBDir6 != PORTDIRS.INPUT ? 1 : 0) << 6 | (this.portBDir5 != PORTDIRS.INPUT ? 1 : 0) << 5 | (this.portBDir4 != PORTDIRS.INPUT ? 1 : 0) << 4 | (this.portBDir3 != PORTDIRS.INPUT ? 1 : 0) << 3 | (this.portBDir2 != PORTDIRS.INPUT ? 1 : 0) << 2 | (this.portBDir1 != PORTDIRS.INPUT ? 1 : 0) << 1 | (this.portBDir0 != PORTDIRS.INPUT ? 1 : 0));
 					}
-					this.SetPortBDirection(1, Convert.ToInt32(this.portBDir1));
+					SetPortBBitCfg(1, Convert.ToInt32(this.portBDir1));
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					value2.ToString();
+					ex.ToString();
 				}
 			}
 		}

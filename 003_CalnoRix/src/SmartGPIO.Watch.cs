@@ -17,14 +17,14 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortCWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     // A new thread is created on every call. The previous portCThread reference is
                     // replaced without being stopped.
                     portCThread = new Thread(new ThreadStart(WatchPortC));
                     // The baseline is read before the thread starts. The first notification then
                     // reports only a change after this call, not the value already present.
-                    lastPortC = InputC();
+                    lastPortC = GetPortCData();
                     // The thread is a foreground thread by default, so it can keep the process
                     // alive until PortCWatchStop ends it.
                     portCThread.Start();
@@ -34,11 +34,11 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortDWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portDThread = new Thread(new ThreadStart(WatchPortD));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortD = InputD();
+                    lastPortD = GetPortDData();
                     portDThread.Start();
                 }
             }
@@ -46,11 +46,11 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortEWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portEThread = new Thread(new ThreadStart(WatchPortE));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortE = InputE();
+                    lastPortE = GetPortEData();
                     portEThread.Start();
                 }
             }
@@ -58,11 +58,11 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortFWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portFThread = new Thread(new ThreadStart(WatchPortF));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortF = InputF();
+                    lastPortF = GetPortFData();
                     portFThread.Start();
                 }
             }
@@ -70,11 +70,11 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortGWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portGThread = new Thread(new ThreadStart(WatchPortG));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortG = InputG();
+                    lastPortG = GetPortGData();
                     portGThread.Start();
                 }
             }
@@ -82,11 +82,11 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortHWatchStart()
             {
-                if (designMode == false)
+                if (DesignMode == false)
                 {
                     portHThread = new Thread(new ThreadStart(WatchPortH));
                     // Same ordering as port C: take the baseline first, then start polling.
-                    lastPortH = InputH();
+                    lastPortH = GetPortHData();
                     portHThread.Start();
                 }
             }
@@ -99,7 +99,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortAWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portAThread != null)
@@ -145,7 +145,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortBWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portBThread != null)
@@ -177,7 +177,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortCWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portCThread != null)
@@ -209,7 +209,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortDWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portDThread != null)
@@ -241,7 +241,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortEWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portEThread != null)
@@ -273,7 +273,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortFWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portFThread != null)
@@ -305,7 +305,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortGWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portGThread != null)
@@ -337,7 +337,7 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void PortHWatchStop()
             {
-                if (designMode)
+                if (DesignMode)
                     return;
 
                 if (portHThread != null)
@@ -365,25 +365,25 @@ namespace CalnoRix
 
             /// <summary>
             /// Poll loop for port A, run on portAThread. It compares every read with lastPortA and
-            /// passes only changed values to OnPortAChanged on the thread that owns portAControl.
+            /// passes only changed values to EvtPortA_OnEvent on the thread that owns portAControl.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortA()
             {
-                Int32 esm;
-                PortADataCallback u_InvokerCallA = new PortADataCallback(OnPortAChanged);
+                Int32 datas;
+                PortADataCallback u_InvokerCallA = new PortADataCallback(EvtPortA_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = InputA();
+                        datas = GetPortAData();
 
-                        if (lastPortA != esm)
+                        if (lastPortA != datas)
                         {
                             // Control.Invoke blocks this poll thread until the handler has run on
                             // the UI thread. No further read happens until then, so each change is
                             // delivered in order.
-                            this.portAControl.Invoke(u_InvokerCallA, esm);
+                            this.portAControl.Invoke(u_InvokerCallA, datas);
                         }
 
                         else
@@ -395,7 +395,7 @@ namespace CalnoRix
 
                         // This is updated after the handler returns. The next pass compares
                         // against the value just delivered.
-                        lastPortA = esm;
+                        lastPortA = datas;
 
                     } while (portAStop == false);
                     portAStopped.Set();
@@ -430,17 +430,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortB()
             {
-                Int32 esm;
-                PortBDataCallback u_InvokerCallB = new PortBDataCallback(OnPortBChanged);
+                Int32 datas;
+                PortBDataCallback u_InvokerCallB = new PortBDataCallback(EvtPortB_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = InputB();
+                        datas = GetPortBData();
 
-                        if (lastPortB != esm)
+                        if (lastPortB != datas)
                         {
-                            this.portBControl.Invoke(u_InvokerCallB, esm);
+                            this.portBControl.Invoke(u_InvokerCallB, datas);
                         }
 
                         else
@@ -448,7 +448,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortB = esm;
+                        lastPortB = datas;
 
                     } while (portBStop == false);
                     portBStopped.Set();
@@ -479,17 +479,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortC()
             {
-                Int32 esm;
-                PortCDataCallback u_InvokerCallC = new PortCDataCallback(OnPortCChanged);
+                Int32 datas;
+                PortCDataCallback u_InvokerCallC = new PortCDataCallback(EvtPortC_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = InputC();
+                        datas = GetPortCData();
 
-                        if (lastPortC != esm)
+                        if (lastPortC != datas)
                         {
-                            this.portCControl.Invoke(u_InvokerCallC, esm);
+                            this.portCControl.Invoke(u_InvokerCallC, datas);
                         }
 
                         else
@@ -497,7 +497,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortC = esm;
+                        lastPortC = datas;
 
                     } while (portCStop == false);
                     portCStopped.Set();
@@ -528,17 +528,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortD()
             {
-                Int32 esm;
-                PortDDataCallback u_InvokerCallD = new PortDDataCallback(OnPortDChanged);
+                Int32 datas;
+                PortDDataCallback u_InvokerCallD = new PortDDataCallback(EvtPortD_OnEvent);
                 try
                 {
                     do
                     {
-                        esm = InputD();
+                        datas = GetPortDData();
 
-                        if (lastPortD != esm)
+                        if (lastPortD != datas)
                         {
-                            this.portDControl.Invoke(u_InvokerCallD, esm);
+                            this.portDControl.Invoke(u_InvokerCallD, datas);
                         }
 
                         else
@@ -546,7 +546,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortD = esm;
+                        lastPortD = datas;
 
                     } while (portDStop == false);
                     portDStopped.Set();
@@ -576,18 +576,18 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortE()
             {
-                Int32 esm;
-                PortEDataCallback u_InvokerCallE = new PortEDataCallback(OnPortEChanged);
+                Int32 datas;
+                PortEDataCallback u_InvokerCallE = new PortEDataCallback(EvtPortE_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = InputE();
+                        datas = GetPortEData();
 
-                        if (lastPortE != esm)
+                        if (lastPortE != datas)
                         {
-                            this.portEControl.Invoke(u_InvokerCallE, esm);
+                            this.portEControl.Invoke(u_InvokerCallE, datas);
                         }
 
                         else
@@ -595,7 +595,7 @@ namespace CalnoRix
                             System.Threading.Thread.Sleep(0);
                         }
 
-                        lastPortE = esm;
+                        lastPortE = datas;
 
                     } while (portEStop == false);
                     portEStopped.Set();
@@ -628,18 +628,18 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortF()
             {
-                Int32 esm;
+                Int32 datas;
 
-                PortFDataCallback u_InvokerCallF = new PortFDataCallback(OnPortFChanged);
+                PortFDataCallback u_InvokerCallF = new PortFDataCallback(EvtPortF_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = InputF();
-                        if (lastPortF != esm)
+                        datas = GetPortFData();
+                        if (lastPortF != datas)
                         {
-                            this.portFControl.Invoke(u_InvokerCallF, esm);
+                            this.portFControl.Invoke(u_InvokerCallF, datas);
 
                         }
 
@@ -647,7 +647,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortF = esm;
+                        lastPortF = datas;
 
                     } while (portFStop == false);
                     portFStopped.Set();
@@ -679,17 +679,17 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortG()
             {
-                Int32 esm;
-                PortGDataCallback u_InvokerCallG = new PortGDataCallback(OnPortGChanged);
+                Int32 datas;
+                PortGDataCallback u_InvokerCallG = new PortGDataCallback(EvtPortG_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = InputG();
-                        if (lastPortG != esm)
+                        datas = GetPortGData();
+                        if (lastPortG != datas)
                         {
-                            this.portGControl.Invoke(u_InvokerCallG, esm);
+                            this.portGControl.Invoke(u_InvokerCallG, datas);
 
                         }
 
@@ -697,7 +697,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortG = esm;
+                        lastPortG = datas;
 
                     } while (portGStop == false);
                     portGStopped.Set();
@@ -727,18 +727,18 @@ namespace CalnoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
             private void WatchPortH()
             {
-                Int32 esm;
-                PortHDataCallback u_InvokerCallH = new PortHDataCallback(OnPortHChanged);
+                Int32 datas;
+                PortHDataCallback u_InvokerCallH = new PortHDataCallback(EvtPortH_OnEvent);
 
                 try
                 {
                     do
                     {
-                        esm = InputH();
-                        if (lastPortH != esm)
+                        datas = GetPortHData();
+                        if (lastPortH != datas)
                         {
 
-                            this.portHControl.Invoke(u_InvokerCallH, esm);
+                            this.portHControl.Invoke(u_InvokerCallH, datas);
 
                         }
 
@@ -746,7 +746,7 @@ namespace CalnoRix
                         {
                             System.Threading.Thread.Sleep(0);
                         }
-                        lastPortH = esm;
+                        lastPortH = datas;
 
                     } while (portHStop == false);
                     portHStopped.Set();

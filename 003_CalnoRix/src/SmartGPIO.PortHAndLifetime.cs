@@ -27,7 +27,7 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.JErp5AM6d1;
+				return this.m_PORTHDIR0;
 			}
 			set
 			{
@@ -35,18 +35,18 @@ namespace CalnoRix
 				{
 					// The field is stored before the driver call, so the getter reports the new
 					// direction even if the call throws.
-					this.JErp5AM6d1 = value;
-					// The combined mask is only refreshed while this field is nonzero; the
+					this.m_PORTHDIR0 = value;
+					// The combined mask is only refreshed while ioMode is nonzero; the
 					// per-line call below runs either way.
-					if ((byte)this.P5cDlZ9rde != 0)
+					if (this.ioMode != 0)
 					{
 						// Packs the four direction fields into a 4-bit mask, DIR3 in bit 3 down to
 						// DIR0 in bit 0; any nonzero enum value counts as 1. Example: DIR0 and
 						// DIR2 OUTPUT, others INPUT gives 0b0101 = 5.
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(0, Convert.ToInt32(this.JErp5AM6d1));
+					SetPortHBitCfg(0, Convert.ToInt32(this.m_PORTHDIR0));
 				}
 				catch (Exception e)
 				{
@@ -61,19 +61,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.y5apkYtFGf;
+				return this.m_PORTHDIR1;
 			}
 			set
 			{
 				try
 				{
-					this.y5apkYtFGf = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					this.m_PORTHDIR1 = value;
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(1, Convert.ToInt32(this.y5apkYtFGf));
+					SetPortHBitCfg(1, Convert.ToInt32(this.m_PORTHDIR1));
 				}
 				catch (Exception e)
 				{
@@ -86,19 +86,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.Pp1ptZRuH8;
+				return this.m_PORTHDIR2;
 			}
 			set
 			{
 				try
 				{
-					this.Pp1ptZRuH8 = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					this.m_PORTHDIR2 = value;
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					// (int iPortNum, int iValue)
-					TeiDQJyP7H(2, Convert.ToInt32(this.Pp1ptZRuH8));
+					SetPortHBitCfg(2, Convert.ToInt32(this.m_PORTHDIR2));
 				}
 				catch (Exception e)
 				{
@@ -111,19 +111,19 @@ namespace CalnoRix
 		{
 			get
 			{
-				return this.eN3pV6J3IF;
+				return this.m_PORTHDIR3;
 			}
 			set
 			{
 				try
 				{
-					this.eN3pV6J3IF = value;
-					if ((byte)this.P5cDlZ9rde != 0)
+					this.m_PORTHDIR3 = value;
+					if (this.ioMode != 0)
 					{
-						this.PORTHDIRS = (((byte)this.eN3pV6J3IF) == 0 ? (byte)0 : (byte)1) << 3 | (((byte)this.Pp1ptZRuH8) == 0 ? (byte)0 : (byte)1) << 2 | (((byte)this.y5apkYtFGf) == 0 ? (byte)0 : (byte)1) << 1 | (((byte)this.JErp5AM6d1) == 0 ? (byte)0 : (byte)1);
+						this.PORTHDIRS = (this.m_PORTHDIR3 == PORTDIRS.INPUT ? 0 : 1) << 3 | (this.m_PORTHDIR2 == PORTDIRS.INPUT ? 0 : 1) << 2 | (this.m_PORTHDIR1 == PORTDIRS.INPUT ? 0 : 1) << 1 | (this.m_PORTHDIR0 == PORTDIRS.INPUT ? 0 : 1);
 					}
 					//(int iPortNum, int iValue)
-					TeiDQJyP7H(3, Convert.ToInt32(this.eN3pV6J3IF));
+					SetPortHBitCfg(3, Convert.ToInt32(this.m_PORTHDIR3));
 
 				}
 				catch (Exception e)
@@ -143,7 +143,7 @@ namespace CalnoRix
 				int iRet = 0;
 				try
 				{
-					iRet = SmartGPIO.U0mDOpSsdE();
+					iRet = SmartGPIO.GetPortHData();
 				}
 				catch (Exception e)
 				{
@@ -156,7 +156,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.rtHDiLinhL(value);
+					SmartGPIO.SetPortHData(value);
 				}
 				catch (Exception e)
 				{
@@ -176,7 +176,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(0));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(0));
 				}
 				catch (Exception e)
 				{
@@ -189,7 +189,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(0, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(0, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -208,7 +208,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(1));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(1));
 				}
 				catch (Exception e)
 				{
@@ -220,7 +220,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(1, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(1, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -239,7 +239,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(2));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(2));
 				}
 				catch (Exception e)
 				{
@@ -252,7 +252,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(2, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(2, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -271,7 +271,7 @@ namespace CalnoRix
 				bool bRet = false;
 				try
 				{
-					bRet = Convert.ToBoolean(SmartGPIO.bFNDjnO58U(3));
+					bRet = Convert.ToBoolean(SmartGPIO.GetPortHBit(3));
 				}
 				catch (Exception e)
 				{
@@ -284,7 +284,7 @@ namespace CalnoRix
 			{
 				try
 				{
-					SmartGPIO.Kr9Dv1Jie2(3, Convert.ToInt32(value));
+					SmartGPIO.SetPortHBit(3, Convert.ToInt32(value));
 				}
 				catch (Exception e)
 				{
@@ -299,51 +299,51 @@ namespace CalnoRix
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			if (this.i29XuWZsip != null)
+			if (this.portAThread != null)
 			{
 				PortAWatchStop();
 			}
 
-			if (this.AcYXJQ2IYb != null)
+			if (this.portBThread != null)
 			{
 				PortBWatchStop();
 			}
 
-			if (this.Tf7XMKGOW5 != null)
+			if (this.portCThread != null)
 			{
 				PortCWatchStop();
 			}
 
-			if (this.jb0XH8gJRn != null)
+			if (this.portDThread != null)
 			{
 				PortDWatchStop();
 			}
 
-			if (this.Jo9XxMiyPO != null)
+			if (this.portEThread != null)
 			{
 				PortEWatchStop();
 			}
 
-			if (this.FXGXSQSP6R != null)
+			if (this.portFThread != null)
 			{
 				PortFWatchStop();
 			}
 
-			if (this.MqXXylaEGI != null)
+			if (this.portGThread != null)
 			{
 				PortGWatchStop();
 			}
 
-			if (this.LwmXPwapBd != null)
+			if (this.portHThread != null)
 			{
 				PortHWatchStop();
 			}
 
 			// Only the managed container is tied to disposing; the port watch shutdowns above run
 			// on both paths.
-			if (disposing && (this.GBppWV9EHk != null))
+			if (disposing && (this.components != null))
 			{
-				this.GBppWV9EHk.Dispose();
+				this.components.Dispose();
 			}
 
 			base.Dispose(disposing);
@@ -358,22 +358,22 @@ namespace CalnoRix
 		public SmartGPIO()
 		{
 			InitializeComponent();
-			PortARevDest = NewRevDest();
-			PortBRevDest = NewRevDest();
-			PortCRevDest = NewRevDest();
-			PortDRevDest = NewRevDest();
-			PortERevDest = NewRevDest();
-			PortFRevDest = NewRevDest();
-			PortGRevDest = NewRevDest();
-			PortHRevDest = NewRevDest();
-			WENDZJQRDS = new AutoResetEvent(false);
-			H05DKteKQ7 = new AutoResetEvent(false);
-			SSaDYYssrw = new AutoResetEvent(false);
-			pQOD1nMkel = new AutoResetEvent(false);
-			dLhDzOjadc = new AutoResetEvent(false);
-			d6PXEgK6lq = new AutoResetEvent(false);
-			IvZXDQ4UKL = new AutoResetEvent(false);
-			FcwXXQy7tX = new AutoResetEvent(false);
+			portAControl = NewPortControl();
+			portBControl = NewPortControl();
+			portCControl = NewPortControl();
+			portDControl = NewPortControl();
+			portEControl = NewPortControl();
+			portFControl = NewPortControl();
+			portGControl = NewPortControl();
+			portHControl = NewPortControl();
+			portAStopped = new AutoResetEvent(false);
+			portBStopped = new AutoResetEvent(false);
+			portCStopped = new AutoResetEvent(false);
+			portDStopped = new AutoResetEvent(false);
+			portEStopped = new AutoResetEvent(false);
+			portFStopped = new AutoResetEvent(false);
+			portGStopped = new AutoResetEvent(false);
+			portHStopped = new AutoResetEvent(false);
 		}
 	}
 }
